@@ -1,0 +1,11 @@
+using Xamarin.Forms;
+
+namespace NorvoNia
+{
+    public class AlwaysScrollView : ScrollView
+    {
+        public AlwaysScrollView()
+        {
+        }
+    }
+}

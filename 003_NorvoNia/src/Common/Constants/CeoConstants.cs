@@ -1,0 +1,7 @@
+namespace NorvoNia.Common.Constants
+{
+    public static class CeoConstants
+    {
+        public const string SiteDesc = "";
+    }
+}

@@ -1,0 +1,20 @@
+/*
+ * Plain holder for a picture's orientation, ISO value, name and focal length.
+ */
+using NorvoNia.Devices;
+
+namespace NorvoNia.Forms.Content.Camera.Models
+{
+    public class Metadata
+    {
+        public int Orientation { get; set; }
+
+        public int ISO { get; set; }
+
+        public string Name { get; set; }
+
+        public double FocalLength { get; set; }
+
+
+    }
+}

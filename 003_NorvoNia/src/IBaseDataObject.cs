@@ -1,0 +1,7 @@
+namespace NorvoNia
+{
+    public interface IBaseDataObject
+    {
+        string Id { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+using FFImageLoading.Forms;
+
+namespace NorvoNia.Nifty {
+    class AnimatedImage : CachedImage {
+        public AnimatedImage() {
+        }
+    }
+}

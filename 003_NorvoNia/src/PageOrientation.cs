@@ -1,0 +1,8 @@
+namespace NorvoNia
+{
+    public enum PageOrientation
+    {
+        Horizontal = 0,
+        Vertical = 1,
+    }
+}

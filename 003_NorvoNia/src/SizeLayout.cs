@@ -1,0 +1,25 @@
+namespace NorvoNia
+{
+    public class SizeLayout
+    {
+        static SizeLayout dataservice;
+
+        public static SizeLayout Current 
+        {
+            get 
+            {
+                return dataservice ?? (dataservice = new SizeLayout());
+            }
+        }
+
+
+
+        public SizeLayout()
+        {
+        }
+
+
+
+
+    }
+}

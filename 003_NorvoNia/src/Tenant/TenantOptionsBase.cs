@@ -1,0 +1,7 @@
+namespace NorvoNia.Tenant
+{
+    public class TenantOptionsBase
+    {
+        public static bool UseNativeSplashImage;
+    }
+}

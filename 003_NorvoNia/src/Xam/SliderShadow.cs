@@ -1,0 +1,8 @@
+using Xamarin.Forms;
+
+namespace NorvoNia.Xam
+{
+    public class SliderShadow : ContentView
+    {
+    }
+}

@@ -1,0 +1,12 @@
+using Xamarin.Forms;
+
+namespace NorvoNia.Xam
+{
+    public class SolidScrollView : ScrollView
+    {
+        public SolidScrollView()
+        {
+            
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace NorvoNia.Framework.Abstractions
+{
+    public interface ICanBeSelected
+    {
+        /// <summary>
+        /// MultiChoice
+        /// </summary>
+        bool Selected { get; set; }
+    }
+}

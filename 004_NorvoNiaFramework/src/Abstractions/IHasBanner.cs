@@ -1,0 +1,7 @@
+namespace NorvoNia.Framework.Abstractions
+{
+    public interface IHasBanner : IHasImagePreview
+    {
+        string Banner { get; set; }
+    }
+}

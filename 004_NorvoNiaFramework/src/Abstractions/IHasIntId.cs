@@ -1,0 +1,7 @@
+namespace NorvoNia.Framework.Abstractions
+{
+    public interface IHasIntId
+    {
+        int Id { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace NorvoNia.Framework.Abstractions
+{
+    public interface IHasKey
+    {
+        string Key { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace NorvoNia.Framework.Abstractions
+{
+    public interface IHasStringTitle
+    {
+        string Title { get; set; }
+    }
+}

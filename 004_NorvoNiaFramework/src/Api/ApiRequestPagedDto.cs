@@ -1,0 +1,7 @@
+namespace NorvoNia.Framework.Api
+{
+    public class ApiRequestPagedDto : DataListRequestOptions
+    {
+        
+    }
+}

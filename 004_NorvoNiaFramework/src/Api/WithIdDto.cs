@@ -1,0 +1,7 @@
+namespace NorvoNia.Framework.Api
+{
+    public class WithIdDto
+    {
+        public string Id { get; set; }
+    }
+}

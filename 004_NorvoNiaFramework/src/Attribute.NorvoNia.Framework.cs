@@ -1,0 +1,8 @@
+using System;
+
+namespace NorvoNia.Framework
+{
+    public class DynamicPropertyAttribute : System.Attribute
+    {
+    }
+}

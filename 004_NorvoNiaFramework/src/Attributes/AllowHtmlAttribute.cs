@@ -1,0 +1,9 @@
+using System;
+
+namespace NorvoNia.Framework.Attributes
+{
+    [AttributeUsage(AttributeTargets.Property | AttributeTargets.Property, AllowMultiple = true)]
+    public class AllowHtmlAttribute : Attribute
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using System;
+
+namespace NorvoNia.Framework.Attributes
+{
+    public class Gallery : Attribute
+    {
+    }
+}

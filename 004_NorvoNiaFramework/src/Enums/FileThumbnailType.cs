@@ -1,0 +1,10 @@
+namespace NorvoNia.Framework.Enums
+{
+    public enum FileThumbnailType
+    {
+        Small,
+        Normal,
+        Large,
+        Original
+    }
+}

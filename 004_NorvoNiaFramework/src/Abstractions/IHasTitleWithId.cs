@@ -1,0 +1,9 @@
+namespace NorvoNia.Framework.Abstractions
+{
+    public interface IHasTitleWithId
+    {
+        string Id { get; set; }
+
+        string Title { get; set; }
+    }
+}

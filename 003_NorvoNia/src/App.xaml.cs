@@ -13,7 +13,6 @@ using Xamarin.Forms;
 using NorvoNia;
 using NorvoNia.Client;
 using NorvoNia.Common.Dto;
-using NorvoNia.Forms.Common.Push;
 using NorvoNia.Forms.Common.ResX;
 using NorvoNia.Forms.Content.Camera.Models;
 using NorvoNia.Forms.Controls.Input;
@@ -27,7 +26,6 @@ using static NorvoNia.Forms.Common.ResX.ResStrings;
 using NorvoNia.Forms.Content.Camera.Controls;
 using NorvoNia.Forms.Controls;
 using NorvoNia.Services;
-using XamText = NorvoNia.Forms.Common.XamText;
 
 namespace NorvoNia
 {
@@ -271,10 +269,10 @@ namespace NorvoNia
 
         protected void SetMainPage()
         {
-            Core.Current.Info = InstancedBaseModel<AppoDataStore>.Instance.GetInfoOffline();
+            Core.Current.Info = InstancedBaseModel<DorledorDataStore>.Instance.GetInfoOffline();
             Core.Current.SetupLanguages();
             TenantOptions.Init();
-            Core.Current.Info = InstancedBaseModel<AppoDataStore>.Instance.GetInfoOffline();
+            Core.Current.Info = InstancedBaseModel<DorledorDataStore>.Instance.GetInfoOffline();
             
             TabsAndMenu.Init();
             var page = new RootPageX();

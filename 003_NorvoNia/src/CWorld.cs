@@ -1,9 +1,7 @@
 using System;
 using NorvoNia.Specials;
 using Xamarin.Essentials;
-using NorvoNia.Architave;
 using NorvoNia.Common.Dto;
-using NorvoNia.Models.ErrorHandling;
 using NorvoNia.Xam;
 using Xamarin.Forms;
 using NorvoNia.Common.Helpers;

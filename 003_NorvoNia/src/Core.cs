@@ -14,8 +14,6 @@ using NorvoNia.Common.Dto;
 using NorvoNia.Specials.Extensions;
 using NorvoNia.Models;
 using NorvoNia.Xam;
-using NorvoNia.Xam.API;
-using NorvoNia.Notifications;
 using NorvoNia.Utils;
 using NorvoNia.UI;
 using NorvoNia.Pages;
@@ -999,7 +997,7 @@ namespace NorvoNia
 
             MyProgress += step;
             
-            Info = await InstancedBaseModel<AppoDataStore>.Instance.GetInfo();
+            Info = await InstancedBaseModel<DorledorDataStore>.Instance.GetInfo();
             if (Info == null)
             {
                 errors++;
@@ -1012,7 +1010,7 @@ namespace NorvoNia
                     {
                         //donly one, set it.
                         SetLanguage(Info.Languages.First());
-                        Info = await InstancedBaseModel<AppoDataStore>.Instance.GetInfo();
+                        Info = await InstancedBaseModel<DorledorDataStore>.Instance.GetInfo();
                         if (Info == null)
                         {
                             errors++;
@@ -1022,7 +1020,7 @@ namespace NorvoNia
                     {
                         if (await PresentLanguagesSelectionList())
                         {
-                            Info = await InstancedBaseModel<AppoDataStore>.Instance.GetInfo();
+                            Info = await InstancedBaseModel<DorledorDataStore>.Instance.GetInfo();
                             if (Info == null)
                             {
                                 errors++;
@@ -1039,7 +1037,7 @@ namespace NorvoNia
                     ResStrings.Culture = CultureInfo.CreateSpecificCulture(Settings.Current.SelectedLang);
                     DependencyService.Get<Forms.Common.ResX.ILocalize>().SetLocale(ResStrings.Culture);
 
-                    Info = await InstancedBaseModel<AppoDataStore>.Instance.GetInfo();
+                    Info = await InstancedBaseModel<DorledorDataStore>.Instance.GetInfo();
                     if (Info == null)
                     {
                         errors++;
@@ -1072,6 +1070,28 @@ namespace NorvoNia
             Settings.Current.FirstStart = false;
             return true;
         }
+        /// <summary>
+        /// Bootstrap without the online steps, for a reload: the offline tenant info, its options
+        /// and the tabs and menu lists.
+        /// </summary>
+        public void FastBootsrap()
+        {
+            Modules = TabsAndMenu.ModulesList;
+            Info = InstancedBaseModel<DorledorDataStore>.Instance.GetInfoOffline();
+            TenantOptions.Init();
+            TabsAndMenu.Init();
+        }
+
+        /// <summary>
+        /// Writes a failed api call to the log; the caller decides whether to retry.
+        /// </summary>
+        public Task ProcessApiException(Exception e)
+        {
+            App.Logger.Error(GetType().Name, e);
+            WriteLogLine("Api error: {0}", e?.Message);
+            return Task.CompletedTask;
+        }
+
         #region OUTDATED OR INFINITE LOOP
         public bool Initialized { get; set; }
         

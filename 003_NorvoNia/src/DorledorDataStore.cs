@@ -72,6 +72,14 @@ namespace NorvoNia
 		}
 
 
+		/// <summary>
+		/// This store has no server behind it, so the online info is the offline one.
+		/// </summary>
+		public Task<TenantInfoDTO> GetInfo()
+		{
+			return Task.FromResult(GetInfoOffline());
+		}
+
 		public async Task<TenantSplashDTO> GetSplash()
 		{
 			return null;

@@ -1,8 +1,11 @@
 /*
  * Extension helpers for Color and int: the color helpers write hex strings, and
  * CorrectStringUponNumber picks a word form by count.
+ * MakeDarker/MakeLighter and ToInteger sit here, in namespace NorvoNia, because some of their
+ * callers import no other extension namespace.
  */
 using System;
+using System.Globalization;
 using Xamarin.Forms;
 
 namespace NorvoNia
@@ -32,6 +35,48 @@ namespace NorvoNia
             return hex;
         }
 
+
+        /// <summary>
+        /// Moves each channel towards black by the percent, keeping alpha: 100 gives black.
+        /// </summary>
+        public static Color MakeDarker(this Color color, double percent)
+        {
+            var k = 1 - Math.Max(0, Math.Min(100, percent)) / 100;
+            return new Color(color.R * k, color.G * k, color.B * k, color.A);
+        }
+
+        /// <summary>
+        /// Moves each channel towards white by the percent, keeping alpha: 100 gives white.
+        /// </summary>
+        public static Color MakeLighter(this Color color, double percent)
+        {
+            var k = Math.Max(0, Math.Min(100, percent)) / 100;
+            return new Color(color.R + (1 - color.R) * k, color.G + (1 - color.G) * k, color.B + (1 - color.B) * k, color.A);
+        }
+
+        /// <summary>
+        /// The same on a hex color string, giving #AARRGGBB.
+        /// </summary>
+        public static string MakeDarker(this string hex, double percent)
+        {
+            return Color.FromHex(hex).MakeDarker(percent).GetHexString();
+        }
+
+        public static string MakeLighter(this string hex, double percent)
+        {
+            return Color.FromHex(hex).MakeLighter(percent).GetHexString();
+        }
+
+        /// <summary>
+        /// Invariant integer; null, empty or not an integer gives 0.
+        /// </summary>
+        public static int ToInteger(this string text)
+        {
+            int value;
+            if (int.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out value))
+                return value;
+            return 0;
+        }
 
         public static string CorrectStringUponNumber(this int num, string zero, string one, string with_one,
             string with_two, string other)

@@ -3,13 +3,11 @@ using FFImageLoading.Transformations;
 using Rg.Plugins.Popup.Services;
 using System;
 using System.Threading.Tasks;
-using NorvoNia.Engine;
 using NorvoNia.Forms.Common.ResX;
 using NorvoNia.Xam;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using FormsVideoLibrary;
 
 namespace NorvoNia
 {

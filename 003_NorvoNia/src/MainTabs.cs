@@ -3,13 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using Xamarin.Forms;
 using NorvoNia.Xam;
-using NorvoNia.Xam.ViewExtensions;
 using NorvoNia.Pages;
 using NorvoNia.Forms.Common.ResX;
-using NorvoNia.Xml;
 using NorvoNia.UI;
 using NorvoNia.Utils;
-using NorvoNia.SpecialsC;
 
 namespace NorvoNia
 {

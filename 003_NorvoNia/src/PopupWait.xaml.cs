@@ -5,7 +5,6 @@ using NorvoNia.Xam;
 using FFImageLoading.Transformations;
 using Rg.Plugins.Popup.Pages;
 using Rg.Plugins.Popup.Services;
-using Tup.Cobalt.Controls;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using StackLayout = Xamarin.Forms.StackLayout;

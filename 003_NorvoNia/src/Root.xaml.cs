@@ -1,4 +1,3 @@
-using NorvoNia.Modals;
 using NorvoNia.Xam;
 using System;
 using System.Collections.Generic;

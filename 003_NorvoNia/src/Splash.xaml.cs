@@ -8,7 +8,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using FFImageLoading.Forms;
 
-using Device = NorvoNia.Specials.Device;
 
 namespace NorvoNia
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using NorvoNia.Common.Dto;
 using NorvoNia.Forms.Common.ResX;
-using NorvoNia.Forms.Pages.Pager.Content;
 using NorvoNia.Nifty;
 using NorvoNia.Pages;
 using NorvoNia.Specials;

@@ -1,5 +1,4 @@
 using System;
-using NorvoNia.Xam.Animations;
 using Xamarin.Forms;
 using NorvoNia.Forms.Common.ResX;
 

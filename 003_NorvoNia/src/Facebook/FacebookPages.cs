@@ -98,6 +98,27 @@ namespace NorvoNia.Facebook
         public Image Image { get; set; }
     }
 
+    public class AttachmentsDatum
+    {
+        [JsonProperty("media")]
+        public Media Media { get; set; }
+
+        [JsonProperty("target")]
+        public Target Target { get; set; }
+
+        [JsonProperty("subattachments")]
+        public Subattachments Subattachments { get; set; }
+    }
+
+    public class SubattachmentsDatum
+    {
+        [JsonProperty("media")]
+        public Media Media { get; set; }
+
+        [JsonProperty("target")]
+        public Target Target { get; set; }
+    }
+
     public class Image
     {
         [JsonProperty("height")]

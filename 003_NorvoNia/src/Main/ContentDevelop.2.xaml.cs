@@ -1,7 +1,5 @@
-using NorvoNia.Device;
 using NorvoNia.Forms;
 using NorvoNia.Framework;
-using NorvoNia.Markup;
 using NorvoNia.Pages;
 using NorvoNia.Specials;
 using NorvoNia.Touch;
@@ -17,7 +15,6 @@ using Xamarin.Forms.Xaml;
 using Color = Xamarin.Forms.Color;
 using System.Runtime.CompilerServices;
 using ResX;
-using NorvoNia.Plugin.Navigation;
 using System.Runtime.InteropServices;
 
 namespace NorvoNia.Main

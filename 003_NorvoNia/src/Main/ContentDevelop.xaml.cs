@@ -8,16 +8,11 @@ using NorvoNia.Forms.Common.ResX;
 using NorvoNia.Framework;
 using NorvoNia.Pages;
 using NorvoNia.Xam;
-using SystemColor=NorvoNia.Xam.SystemColor;
-using NorvoNia.Main.Pages.Special;
 using System.Collections.Generic;
 using System.Windows.Input;
-using NorvoNia.Forms.Common.Res;
 using Xamarin.Essentials;
 using Xamarin.Forms.Xaml;
-using Grid = NorvoNia.Xam.Grid;
 using Image = Xamarin.Forms.Image;
-using Core = NorvoNia.Main.CoreMethods;
 
 namespace NorvoNia.Main
 {

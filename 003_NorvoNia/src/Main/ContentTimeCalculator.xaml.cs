@@ -1,14 +1,11 @@
 using System;
 using NorvoNia.Forms.Common.ResX;
 using NorvoNia.Framework;
-using NorvoNia.Main.MVVM;
 using System.Collections.Generic;
-using NorvoNia.Framework.Helpers;
 using NorvoNia.Xam;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using NorvoNia.UI;
-using NorvoNia.Xam.Gestures;
 
 namespace NorvoNia.Main
 {

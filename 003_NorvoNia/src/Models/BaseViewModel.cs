@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
-using NorvoNia.Common.Core;
-using NorvoNia.Common.Dto.Responses;
 using NorvoNia.Forms.Common.ResX;
 using NorvoNia.Specials;
 using NorvoNia.Xam;

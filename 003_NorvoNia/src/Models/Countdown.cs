@@ -96,7 +96,7 @@ namespace NorvoNia.Models
         {
             get
             {
-                var textSeconds = secondsToExplain.ExplainToString(ResStrings.ExplainSeconds_0,
+                var textSeconds = secondsToExplain.CorrectStringUponNumber(ResStrings.ExplainSeconds_0,
                     ResStrings.ExplainSeconds_1, ResStrings.ExplainSeconds_X1, ResStrings.ExplainSeconds_X2,
                     ResStrings.ExplainSeconds_X);
                 return " " + textSeconds;

@@ -15,7 +15,6 @@ using NorvoNia.Xam.Extensions;
 using System.Collections.Generic;  
 using System.Collections.Specialized;  
 using NorvoNia.Specials.Extensions;  
-using NorvoNia.Specials.Extras.Attributes;  
 using static System.String;  
   
 namespace NorvoNia.Models  

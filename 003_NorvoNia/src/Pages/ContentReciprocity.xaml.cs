@@ -6,7 +6,6 @@ namespace NorvoNia.Pages
     using NorvoNia.Xam.Extensions;
     using System;
     using System.Collections.Generic;
-    using XFormsAppo;
 
     using Xamarin.Forms;
     using Xamarin.Forms.Xaml;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Reflection;
 using NorvoNia.Forms.Common.ResX;
-using NorvoNia.Plugin.Navigation;
 using NorvoNia.Tenant;
 using NorvoNia.UI;
 using NorvoNia.Xam;

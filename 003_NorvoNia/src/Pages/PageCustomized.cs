@@ -1,4 +1,3 @@
-using NorvoNia.Windows;
 using FFImageLoading.Forms;
 using Rg.Plugins.Popup.Services;
 using NorvoNia.Xam;

@@ -1,5 +1,4 @@
 using System;
-using NorvoNia.Boot;
 using NorvoNia.Framework;
 using NorvoNia.Specials;
 using Xamarin.Forms;

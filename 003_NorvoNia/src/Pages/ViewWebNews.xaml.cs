@@ -4,8 +4,6 @@ using System.IO;
 using System.Reflection;
 using NorvoNia.Forms.Common;
 using NorvoNia.Forms.Common.ResX;
-using NorvoNia.Framework.Core;
-using NorvoNia.Framework.Core.Models;
 using NorvoNia.Tenant;
 using NorvoNia.UI.NavBar;
 using NorvoNia.Xam;
@@ -13,7 +11,6 @@ using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Shapes;
 using Xamarin.Forms.Xaml;
-using Core = NorvoNia.Framework.Core.Core;
 using FontIconsPreset = NorvoNia.Xam.FontIconsPreset;
 
 namespace NorvoNia.Pages

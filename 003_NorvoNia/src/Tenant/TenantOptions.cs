@@ -8,8 +8,6 @@ using Xamarin.Essentials;
 using Xamarin.Forms;
 using NorvoNia.Xam;
 using static NorvoNia.Xam.Fonts;
-using NorvoNia.Forms.Common.Controls;
-using NorvoNia.Forms.Common.Pages;
 using NorvoNia.Forms.Common.ResX;
 using Color = Xamarin.Forms.Color;
 

@@ -13,8 +13,8 @@ namespace NorvoNia.ViewModels
 	public  class ViewModelNews : XamBaseViewModel
 	{
 
-		public IDataServiceNews<NewsFromFacebook> DataStore =>
-			DependencyService.Get<IDataServiceNews<NewsFromFacebook>>();
+		public IDataService<NewsFromFacebook> DataStore =>
+			DependencyService.Get<IDataService<NewsFromFacebook>>();
 
 
 		public Command CommandLoadVisualItems { get; set; }

@@ -1,10 +1,8 @@
 using NorvoNia.Extensions;
 using NorvoNia.Forms.Common.ResX;
-using NorvoNia.Helpers;
 using NorvoNia.Models;
 using NorvoNia.Nifty;
 using NorvoNia.Specials.Extensions;
-using NorvoNia.Specials.Helpers;
 using NorvoNia.WheelsForms;
 using System;
 using System.Collections.Generic;

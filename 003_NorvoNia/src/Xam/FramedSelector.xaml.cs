@@ -12,10 +12,8 @@ using System.Collections.Generic;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using System.Windows.Input;
-using NorvoNia.Forms.Common.Extensions;
 using System.Collections;
 using NorvoNia.Touch;
-using NorvoNia.Touch.Drawing;
 using NorvoNia.Forms.Common.ResX;
 
 namespace NorvoNia.Xam

@@ -44,6 +44,15 @@ namespace NorvoNia.Xam
         {
             MessagingCenter.Send(this, message, args);
         }
+
+        /// <summary>
+        /// Sends the message with an empty payload, as All(message, "") does.
+        /// </summary>
+        [Obsolete("Use All(message, args)")]
+        public void All(string message)
+        {
+            All(message, "");
+        }
         public void Doctor(string args)
         {
             MessagingCenter.Send(this, "ForTheDoctor", args);

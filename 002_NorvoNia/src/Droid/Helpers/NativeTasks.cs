@@ -112,6 +112,13 @@ namespace NorvoNia.Droid.Helpers
                         DroidCore.Current.PlayBeep();
                     }
                     break;
+                case "showToast":
+                    {
+                        // Text, then true for the long duration; sent by NorvoNia.Utils.Toast.
+                        var length = parameters.Length > 1 && parameters[1] is bool isLong && isLong ? ToastLength.Long : ToastLength.Short;
+                        Android.Widget.Toast.MakeText(Context, parameters[0]?.ToString(), length).Show();
+                    }
+                    break;
                 case "showStatusBar" :
                     {
                         DroidCore.MainWindow.ClearFlags(WindowManagerFlags.Fullscreen);

@@ -3,7 +3,6 @@
  * list; JsonExportList differs from JsonExportA only by the key field.
  */
 using System.Collections.Generic;
-using NorvoNia.Common.Api;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 

@@ -50,5 +50,14 @@ namespace NorvoNia.Forms.Content.Camera
             }
         }
 
+        /// <summary>
+        /// A copy to change on its own, e.g. one frame per lens; the lens array is shared until
+        /// the copy gets its own.
+        /// </summary>
+        public CameraFormatWithLens Clone()
+        {
+            return (CameraFormatWithLens)MemberwiseClone();
+        }
+
     }
 }

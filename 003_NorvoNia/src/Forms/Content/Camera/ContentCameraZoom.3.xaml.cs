@@ -4,14 +4,11 @@
  * declares a first-in first-out queue type for queued pictures.
  */
 using NorvoNia.Forms.Content.Camera.Controls;
-using NorvoNia.Devices;
 using NorvoNia.Extensions;
 using NorvoNia.Forms.Content.Camera.Models;
-using NorvoNia.Geo;
 using NorvoNia.Pages;
 using NorvoNia.Specials.Extensions;
 using NorvoNia.Xam;
-using NorvoNia.Xam.Navigation;
 using NorvoNia.Forms.Controls;
 using NorvoNia.Main;
 using SkiaSharp;

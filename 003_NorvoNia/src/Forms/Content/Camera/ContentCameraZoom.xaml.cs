@@ -7,7 +7,6 @@ using System.Windows.Input;
 using Xamarin.Forms;
 using XamarinX;
 using System.IO;
-using NorvoNia.Animations;
 using NorvoNia.Forms.Controls;
 using NorvoNia.Forms.Controls.Skia;
 using SkiaSharp;

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using NorvoNia.Forms.Controls.Input;
 using NorvoNia.Libs.UI.Controls;
-using NorvoNia.Specials.Collections;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Object = System.Object;

@@ -1,7 +1,6 @@
 /*
  * Plain holder for a picture's orientation, ISO value, name and focal length.
  */
-using NorvoNia.Devices;
 
 namespace NorvoNia.Forms.Content.Camera.Models
 {

@@ -6,7 +6,6 @@
  * is stored.
  */
 using NorvoNia.Forms.Content.Camera.Extensions;
-using NorvoNia.Geo;
 using NorvoNia.Specials.Extensions;
 using Newtonsoft.Json;
 using System;

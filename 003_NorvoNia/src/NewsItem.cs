@@ -1,0 +1,9 @@
+namespace NorvoNia
+{
+    /// <summary>
+    /// An item of NewsList
+    /// </summary>
+    public class NewsItem
+    {
+    }
+}

@@ -1,0 +1,18 @@
+namespace NorvoNia.Xam.Extensions
+{
+    /// <summary>
+    /// Animations of ViewExtensions.Animate
+    /// </summary>
+    public enum AnimationType
+    {
+        Shake,
+        FadeIn,
+        EntranceX,
+        Scale,
+        TapDown,
+        TapUp,
+        Rotate,
+        FlipHorizontal,
+        FlipVertical
+    }
+}

@@ -55,6 +55,28 @@ namespace NorvoNia.Pages
             }
 
 
+        public PageEnhancedNav()
+        {
+            InitializeComponent();
+
+            // Released in ReleaseOnClosing
+            MessagingCenter.Subscribe<Messager, string>(this, "TabSelected", OnTabSelectedMessage);
+            MessagingCenter.Subscribe<Messager, string>(this, "NeedRestart", OnNeedRestartMessage);
+
+            OnRotation += OnPageRotated;
+
+            cNavBar.SearchExecute += OnSearchExecute;
+            cNavBar.SearchChanged += OnSearchChanged;
+            cNavBar.SearchCanceled += OnSearchCanceled;
+
+            // On iOS the controls are initialized in OnAppearing
+            if (!CoreBase.IsIOS)
+            {
+                InitControls();
+            }
+        }
+
+
         #region public methods
 
         /// <summary>

@@ -1,0 +1,81 @@
+// Stand-in for Xamarin.Essentials.DeviceInfo, DevicePlatform, DeviceIdiom and DeviceType: what this machine is.
+using System;
+using System.IO;
+using System.Runtime.InteropServices;
+
+namespace Xamarin.Essentials
+{
+    public static class DeviceInfo
+    {
+        static string ReadDmi(string name, string fallback)
+        {
+            try
+            {
+                var path = "/sys/devices/virtual/dmi/id/" + name;
+                var text = File.Exists(path) ? File.ReadAllText(path).Trim() : "";
+                return text.Length > 0 ? text : fallback;
+            }
+            catch (Exception)
+            {
+                return fallback;
+            }
+        }
+
+        public static string Model => ReadDmi("product_name", RuntimeInformation.OSArchitecture.ToString());
+        public static string Manufacturer => ReadDmi("sys_vendor", "Unknown");
+        public static string Name => Environment.MachineName;
+        public static string VersionString => Version.ToString();
+        public static Version Version => Environment.OSVersion.Version;
+        public static DevicePlatform Platform => DevicePlatform.Create(Environment.OSVersion.Platform.ToString());
+        public static DeviceIdiom Idiom => DeviceIdiom.Desktop;
+        public static DeviceType DeviceType => DeviceType.Physical;
+    }
+
+    public enum DeviceType
+    {
+        Unknown = 0,
+        Physical = 1,
+        Virtual = 2
+    }
+
+    public readonly struct DevicePlatform : IEquatable<DevicePlatform>
+    {
+        readonly string devicePlatform;
+
+        DevicePlatform(string devicePlatform) => this.devicePlatform = devicePlatform;
+
+        public static DevicePlatform Android { get; } = new DevicePlatform("Android");
+        public static DevicePlatform Unknown { get; } = new DevicePlatform("Unknown");
+
+        public static DevicePlatform Create(string devicePlatform) => new DevicePlatform(devicePlatform);
+
+        public bool Equals(DevicePlatform other) => devicePlatform == other.devicePlatform;
+        public override bool Equals(object obj) => obj is DevicePlatform other && Equals(other);
+        public override int GetHashCode() => devicePlatform == null ? 0 : devicePlatform.GetHashCode();
+        public override string ToString() => devicePlatform ?? string.Empty;
+
+        public static bool operator ==(DevicePlatform left, DevicePlatform right) => left.Equals(right);
+        public static bool operator !=(DevicePlatform left, DevicePlatform right) => !left.Equals(right);
+    }
+
+    public readonly struct DeviceIdiom : IEquatable<DeviceIdiom>
+    {
+        readonly string deviceIdiom;
+
+        DeviceIdiom(string deviceIdiom) => this.deviceIdiom = deviceIdiom;
+
+        public static DeviceIdiom Phone { get; } = new DeviceIdiom("Phone");
+        public static DeviceIdiom Desktop { get; } = new DeviceIdiom("Desktop");
+        public static DeviceIdiom Unknown { get; } = new DeviceIdiom("Unknown");
+
+        public static DeviceIdiom Create(string deviceIdiom) => new DeviceIdiom(deviceIdiom);
+
+        public bool Equals(DeviceIdiom other) => deviceIdiom == other.deviceIdiom;
+        public override bool Equals(object obj) => obj is DeviceIdiom other && Equals(other);
+        public override int GetHashCode() => deviceIdiom == null ? 0 : deviceIdiom.GetHashCode();
+        public override string ToString() => deviceIdiom ?? string.Empty;
+
+        public static bool operator ==(DeviceIdiom left, DeviceIdiom right) => left.Equals(right);
+        public static bool operator !=(DeviceIdiom left, DeviceIdiom right) => !left.Equals(right);
+    }
+}

@@ -116,6 +116,21 @@ namespace NorvoNia
 
             listView.CallItemTapped(cell, e);
         }
+
+        /// <summary>
+        /// A menu cell is dimmed while it is pressed.
+        /// </summary>
+        private void OnCellDown(object sender, DownUpEventArgs e)
+        {
+            if (sender is View cell)
+                cell.Opacity = 0.5;
+        }
+
+        private void OnCellUp(object sender, DownUpEventArgs e)
+        {
+            if (sender is View cell)
+                cell.Opacity = 1;
+        }
     }
 
    

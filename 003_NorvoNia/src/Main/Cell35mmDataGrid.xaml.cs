@@ -1,7 +1,6 @@
 using System;
 using NorvoNia.Framework;
 using NorvoNia.Xam;
-using NorvoNia.Xam.XForms;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Frame = Xamarin.Forms.Frame;

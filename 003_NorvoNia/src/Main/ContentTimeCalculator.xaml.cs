@@ -8,7 +8,6 @@ using NorvoNia.Xam;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using NorvoNia.UI;
-using NorvoNia.Xam.Gestures;
 
 namespace NorvoNia.Main
 {

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using NorvoNia.Touch;
+using Grid = Xamarin.Forms.Grid;
 using NorvoNia.Xam;
 using FFImageLoading.Forms;
 using Xamarin.Forms;

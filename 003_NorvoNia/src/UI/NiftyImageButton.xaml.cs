@@ -1,5 +1,6 @@
 using System;
 using NorvoNia.Touch;
+using Frame = Xamarin.Forms.Frame;
 using NorvoNia.Xam.Antispam;
 using FFImageLoading.Forms;
 using FFImageLoading.Transformations;

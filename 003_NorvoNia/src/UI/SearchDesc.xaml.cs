@@ -5,6 +5,7 @@
  * being bound in the XAML.
  */
 using NorvoNia.Touch;
+using ContentView = Xamarin.Forms.ContentView;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -15,7 +15,8 @@ using System.Windows.Input;
 using NorvoNia.Forms.Common.Extensions;
 using System.Collections;
 using NorvoNia.Touch;
-using NorvoNia.Touch.Drawing;
+using Grid = Xamarin.Forms.Grid;
+using Picker = Xamarin.Forms.Picker;
 using NorvoNia.Forms.Common.ResX;
 
 namespace NorvoNia.Xam

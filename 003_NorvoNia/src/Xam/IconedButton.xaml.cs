@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using NorvoNia.Touch;
+using Frame = Xamarin.Forms.Frame;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -5,6 +5,7 @@ using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using NorvoNia.Touch;
+using Frame = Xamarin.Forms.Frame;
 using DownUpEventArgs = NorvoNia.Touch.DownUpEventArgs;
 using TapEventArgs = NorvoNia.Touch.TapEventArgs;
 

@@ -67,7 +67,7 @@ namespace NorvoNia.Xam
             _tapped = false;
         }
 
-        private void Grid_OnDown(object sender, XamTapEventArgs xamTapEventArgs)
+        private void Grid_OnDown(object sender, TapEventArgs xamTapEventArgs)
         {
             if (_gridOnDownLock)
                 return;

@@ -3,6 +3,7 @@ using System.Windows.Input;
 using NorvoNia.Touch;
 using Xamarin.Forms;
 using View = Xamarin.Forms.View;
+using ContentView = Xamarin.Forms.ContentView;
 
 namespace NorvoNia.Xam
 {

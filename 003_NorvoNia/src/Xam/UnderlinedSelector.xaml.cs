@@ -9,6 +9,8 @@
  */
 using NorvoNia.Forms.Common;
 using NorvoNia.Touch;
+using Grid = Xamarin.Forms.Grid;
+using Picker = Xamarin.Forms.Picker;
 using System;
 using System.Collections.Generic;
 using Xamarin.Forms;

@@ -1,0 +1,9 @@
+namespace NorvoNia.Xam
+{
+    /// <summary>
+    /// The grid that the XAML names CGrid is UI.MyGrid.
+    /// </summary>
+    public class CGrid : UI.MyGrid
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace NorvoNia.Xam
+{
+    /// <summary>
+    /// Arguments of the Tapped event of GesturesFrame and GesturesContentView.
+    /// </summary>
+    public class XamTapEventArgs : EventArgs
+    {
+    }
+}

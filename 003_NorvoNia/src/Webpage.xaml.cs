@@ -10,6 +10,7 @@ using System;
 using System.Windows.Input;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
+using NorvoNia.Xam;
 
 namespace NorvoNia
 {

@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using FFImageLoading.Forms;
 using FFImageLoading.Transformations;
 using Xamarin.Forms;
+using NorvoNia.Xam;
 
 namespace NorvoNia.Nifty
 {

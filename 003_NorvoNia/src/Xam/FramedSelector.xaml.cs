@@ -14,6 +14,8 @@ using Xamarin.Forms.Xaml;
 using System.Windows.Input;
 using System.Collections;
 using NorvoNia.Touch;
+using Grid = Xamarin.Forms.Grid;
+using Picker = Xamarin.Forms.Picker;
 using NorvoNia.Forms.Common.ResX;
 
 namespace NorvoNia.Xam

@@ -9,6 +9,7 @@ using System;
 internal delegate void _JniMarshal_PPF_V (nint jnienv, nint klass, float p0);
 internal delegate void _JniMarshal_PPIIZ_V (nint jnienv, nint klass, int p0, int p1, bool p2);
 internal delegate void _JniMarshal_PPILZ_V (nint jnienv, nint klass, int p0, nint p1, bool p2);
+internal delegate void _JniMarshal_PPISZ_V (nint jnienv, nint klass, int p0, short p1, bool p2);
 internal delegate void _JniMarshal_PPIZZ_V (nint jnienv, nint klass, int p0, bool p1, bool p2);
 internal delegate int _JniMarshal_PPI_I (nint jnienv, nint klass, int p0);
 /// <summary>

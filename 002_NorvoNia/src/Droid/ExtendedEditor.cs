@@ -12,6 +12,7 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Object = Java.Lang.Object;
 using Android.Runtime;
+using Rect = Android.Graphics.Rect;
 #pragma warning disable 168
 
 [assembly: ExportRenderer(typeof(NorvoNia.Forms.Controls.Input.MultiLineEditor), typeof(MyEditorRenderer))]

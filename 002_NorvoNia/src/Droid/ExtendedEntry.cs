@@ -15,7 +15,7 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Object = Java.Lang.Object;
 
-[assembly: ExportRenderer(typeof(NorvoNia.Forms.Controls.Input.EntryCentered), typeof(MyEntryRenderer))]
+[assembly: ExportRenderer(typeof(NorvoNia.Forms.Controls.Input.EntryCentered), typeof(MyEntryRendererCentered))]
 namespace NorvoNia.Droid
 {
     internal class MyEntryRenderer : EntryRenderer

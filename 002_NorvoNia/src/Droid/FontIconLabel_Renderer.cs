@@ -6,7 +6,9 @@ using NorvoNia.Xam;
 using NorvoNia.Xam.Android;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
+using Rect = Android.Graphics.Rect;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(NorvoNia.Xam.FontIconLabel), typeof(NorvoNia.Droid.FontIconLabel_Renderer))]
 namespace NorvoNia.Droid
 {
     /// <summary>

@@ -13,7 +13,9 @@ using Android.Content;
 using Android.Graphics;
 using Xamarin.Forms.PlatformConfiguration.AndroidSpecific;
 using ColorExtensions = Xamarin.Forms.Platform.Android.ColorExtensions;
+using Rect = Android.Graphics.Rect;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(NorvoNia.Xam.GradientBox), typeof(NorvoNia.Droid.GradientBoxRenderer))]
 namespace NorvoNia.Droid
 {
     public class GradientBoxRenderer : VisualElementRenderer<BoxView>

@@ -16,6 +16,7 @@ using Paint = Android.Graphics.Paint;
 using RectF = Android.Graphics.RectF;
 using Shader = Android.Graphics.Shader;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(NorvoNia.Xam.GradientView), typeof(NorvoNia.Droid.GradientViewRenderer))]
 namespace NorvoNia.Droid
 {
     public class GradientViewRenderer : BaseVisualElementRenderer<ContentView>

@@ -6,12 +6,12 @@
  */
 using System;
 using System.ComponentModel;
-using NorvoNia.Forms.Renderers;
 using Android.Content;
 using Android.Graphics;
 using Android.Widget;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(NorvoNia.Xam.XamListView), typeof(NorvoNia.Droid.NativeAndroidListViewRenderer))]
 namespace NorvoNia.Droid
 {
     public class NativeAndroidListViewRenderer : Xamarin.Forms.Platform.Android.ListViewRenderer

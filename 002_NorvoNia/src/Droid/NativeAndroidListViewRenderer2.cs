@@ -4,11 +4,11 @@
  * on the renderer and on its first child.
  */
 using System.ComponentModel;
-using NorvoNia.Forms.Renderers;
 using Android.Content;
 using Android.Widget;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(NorvoNia.UI.MenuListView), typeof(NorvoNia.Droid.NativeAndroidListViewRenderer2))]
 namespace NorvoNia.Droid
 {
 

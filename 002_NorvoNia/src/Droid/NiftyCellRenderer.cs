@@ -14,9 +14,9 @@ using Android.Content.Res;
 using Android.Runtime;
 using Android.Views;
 using Java.Util;
-using NorvoNia.Xam.Logging;
 using Double = System.Double;
-using View = NorvoNia.Xam.Renderers.AndroidNorvoNiaNativeElement.View;
+using View = Android.Views.View;
+[assembly: Xamarin.Forms.ExportRenderer(typeof(NorvoNia.Xam.NiftyCell), typeof(NorvoNia.Droid.NiftyCellRenderer))]
 namespace NorvoNia.Droid
 {
     public class NiftyCellRenderer : VisualElementRenderer<ContentView>

@@ -7,6 +7,7 @@ using NorvoNia.Nifty;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(NorvoNia.Nifty.NiftyRoundedLabel), typeof(NorvoNia.Droid.NiftyRoundedLabelRenderer))]
 namespace NorvoNia.Droid
 {
 

@@ -14,17 +14,16 @@ using Android.Content;
 using Android.Util;
 using Android.Views;
 using AndroidX.ViewPager.Widget;
-using NorvoNia.Areas.Global;
 using NorvoNia.Droid.Native;
 using NorvoNia.Specials;
 using NorvoNia.Xam.Android;
-using NorvoNia.Xam.Messager;
+using static NorvoNia.Xam.Messager;
 using Google.Android.Material.Tabs;
 using TwinTechs.Droid.Extensions;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
-using Core = NorvoNia.Xam.Android.Core;
-using Resource = Resource;
+using Core = NorvoNia.Core;
+using Resource = NorvoNia.Droid.Resource;
 using Xamarin.Forms.Platform.Android.AppCompat;
 using System.Linq;
 using NorvoNia.Models;
@@ -35,6 +34,7 @@ using Android.Graphics;
 using Color = Xamarin.Forms.Color;
 using View = Android.Views.View;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(NorvoNia.NiftyTabbedPage), typeof(NorvoNia.Droid.NiftyTabbedPageRenderer))]
 namespace NorvoNia.Droid
 {
     public class NiftyTabbedPageRenderer : TabbedPageRenderer, TabLayout.IOnTabSelectedListener
@@ -418,7 +418,7 @@ namespace NorvoNia.Droid
                         // The icon file name minus .jpg or .png must match a Resource.Drawable
                         // field name. For example, "home.png" maps to home, and to home_sel when
                         // selected.
-                        string icon = CurrentPage.Icon.File;
+                        string icon = CurrentPage.Icon?.File;
                         if (!string.IsNullOrEmpty(icon))
                         {
                             icon = icon.Replace(".jpg", "").Replace(".png", "");

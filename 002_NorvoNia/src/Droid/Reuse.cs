@@ -29,7 +29,6 @@ using Android.Views.InputMethods;
 using Android.Widget;
 
 using NorvoNia.Xam.Android;
-using MessageReader = NorvoNia.Xam.MessageReader;
 
 namespace NorvoNia.Droid
 {

@@ -20,6 +20,7 @@ using Java.Util;
 using String = System.String;
 using View = Android.Views.View;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(NorvoNia.Xam.ScrollingDataStack), typeof(NorvoNia.Droid.ScrollingDataStackRenderer))]
 namespace NorvoNia.Droid
 {
     public class ScrollingDataStackRenderer : ScrollViewRenderer

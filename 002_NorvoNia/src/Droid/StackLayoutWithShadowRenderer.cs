@@ -8,6 +8,7 @@ using Android.Views;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(NorvoNia.Xam.StackLayoutWithShadow), typeof(NorvoNia.Droid.StackLayoutWithShadowRenderer))]
 namespace NorvoNia.Droid
 {
     public class StackLayoutWithShadowRenderer : VisualElementRenderer<Grid>

@@ -22,14 +22,12 @@ using Android.Views;
 using Android.Views.Animations;
 using Android.Provider;
 using NorvoNia.Droid.Camera.Views;
-using NorvoNia.Forms.Content.CTFSwiper.Controls;
 using NorvoNia.Forms.Common.ResX;
-using NorvoNia.Forms.Content.Camera.Models.TextEditor;
 using Xamarin.Essentials;
-using NorvoNia.Forms.Platform.Controls;
 using Exception = System.Exception;
 using Thread = System.Threading.Thread;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(NorvoNia.Forms.Content.Camera.Controls.CameraPreview), typeof(NorvoNia.Droid.Camera.CameraViewPreviewRenderer))]
 namespace NorvoNia.Droid.Camera
 {
     public class CameraViewPreviewRenderer : ViewRenderer<Xamarin.Forms.View, CameraView>, ICameraViewRenderer

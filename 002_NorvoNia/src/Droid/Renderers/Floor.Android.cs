@@ -42,6 +42,14 @@ using Color = Xamarin.Forms.Color;
 using String = Java.Lang.String;
 using Switch = Xamarin.Forms.Switch;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(NorvoNia.Xam.ExtLabel), typeof(NorvoNia.Droid.Renderers.AnyLabelRenderer))]
+[assembly: Xamarin.Forms.ExportRenderer(typeof(NorvoNia.Xam.LabelAlwaysFit), typeof(NorvoNia.Droid.Renderers.LabelAutoSizeRenderer))]
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Xamarin.Forms.ProgressBar), typeof(NorvoNia.Droid.Renderers.CustomProgressBarRenderer))]
+[assembly: Xamarin.Forms.ExportRenderer(typeof(NorvoNia.UI.RoundBoxView), typeof(NorvoNia.Droid.Renderers.RoundBoxViewRender))]
+[assembly: Xamarin.Forms.ExportRenderer(typeof(NorvoNia.Xam.SolidScrollView), typeof(NorvoNia.Droid.Renderers.Scrollbardisabledrenderer))]
+[assembly: Xamarin.Forms.ExportRenderer(typeof(NorvoNia.Xam.SmartImage), typeof(NorvoNia.Droid.Renderers.SmartImageRenderer))]
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Xamarin.Forms.ScrollView), typeof(NorvoNia.Droid.Renderers.MyScrollViewRenderer))]
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Xamarin.Forms.Switch), typeof(NorvoNia.Droid.Renderers.CustomSwitchRendererDroid))]
 namespace NorvoNia.Droid.Renderers
 {
     /// <summary>
@@ -535,6 +543,7 @@ namespace NorvoNia.Droid.Renderers
             {
                 var imgView = new CustomImageView(_context);
                 imgView.FormsControl = (SmartImage) Element;
+                FormsControl = imgView.FormsControl;
                 // The pre-draw listener removes itself on its first call, so it runs once.
                 PreDrawListener listener = new PreDrawListener(imgView);
                 imgView.ViewTreeObserver.AddOnPreDrawListener(listener);

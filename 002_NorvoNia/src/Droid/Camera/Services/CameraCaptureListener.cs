@@ -5,7 +5,6 @@ using NorvoNia.Droid.Camera.Extensions;
 using NorvoNia.Droid.Camera.Views;
 using NorvoNia.Forms.Content.Camera.Controls;
 using NorvoNia.Forms.Content.Camera.Models;
-using NorvoNia.Forms.Content.Camera.Models.TextEditor;
 using NorvoNia.Specials;
 using Java.Lang;
 using Java.Text;

@@ -17,7 +17,10 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Xamarin.Forms.Platform.Android.AppCompat;
 using FormsApp = Xamarin.Forms.Application;
+using Rect = Android.Graphics.Rect;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Xamarin.Forms.NavigationPage), typeof(NorvoNia.Xam.Android.Renderers.XamNaviPageRenderer))]
+[assembly: Xamarin.Forms.ExportRenderer(typeof(NorvoNia.NiftyPage), typeof(NorvoNia.Xam.Android.Renderers.XamPageRenderer))]
 namespace NorvoNia.Xam.Android.Renderers
 {
     /// <summary>

@@ -6,6 +6,7 @@ using System.Windows.Input;
 using NorvoNia.Facebook;
 using NorvoNia.Xam;
 using Xamarin.Forms;
+using MvvmHelpers;
 
 namespace NorvoNia
 {

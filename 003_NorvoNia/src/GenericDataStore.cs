@@ -10,6 +10,7 @@ using NorvoNia.Models;
 using NorvoNia.Xam;
 using Newtonsoft.Json;
 using Xamarin.Essentials;
+using MvvmHelpers;
 
 namespace NorvoNia
 {

@@ -13,7 +13,6 @@ using NorvoNia.Xam.CoreBase;
 using NorvoNia.Forms.Common.ResX;
 using System.Windows.Input;
 using ResX;
-using FFImageLoading.Forms.Transformations;
 using FFImageLoading.Transformations;
 using Xamarin.Essentials;
 using Xamarin.Forms;

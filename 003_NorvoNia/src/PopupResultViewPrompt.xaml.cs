@@ -2,7 +2,6 @@ using System;
 using System.Threading.Tasks;
 using NorvoNia;
 using Rg.Plugins.Popup.Animations.Base;
-using Rg.Plugins.Popup.Converters.TypeConverters;
 using Rg.Plugins.Popup.Pages;
 
 namespace NorvoNia

@@ -6,6 +6,7 @@ using System.Collections.Specialized;
 using System.Linq;
 using NorvoNia.Common.Dto;
 using NorvoNia.Xam;
+using MvvmHelpers;
 
 namespace NorvoNia
 {

@@ -9,7 +9,6 @@ using NorvoNia.UI;
 using NorvoNia.Xam;
 using FFImageLoading.Forms;
 using FFImageLoading.Transformations;
-using Rg.Plugins.Popup.Extensions;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -9,7 +9,6 @@ using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using Xamarin.Forms.Xaml;
-using Rg.Plugins.Popup.Extensions;
 using Microsoft.CSharp;
 
 namespace NorvoNia.Pages

@@ -25,6 +25,8 @@ using static Xamarin.Essentials.DeviceInfo;
 using static Xamarin.Essentials.VersionTracking;
 
 using NorvoNia.Models;
+using MvvmHelpers;
+using BaseViewModel = NorvoNia.Models.BaseViewModel;
 
 
 

@@ -2,7 +2,6 @@ using NorvoNia.Touch;
 using NorvoNia.Xam;
 using Rg.Plugins.Popup.Pages;
 using Rg.Plugins.Popup.Services;
-using Rg.Plugins.Popup.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Linq;

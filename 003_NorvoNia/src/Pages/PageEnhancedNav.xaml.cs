@@ -263,7 +263,7 @@ namespace NorvoNia.Pages
 
             return false;
         }
-        public bool CommandToContent(string command, string param)
+        public bool CommandToContent(string command, string param = null)
         {
             IncludedContent content = (IncludedContent)cContent.Content;
             if (IsFullScreen)
@@ -276,6 +276,25 @@ namespace NorvoNia.Pages
             }
 
             return false;
+        }
+
+        /// <summary>
+        /// Shows the items as a single-choice list popup and hands the chosen one to onSelected.
+        /// </summary>
+        public void ShowWithSlideCards(string title, List<NorvoNia.Forms.Models.OptionItem> items, bool animate, Func<NorvoNia.Forms.Models.OptionItem, Task> onSelected)
+        {
+            var picker = new NorvoNia.Forms.Controls.PickerControl.MultiPicker
+            {
+                Title = title,
+                ItemsSource = items,
+                Multiselect = false,
+                CommandOnSubmit = new Command(async context =>
+                {
+                    if (context is NorvoNia.Forms.Models.OptionItem selected && onSelected != null)
+                        await onSelected(selected);
+                })
+            };
+            PopupNavigation.Instance.PushAsync(picker, animate);
         }
 
 

@@ -7,7 +7,7 @@ using NorvoNia.Forms.Content.Camera.Models;
 using NorvoNia.Forms.Controls;
 using NorvoNia.Main;
 using NorvoNia.Pages;
-using NorvoNia.UI.NavBar;
+using NorvoNia.UI;
 using NorvoNia.Xam;
 using Xamarin.Essentials;
 using Xamarin.Forms;

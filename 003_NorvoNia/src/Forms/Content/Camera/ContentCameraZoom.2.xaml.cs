@@ -13,6 +13,7 @@ namespace NorvoNia.Forms.Content.Camera
 {
 	public partial class ContentCameraZoom : IncludedContent
 	{
+		private bool _ShowSettings;
 
 		public bool ShowSettings
 		{
@@ -26,9 +27,12 @@ namespace NorvoNia.Forms.Content.Camera
 				{
 					_ShowSettings = value;
 					OnPropertyChanged(nameof(ShowSettings));
+					OnPropertyChanged(nameof(ShowPresets));
 				}
 			}
 		}
+
+		private bool _PermissionsWarning;
 
 		public bool PermissionsWarning
 		{

@@ -20,7 +20,6 @@ using Xamarin.Forms.Xaml;
 
 namespace NorvoNia.Forms.Content.Camera
 {
-    [XamlFilePath("Content\\Camera\\ContentCameraZoom.xaml")]
     public partial class ContentCameraZoom : IncludedContent
     {
         public static List<OptionsListItem> OptionList = new List<OptionsListItem>();

@@ -25,7 +25,7 @@ using NorvoNia.Main;
 using NorvoNia.Pages;
 using NorvoNia.Specials.Extensions;
 using NorvoNia.Touch;
-using NorvoNia.UI.NavBar;
+using NorvoNia.UI;
 using NorvoNia.Xam;
 using FFImageLoading.Work;
 using Device = Xamarin.Forms.Device;
@@ -923,6 +923,15 @@ namespace NorvoNia.Forms.Content.Camera
             var res = await pres.ShowGetOne(ResStrings.Format);
             if (res != null)
                 res.Switched?.Invoke(true);
+        }
+
+        /// <summary>
+        /// Opens the lens list of the selected preset.
+        /// </summary>
+        public void StartEditPresets()
+        {
+            if (SelectedPresetInfo != null)
+                EditPreset(SelectedPresetInfo);
         }
 
         public void EditPreset(ViewfinderPreset preset)

@@ -5,6 +5,7 @@ using NorvoNia.Libs.UI.Controls;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Object = System.Object;
+using Xamarin.Forms.Internals;
 
 namespace NorvoNia.Forms.Controls.PickerControl
 {
@@ -14,12 +15,6 @@ namespace NorvoNia.Forms.Controls.PickerControl
     [XamlCompilation(XamlCompilationOptions.Compile), Preserve(AllMembers = true)]
     public partial class MultiPicker : OptionsPicker
     {
-        public MultiPicker()
-        {
-            InitializeComponent();
-        }
-
-        // ReSharper disable once UnusedMember.Local
         private DataTemplate LoadDataTemplate()
         {
 

@@ -256,5 +256,18 @@ namespace NorvoNia.Forms.Controls.PickerControl
 			internal object[] parentValues;
 			internal MultiPicker root;
 		}
+
+		/// <summary>
+		/// Builds one item view of the list from LoadDataTemplate.
+		/// </summary>
+		private sealed class sl
+		{
+			internal MultiPicker root;
+
+			internal object LoadDataTemplate()
+			{
+				return root.LoadDataTemplate().CreateContent();
+			}
+		}
 	}
 }

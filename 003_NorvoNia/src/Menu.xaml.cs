@@ -9,6 +9,7 @@ namespace NorvoNia
     using System.Collections.Generic;
     using System.Linq;
     using Xamarin.Forms;
+    using Xamarin.Forms.Xaml;
     using Xamarin.Forms.PlatformConfiguration.WindowsSpecific;
 
     [XamlCompilation(XamlCompilationOptions.Compile)]

@@ -5,7 +5,7 @@
  * comes from AppUI on each read or from public fields with defaults.
  */
 using NorvoNia.Models;
-using NorvoNia.Xam.Messager;
+using static NorvoNia.Xam.Messager;
 using System;
 using System.Collections.Generic;
 using Xamarin.Forms;

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using NorvoNia.Xam.CoreBase;
+using static NorvoNia.Xam.CoreBase;
 using ResX;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -9,7 +9,7 @@ using FFImageLoading.Forms;
 using NorvoNia.UI;
 using NorvoNia.Utils;
 using NorvoNia.Xam;
-using NorvoNia.Xam.CoreBase;
+using static NorvoNia.Xam.CoreBase;
 using NorvoNia.Forms.Common.ResX;
 using System.Windows.Input;
 using ResX;

@@ -5,7 +5,7 @@ using System.Threading.Tasks;
 using NorvoNia.Touch;
 using NorvoNia.Utils;
 using NorvoNia.Xam;
-using NorvoNia.Xam.CoreBase;
+using static NorvoNia.Xam.CoreBase;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

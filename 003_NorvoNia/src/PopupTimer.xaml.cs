@@ -2,7 +2,7 @@ using System;
 using System.Threading.Tasks;
 using NorvoNia.Forms.Common.ResX;
 using NorvoNia.Touch;
-using NorvoNia.Xam.CoreBase;
+using static NorvoNia.Xam.CoreBase;
 using Rg.Plugins.Popup.Services;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

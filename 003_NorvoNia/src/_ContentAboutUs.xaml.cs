@@ -6,7 +6,7 @@ using NorvoNia.Nifty;
 using NorvoNia.Pages;
 using NorvoNia.Specials;
 using NorvoNia.Xam;
-using NorvoNia.Xam.CoreBase;
+using static NorvoNia.Xam.CoreBase;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -21,7 +21,7 @@ namespace NorvoNia.Main
                      new OptionsListItem{Tag = "Show hours input",IsSwitch = true, SwitchValue = Settings.Current.ShowInputHours, ActionDesc = ResStrings.X_EnableHoursInput, Switched = (e) => { Settings.Current.ShowInputHours=e;CommandToContent("Redraw");}},
             });
 
-            var o = new Controls.OptionsPresenter(OptionList);
+            var o = new NorvoNia.Forms.Controls.OptionsPresenter(OptionList);
             var l = await o.ShowGetMany(ResStrings.Settings);
             foreach (var i in l)
             {

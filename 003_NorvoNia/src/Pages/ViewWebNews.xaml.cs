@@ -5,7 +5,7 @@ using System.Reflection;
 using NorvoNia.Forms.Common;
 using NorvoNia.Forms.Common.ResX;
 using NorvoNia.Tenant;
-using NorvoNia.UI.NavBar;
+using static NorvoNia.UI.NavBar;
 using NorvoNia.Xam;
 using Xamarin.Essentials;
 using Xamarin.Forms;

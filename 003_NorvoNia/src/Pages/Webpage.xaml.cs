@@ -2,9 +2,10 @@ using System;
 using System.Linq;
 using System.Windows.Input;
 using NorvoNia.Framework;
-using NorvoNia.UI.NavBar;
+using static NorvoNia.UI.NavBar;
 using NorvoNia.Xam;
 using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
 
 namespace NorvoNia.Pages
 {

@@ -236,12 +236,12 @@ namespace NorvoNia.UI
 
 		public event EventHandler Clicked;
 
-		private Antispam.AntiSpamClick Clicker_Grid_OnTapped;
+		private NorvoNia.Xam.Antispam.AntiSpamClick Clicker_Grid_OnTapped;
 		void OnTapped_Frame(object sender, EventArgs e)
 		{
 			if (Clicker_Grid_OnTapped == null)
 			{
-				Clicker_Grid_OnTapped = new Antispam.AntiSpamClick();
+				Clicker_Grid_OnTapped = new NorvoNia.Xam.Antispam.AntiSpamClick();
 
 				Clicker_Grid_OnTapped.ClickFunc += async (sEnder, pArams) =>
 				{

@@ -1,6 +1,6 @@
 using System;
 using NorvoNia.Forms.Common.ResX;
-using NorvoNia.Xam.CoreBase;
+using static NorvoNia.Xam.CoreBase;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

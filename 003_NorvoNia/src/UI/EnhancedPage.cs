@@ -69,7 +69,7 @@ namespace NorvoNia.UI
             
             
             NavigationPage.SetHasNavigationBar(this, false);
-            NavigationPage.SetBackButtonTitle(this, ResX.ResStrings.GoBack);
+            NavigationPage.SetBackButtonTitle(this, NorvoNia.Forms.Common.ResX.ResStrings.GoBack);
 
             MessagingCenter.Subscribe<Messager, string>(this, "PopToRoot", async (sender, arg) =>
             {

@@ -138,7 +138,7 @@ namespace NorvoNia.Xam
 
         public NiftyObservableCollection<SelectionListItem> MenuList = new NiftyObservableCollection<SelectionListItem>();
 
-        public PromptEnterInteger(ICommand callback, string title, int defaultValue, bool disableBackgroundclick = false, bool quitOnBackPressed = false)
+        public PromptEnterInteger(ICommand callback, string title, int defaultValue = 0, bool disableBackgroundclick = false, bool quitOnBackPressed = false)
         {
             InitializeComponent();
             _title = title;

@@ -317,7 +317,7 @@ namespace NorvoNia.Xam
 
             if (string.IsNullOrEmpty(cEntry.Text) && Required)
             {
-                cPlaceholder.Text = ResX.ResStrings.Required;
+                cPlaceholder.Text = NorvoNia.Forms.Common.ResX.ResStrings.Required;
             }
             else
             {

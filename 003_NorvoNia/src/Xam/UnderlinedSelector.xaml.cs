@@ -418,7 +418,7 @@ namespace NorvoNia.Xam
             // string. With nothing chosen and Required false, it shows PlaceholderText.
             if (!HasSelection && this.Required)
             {
-                cPlaceholder.Text = ResX.ResStrings.Required;
+                cPlaceholder.Text = NorvoNia.Forms.Common.ResX.ResStrings.Required;
             }
             else
             {

@@ -4,6 +4,7 @@
  * a stack layout carrying a column count.
  */
 using System;
+using Xamarin.Forms;
 
 namespace NorvoNia.Xam
 {

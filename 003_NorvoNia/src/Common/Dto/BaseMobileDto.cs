@@ -12,7 +12,7 @@ namespace NorvoNia.Common.Dto
         public string Name { get; set; }
         public string Description { get; set; }
 
-        public static string GetThumbnailUrl(string imageId, string sizeType, string tenantKey)
+        public static string GetThumbnailUrl(string imageId, string sizeType, string tenantKey = "main")
         {
             if (string.IsNullOrEmpty(imageId))
                 return null;

@@ -114,7 +114,7 @@ namespace NorvoNia.Forms.Content.Camera.Controls
         /// Colour of the 4.5-pixel stroked halo drawn under each label so the text stays readable
         /// over any background; static, so every instance shares it.
         /// </summary>
-        public static SKColor ColorOutline = Extensions.ToSKColor(Color.FromHex("#99000000"));
+        public static SKColor ColorOutline = SkiaSharp.Views.Forms.Extensions.ToSKColor(Color.FromHex("#99000000"));
         /// <summary>
         /// scaleX and scaleY convert frame sizes from layout units to canvas pixels, while stroke
         /// width, label size and label offset follow scaleX only. sensor picks the label placement

@@ -361,7 +361,7 @@ namespace NorvoNia
         #region PRIVATE
         public static ImageSource ImageFromResources(String subfolder, String filename)
         {
-            var img = ImageSource.FromResource(AssemblyName+ ".Images." + subfolder + "."+ filename, null);
+            var img = ImageSource.FromResource(AssemblyName+ ".Images." + subfolder + "."+ filename, (System.Reflection.Assembly)null);
             return img;
         }
         #endregion

@@ -53,7 +53,7 @@ namespace NorvoNia
  
 			//Now just check if the current width and the previous width are not the same, if so, the orientation was changed.
 	        if (!Equals(width, lastWidth))
-	            OnOrientationChanged(this, new PageOrientationEventArgs(width < height ? PageOrientation.Portrait : PageOrientation.Landscape));
+	            OnOrientationChanged(this, new PageOrientationEventArgs(width < height ? PageOrientation.Vertical : PageOrientation.Horizontal));
 	    }
 	}
  

@@ -663,7 +663,7 @@ namespace NorvoNia.Pages
             return content;
         }
 
-        public object GetContainer()
+        public View GetContainer()
         {
             return MainGrid;
         }

@@ -8,7 +8,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Threading;
-using FFImageLoading;
 using NorvoNia.Forms.Common.ResX;
 using NorvoNia.Forms.Controls.Svg;
 using NorvoNia.Xam;
@@ -64,12 +63,6 @@ namespace NorvoNia.Headless
                 var exception = e.ExceptionObject as Exception;
                 Core.Crashed(exception?.Message, exception?.StackTrace);
             };
-            ImageService.Instance.Initialize(new FFImageLoading.Config.Configuration
-            {
-                ExecuteCallbacksOnUIThread = true,
-                FadeAnimationEnabled = false,
-                AllowUpscale = true
-            });
             Core.AndroidAPI = AndroidApi;
             CoreBase.IsAndroid = true;
 

@@ -76,7 +76,7 @@ namespace NorvoNia.Headless
             }
         }
 
-        public IIsolatedStorageFile GetUserStoreForApplication() => throw new NotSupportedException("No isolated storage on the headless host");
+        public IIsolatedStorageFile GetUserStoreForApplication() => new HostStorage(Path.Combine(Path.GetTempPath(), "NorvoNia.Host.Store"));
 
         public void OpenUriAction(Uri uri) => Console.WriteLine("[open] " + uri);
 
@@ -170,5 +170,31 @@ namespace NorvoNia.Headless
             Add(Device.Styles.ListItemDetailTextStyleKey, 14);
             return resources;
         }
+    }
+
+    /// <summary>The app's private file store (what Forms keeps its image cache in): a folder on this machine.</summary>
+    public class HostStorage : IIsolatedStorageFile
+    {
+        readonly string root;
+
+        public HostStorage(string root)
+        {
+            this.root = root;
+            Directory.CreateDirectory(root);
+        }
+
+        string Full(string path) => Path.Combine(root, path);
+
+        public Task CreateDirectoryAsync(string path) { Directory.CreateDirectory(Full(path)); return Task.CompletedTask; }
+
+        public Task<bool> GetDirectoryExistsAsync(string path) => Task.FromResult(Directory.Exists(Full(path)));
+
+        public Task<bool> GetFileExistsAsync(string path) => Task.FromResult(File.Exists(Full(path)));
+
+        public Task<DateTimeOffset> GetLastWriteTimeAsync(string path) => Task.FromResult(new DateTimeOffset(File.GetLastWriteTimeUtc(Full(path))));
+
+        public Task<Stream> OpenFileAsync(string path, FileMode mode, FileAccess access) => Task.FromResult<Stream>(File.Open(Full(path), mode, access));
+
+        public Task<Stream> OpenFileAsync(string path, FileMode mode, FileAccess access, FileShare share) => Task.FromResult<Stream>(File.Open(Full(path), mode, access, share));
     }
 }

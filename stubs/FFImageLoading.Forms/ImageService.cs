@@ -40,6 +40,8 @@ namespace FFImageLoading
         {
             if (cache.TryGetValue(url, out var hit) && hit.Expires > DateTime.UtcNow)
                 return hit.Data;
+            if (url.StartsWith("resource://", StringComparison.OrdinalIgnoreCase))
+                return ReadResource(url.Substring("resource://".Length));
 
             for (int attempt = 0; ; attempt++)
             {
@@ -67,8 +69,6 @@ namespace FFImageLoading
             {
                 case UriImageSource uri:
                     var url = uri.Uri.OriginalString;
-                    if (url.StartsWith("resource://", StringComparison.OrdinalIgnoreCase))
-                        return ReadResource(url.Substring("resource://".Length));
                     return await GetUrlAsync(url, null, retryCount, retryDelay, token).ConfigureAwait(false);
                 case FileImageSource file:
                     var path = File.Exists(file.File) ? file.File : Path.Combine(AppContext.BaseDirectory, file.File);

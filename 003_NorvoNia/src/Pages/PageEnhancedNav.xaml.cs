@@ -55,6 +55,9 @@ namespace NorvoNia.Pages
         {
             InitializeComponent();
 
+            // What MainTabs reports in "TabSelected" and CurrentPageType
+            MyPageType = GetType().ToString();
+
             // Released in ReleaseOnClosing
             MessagingCenter.Subscribe<Messager, string>(this, "TabSelected", OnTabSelectedMessage);
             MessagingCenter.Subscribe<Messager, string>(this, "NeedRestart", OnNeedRestartMessage);

@@ -83,6 +83,8 @@ namespace NorvoNia.Headless
             DependencyService.RegisterSingleton<INativeTasks>(Native);
             DependencyService.Register<ILocalize, HostLocalize>();
             DependencyService.Register<ISkiaNativeLocal, HostSkiaNativeLocal>();
+            HostCamera.PermissionGranted = true;
+            Xamarin.Essentials.Permissions.Answer = HostCamera.AnswerPermission;
 
             // LoadApplication(new App())
             App = new App();

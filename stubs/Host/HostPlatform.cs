@@ -1,8 +1,8 @@
 // Stand-in for what Xamarin.Forms' Android platform and page renderers do to the pages: the application's main
 // page and its modal pages are shown on the headless screen, every element in them is enabled for the platform
-// (so it measures through HostPlatformServices) and laid out to the screen size, and the pages that come into
-// view (the menu and detail of a master-detail page, the top of a navigation stack, the current tab, the top
-// modal page) get Appearing, those that leave it get Disappearing.
+// (so it measures through HostPlatformServices; a camera view gets its renderer, HostCamera) and laid out to the
+// screen size, and the pages that come into view (the menu and detail of a master-detail page, the top of a
+// navigation stack, the current tab, the top modal page) get Appearing, those that leave it get Disappearing.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -98,10 +98,15 @@ namespace NorvoNia.Headless
                 Enable(page);
                 page.Layout(new Rectangle(Point.Zero, ScreenSize));
             }
-            foreach (var page in gone)
-                page.SendDisappearing();
-            foreach (var page in come)
-                page.SendAppearing();
+            // As on Android, where a page appears once its renderer is attached to the window: after the work
+            // already posted to the main thread (such as content that a page inserts as it is made).
+            Device.BeginInvokeOnMainThread(() =>
+            {
+                foreach (var page in gone)
+                    page.SendDisappearing();
+                foreach (var page in come)
+                    page.SendAppearing();
+            });
         }
 
         static void Collect(Page page, List<Page> into)
@@ -156,6 +161,8 @@ namespace NorvoNia.Headless
         {
             if (element is VisualElement visual)
                 visual.IsPlatformEnabled = true;
+            if (element is NorvoNia.Forms.Content.Camera.Controls.CameraPreview camera)
+                HostCamera.Attach(camera);
             foreach (var child in ((IElementController)element).LogicalChildren.ToList())
                 Enable(child);
         }

@@ -1,4 +1,4 @@
-// Stand-ins for Xamarin.Essentials PhoneDialer, Connectivity, DeviceDisplay and Permissions on this machine:
+// Stand-ins for Xamarin.Essentials PhoneDialer, Connectivity and DeviceDisplay on this machine:
 // a dialled number is printed, the network access is read from this machine's interfaces, the display is the
 // headless host's phone-sized screen.
 using System;
@@ -73,9 +73,5 @@ namespace Xamarin.Essentials
     {
         // Pixels and density of the headless screen (a 411 x 731 dp portrait phone).
         public static DisplayInfo MainDisplayInfo { get; } = new DisplayInfo(1080, 1920, 2.625, DisplayOrientation.Portrait);
-    }
-
-    public static class Permissions
-    {
     }
 }

@@ -1,0 +1,111 @@
+using System;
+using System.IO;
+using System.Linq;
+using NorvoNia.Forms.Common.ResX;
+using NorvoNia.Forms.Content.Camera;
+using NorvoNia.Forms.Content.Camera.Controls;
+using NorvoNia.Forms.Content.Camera.Models;
+using NorvoNia.Headless;
+using NorvoNia.Touch;
+using Label = Xamarin.Forms.Label;
+using Xamarin.Essentials;
+using Xamarin.Forms;
+using Xunit;
+
+namespace NorvoNia.Tests
+{
+    public class CameraTests
+    {
+        // Opens a menu entry as the user taps it, and gives the content of the page it shows.
+        static T Open<T>(string title) where T : Element
+        {
+            var menu = (MenuPageX)TestApp.Root.Master;
+            var cell = menu.ListView.Children.OfType<CellMenuItem>().First(c => ((MenuPageItem)c.BindingContext).Title == title);
+            Tap(cell.FindByName<IWithTouch>("SelectionBox"));
+            var page = Host.Platform.CurrentPage;
+            return (T)page.GetType().GetMethod("GetContent", Type.EmptyTypes).Invoke(page, null);
+        }
+
+        static void Tap(IWithTouch view)
+        {
+            Host.Do(() =>
+            {
+                view.GestureHandler.OnDown(new DownUpEventArgs());
+                view.GestureHandler.OnUp(new DownUpEventArgs());
+                view.GestureHandler.OnTapping(new TapEventArgs());
+                view.GestureHandler.OnTapped(new TapEventArgs());
+            });
+        }
+
+        // The button of the page that runs the handler of that name.
+        static void Tap(Element content, string handler)
+        {
+            var field = typeof(GestureHandler).GetField(nameof(GestureHandler.Tapped), System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            var button = content.Descendants().OfType<IWithTouch>().First(v => field.GetValue(v.GestureHandler) is Delegate d && d.GetInvocationList().Any(h => h.Method.Name == handler));
+            Tap(button);
+        }
+
+        static bool Shown(Element view) => view == null || !(view is VisualElement v && !v.IsVisible) && Shown(view.Parent);
+
+        static Label LabelOf(Element content, Func<string, bool> text) => content.Descendants().OfType<Label>().First(l => text(l.Text));
+
+        [Fact]
+        public void NegativeCameraFiltersGammaModesAndPicture()
+        {
+            TestApp.Start();
+            var page = Open<ContentCameraNegative>(ResStrings.CameraFull);
+            var camera = page.FindByName<CameraPreview>("Camera");
+            var device = (HostCamera)camera.PlatformRenderer;
+            Assert.True(device.IsRunning);
+            Assert.Null(camera.CommandToRenderer);
+            Assert.Equal(CameraEffect.ColorNegativeAuto, camera.Filter);
+
+            // the filter cycles colour negative -> B&W negative -> colour negative
+            Tap(page, "OnTapped_Settings");
+            var mode = LabelOf(page, t => t == "Авто");
+            Assert.True(Shown(mode));
+            Tap(page, "OnTapped_Filter");
+            Assert.Equal(CameraEffect.GrayscaleNegative, camera.Filter);
+            Assert.Equal("ЧБ", mode.Text);
+            Assert.False(Shown(mode));
+            Assert.Equal((int)CameraEffect.GrayscaleNegative, Preferences.Get("CameraFilter", 0));
+            Tap(page, "OnTapped_Filter");
+            Assert.Equal(CameraEffect.ColorNegativeAuto, camera.Filter);
+
+            // manual colour preset: black and white points are picked and reset
+            Tap(page, "OnTapped_Preset");
+            Assert.Equal("Вручную", mode.Text);
+            Assert.Equal(1, Preferences.Get("CameraColorPreset", 0));
+            Tap(page, "OnTapped_PickBlack");
+            Tap(page, "OnTapped_PickWhite");
+            Assert.Equal(new[] {"PickColor", "PickColorWhite"}, device.Commands.Skip(1));
+            Assert.Null(camera.CommandToRenderer);
+            camera.BlackColor = Color.Gray;
+            Tap(page, "OnTapped_ResetBlack");
+            Assert.Equal(Color.Black, camera.BlackColor);
+            Tap(page, "OnTapped_Filter");
+            Tap(page, "OnTapped_Filter");
+            Assert.Equal(CameraEffect.ColorNegativeManual, camera.Filter);
+
+            // gamma, fit/fill, front/back
+            Tap(page, "OnTapped_Plus");
+            Assert.Equal(1.1, camera.Gamma, 6);
+            Assert.Equal(1.1, Preferences.Get("CameraGamma", 0.0), 6);
+            Tap(page, "OnTapped_Reset");
+            Assert.Equal(1, camera.Gamma);
+            Tap(page, "OnTapped_Screen");
+            Assert.Equal(StretchModes.Fit, camera.DisplayMode);
+            Assert.Equal((int)StretchModes.Fit, Preferences.Get("CameraDisplayMode", 0));
+            Tap(page, "OnTapped_Switch");
+            Assert.Equal(CameraPosition.Front, camera.Position);
+            Tap(page, "OnTapped_Close");
+            Assert.False(Shown(mode));
+
+            // the picture is saved as the camera hands it
+            Tap(page, "OnTapped_Capture2");
+            Assert.True(File.Exists(camera.SavedFilename));
+            Assert.Equal(Path.GetDirectoryName(camera.SavedFilename), HostCamera.GalleryFolder(null).TrimEnd('/'));
+            Assert.False(camera.IsTakingPhoto);
+        }
+    }
+}

@@ -93,7 +93,7 @@ namespace NorvoNia.Headless
                 }
                 if (!created)
                     return;
-                if (e.PropertyName == "FocalLength" && running)
+                if (e.PropertyName == "FocalLength")
                     SetZoom(view.FocalLength / (FocalLength35mm * viewportScale));
                 else if (e.PropertyName == "DisplayMode")
                     Measure();

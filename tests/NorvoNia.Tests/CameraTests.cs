@@ -107,5 +107,89 @@ namespace NorvoNia.Tests
             Assert.Equal(Path.GetDirectoryName(camera.SavedFilename), HostCamera.GalleryFolder(null).TrimEnd('/'));
             Assert.False(camera.IsTakingPhoto);
         }
+    
+        static ContentCameraZoom OpenViewfinder(out CameraPreview camera)
+        {
+            TestApp.Start();
+            var page = Open<ContentCameraZoom>(ResStrings.ViewfinderFull);
+            camera = page.FindByName<CameraPreview>("Camera");
+            return page;
+        }
+
+        static string[] Lenses(ContentCameraZoom page) => page.PresetFrames.Select(f => $"{f.Preset.FocalDistance} mm").ToArray();
+
+        [Fact]
+        public void ViewfinderFramesLensesCalibrationAndFog()
+        {
+            var page = OpenViewfinder(out var camera);
+            var frames = page.FindByName<ViewportFrames>("ViewportFrames");
+            Assert.NotNull(camera.CameraDevice);
+            Assert.Equal(new[] {"35 mm", "50 mm"}, Lenses(page));
+            LabelOf(page, t => t == "35 mm");
+            // the camera zoomed to the first lens, whose frame fills the width and is the outer one
+            var zoom = LabelOf(page, t => t == $"{35 / camera.CameraDevice.FocalLength / camera.CameraDevice.SensorCropFactor / camera.ViewportScale:0.0}x");
+            Assert.Equal(35, camera.FocalLength, 6);
+            Assert.Equal(frames.Width, page.PresetFrames[0].FrameWidth, 0);
+            Assert.True(page.PresetFrames[1].FrameWidth < page.PresetFrames[0].FrameWidth);
+            Assert.Equal(page.PresetFrames[0].Id, frames.OuterFrameId);
+
+            Tap(page, "OnTapped_Focal");
+            Assert.Equal(50, camera.FocalLength, 6);
+            Assert.Equal(50, page.CurrentFocalLengthPreset, 6);
+            Assert.Equal($"{camera.Zoom:0.0}x", zoom.Text);
+            Assert.Equal(frames.Width, page.PresetFrames[1].FrameWidth, 0);
+            Assert.Equal(page.PresetFrames[1].Id, frames.OuterFrameId);
+            Tap(page, "OnTapped_Focal");
+            Assert.Equal(35, camera.FocalLength, 6);
+
+            // calibration: the camera's focal is set 1 mm shorter, the frames keep their lens
+            Tap(page, "OnTapped_Settings");
+            Tap(page, "OnTapped_Plus");
+            Assert.Equal(1, Preferences.Get("Adjustment_35", 0.0));
+            Assert.Equal(34, camera.FocalLength, 6);
+            Assert.Equal(35, page.CurrentFocalLength35mm, 6);
+            Tap(page, "OnTapped_Minus");
+            Tap(page, "OnTapped_Minus");
+            Assert.Equal(-1, Preferences.Get("Adjustment_35", 0.0));
+            Assert.Equal(36, camera.FocalLength, 6);
+
+            Assert.True(frames.FogEnabled);
+            Tap(page, "OnTapped_BlackenFrames");
+            Assert.False(frames.FogEnabled);
+            Assert.False(Preferences.Get("ContentCameraZoom_Fog", true));
+
+            Tap(page, "OnTapped_Filter");
+            Assert.Equal(CameraEffect.Grayscale, camera.Filter);
+            Assert.Equal((int)CameraEffect.Grayscale, Preferences.Get("ContentCameraZoom_CameraFilter", 0));
+            Tap(page, "OnTapped_Filter");
+            Assert.Equal(CameraEffect.Positive, camera.Filter);
+        }
+
+        [Fact]
+        public void ViewfinderPresetsAndTheirLenses()
+        {
+            var page = OpenViewfinder(out var camera);
+
+            // 6x7 has no lenses yet: picking it opens the lens editor
+            Tap(page, "OnTapped_FocalPreset");
+            var list = Host.Platform.CurrentPage;
+            Tap(list.Descendants().OfType<IWithTouch>().Last(v => ((Element)v).Descendants().OfType<Label>().Any(l => l.Text == "6x7")));
+            Assert.True(Host.RunUntil(() => Host.Platform.CurrentPage is NorvoNia.Xam.EditableListView));
+            Assert.Equal("67", Preferences.Get("ContentCameraZoom_Preset", ""));
+            LabelOf(page, t => t == "6x7");
+            Assert.Empty(page.PresetFrames);
+            var editor = Assert.IsType<NorvoNia.Xam.EditableListView>(Host.Platform.CurrentPage);
+            Assert.Equal(string.Format(ResStrings.LensesFor, "6x7"), editor.Title);
+
+            // a lens is added and the list saved in the user presets
+            Tap(editor.FindByName<IWithTouch>("BtnAdd"));
+            var prompt = (NorvoNia.Xam.PromptEnterInteger)Host.Platform.CurrentPage;
+            Host.Do(() => prompt.FindByName<Entry>("ControlEntry").Text = "90");
+            Tap(prompt.FindByName<IWithTouch>("BtnOk"));
+            Tap(editor.FindByName<IWithTouch>("BtnOk"));
+            Assert.Equal(new[] {"90 mm"}, Lenses(page));
+            Assert.Contains("\"CameraLens\":\"90\"", Preferences.Get("User_ViewportPresets", ""));
+            Assert.Equal(90 * page.CurrentFormat.CropFactor, camera.FocalLength, 6);
+        }
     }
 }

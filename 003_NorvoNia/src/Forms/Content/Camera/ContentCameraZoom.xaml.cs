@@ -33,6 +33,7 @@ using Newtonsoft.Json;
 
 namespace NorvoNia.Forms.Content.Camera
 {
+    [Xamarin.Forms.Xaml.XamlCompilation(Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
     public partial class ContentCameraZoom
     {
         #region ----- Presets & Viewport -----
@@ -926,12 +927,24 @@ namespace NorvoNia.Forms.Content.Camera
         }
 
         /// <summary>
-        /// Opens the lens list of the selected preset.
+        /// Opens the lens list of the selected preset for editing; the edited list is saved in the user presets.
         /// </summary>
         public void StartEditPresets()
         {
-            if (SelectedPresetInfo != null)
-                EditPreset(SelectedPresetInfo);
+            _editingPreset = SelectedPresetInfo;
+            if (_editingPreset == null)
+                return;
+
+            var lenses = _editingPreset.CameraLens.TagsToIntList(",")
+                .Select(num => new OptionItem() { Id = $"{num}", Title = $"{num} mm" }).ToList();
+            var editor = new EditableListView(new Command(context =>
+            {
+                _editingPreset.CameraLens = string.Join(",", ((IEnumerable<OptionItem>)context).Select(x => x.Id));
+                App.ViewFinderData.SaveUserPresets(App.ViewFinderData.Presets);
+                ApplyCurrentPreset();
+                CycleFrames(false);
+            }), string.Format(ResStrings.LensesFor, _editingPreset.Title), lenses);
+            editor.ShowAsync();
         }
 
         public void EditPreset(ViewfinderPreset preset)

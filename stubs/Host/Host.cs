@@ -53,6 +53,7 @@ namespace NorvoNia.Headless
         {
             // Forms.Init
             Device.PlatformServices = new HostPlatformServices(Loop);
+            Ticker.SetDefault(null); // animations tick on this start's loop, not on that of an earlier start
             Device.Info = new HostDeviceInfo();
             Device.SetIdiom(TargetIdiom.Phone);
             DependencyService.Register<ISystemResourcesProvider, HostSystemResources>();

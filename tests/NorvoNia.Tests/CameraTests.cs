@@ -9,6 +9,7 @@ using NorvoNia.Headless;
 using NorvoNia.Touch;
 using Label = Xamarin.Forms.Label;
 using Xamarin.Essentials;
+using SkiaSharp.Views.Forms;
 using Xamarin.Forms;
 using Xunit;
 
@@ -190,6 +191,60 @@ namespace NorvoNia.Tests
             Assert.Equal(new[] {"90 mm"}, Lenses(page));
             Assert.Contains("\"CameraLens\":\"90\"", Preferences.Get("User_ViewportPresets", ""));
             Assert.Equal(90 * page.CurrentFormat.CropFactor, camera.FocalLength, 6);
+        }
+
+        [Fact]
+        public void ViewfinderTakesFramedPhoto()
+        {
+            var page = OpenViewfinder(out var camera);
+            Tap(page, "OnTapped_CapturePhoto");
+            Assert.True(Host.RunUntil(() => camera.SavedFilename != null));
+            Assert.Matches(@"viewfinder-\d{14}\d+\.jpg$", camera.SavedFilename);
+            Assert.False(camera.IsTakingPhoto);
+
+            // the photo, turned upright, is fogged outside the outer frame (35 mm) and not inside it
+            var frames = page.FindByName<ViewportFrames>("ViewportFrames");
+            using (var photo = SkiaSharp.SKBitmap.Decode(camera.SavedFilename))
+            {
+                Assert.True(photo.Height > photo.Width);
+                int top = (int)((photo.Height - page.PresetFrames[0].FrameHeight * photo.Height / frames.Height) / 2);
+                SkiaSharp.SKColor fog = frames.FogColor.ToSKColor(), above = photo.GetPixel(photo.Width / 2, top / 2), inside = photo.GetPixel(photo.Width / 2, top + 10);
+                Assert.True(Math.Abs(above.Red - fog.Red) + Math.Abs(above.Green - fog.Green) + Math.Abs(above.Blue - fog.Blue) < 12, $"{above}");
+                Assert.True(Math.Abs(inside.Red - fog.Red) + Math.Abs(inside.Green - fog.Green) + Math.Abs(inside.Blue - fog.Blue) > 60, $"{inside}");
+            }
+        }
+
+        // The help popup that the info icon of the page's bar opens.
+        static string Help(Page page)
+        {
+            var icon = page.FindByName<NorvoNia.UI.NavBar>("cNavBar").FindByName<IWithTouch>("hsRightIcon1");
+            Host.Do(() => icon.GestureHandler.OnDown(new DownUpEventArgs()));
+            Assert.True(Host.RunUntil(() => Host.Platform.CurrentPage is PopupResultView));
+            var popup = (PopupResultView)Host.Platform.CurrentPage;
+            Tap((IWithTouch)popup.Content);
+            Assert.True(Host.RunUntil(() => !(Host.Platform.CurrentPage is PopupResultView)));
+            return popup.Message;
+        }
+
+        [Fact]
+        public void HelpAndPermissionWarningWithRetry()
+        {
+            TestApp.Start();
+            HostCamera.PermissionGranted = false;
+            var page = Open<ContentCameraNegative>(ResStrings.CameraFull);
+            var camera = page.FindByName<CameraPreview>("Camera");
+            var warning = LabelOf(page, t => t == ResStrings.NoPermissions);
+            Assert.True(Shown(warning));
+            Assert.False(((HostCamera)camera.PlatformRenderer).IsRunning);
+            Assert.Equal(ResStrings.CameraHelp, Help(Host.Platform.CurrentPage));
+
+            HostCamera.PermissionGranted = true;
+            Host.Do(() => ((TapGestureRecognizer)((View)warning.Parent).GestureRecognizers[0]).SendTapped((View)warning.Parent));
+            Assert.False(Shown(warning));
+            Assert.True(((HostCamera)camera.PlatformRenderer).IsRunning);
+
+            Open<ContentCameraZoom>(ResStrings.ViewfinderFull);
+            Assert.Equal(ResStrings.CameraZoomHelp, Help(Host.Platform.CurrentPage));
         }
     }
 }

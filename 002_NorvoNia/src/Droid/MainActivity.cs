@@ -37,6 +37,8 @@ namespace NorvoNia.Droid
             DependencyService.Register<ISkiaNativeLocal, SvgIconTools>();
 
             LoadApplication(new App());
+            // The touch views get their Android touch effect.
+            NorvoNia.Touch.Droid.TouchEffects.Init(global::Xamarin.Forms.Application.Current);
         }
 
         public override void OnRequestPermissionsResult(int requestCode, string[] permissions, [GeneratedEnum] Permission[] grantResults)

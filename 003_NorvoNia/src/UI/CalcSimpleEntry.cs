@@ -108,7 +108,7 @@ namespace NorvoNia.UI
                 var last = Specials.Extensions.StringExtensions.Left(this.Value, 1);
                 var next = Specials.Extensions.StringExtensions.Left(input, 1);
 
-                if (last == "0" && next == "0")
+                if (last == "0" && next == "0" && Value.Length == 1)
                     allow = false;
             }
 

@@ -27,6 +27,7 @@ namespace NorvoNia.UI
                     {
                     _Overflow = value;
                     OnPropertyChanged( "Overflow" );
+                    OnPropertyChanged( "TotalTimeDesc" );
                     }
 
             }
@@ -337,6 +338,7 @@ namespace NorvoNia.UI
             string cSS_RO = cSS.Text.Right( 1 );
             cSS.Reset();
             cSS.Set( cSS_RO.ToInteger() );
+            cSS.ForceZero = cSS.Value == 0;
 
             MovedInput++;
             }
@@ -584,7 +586,7 @@ namespace NorvoNia.UI
                     firstTime = new CalcTime();
                     } else
                     {
-                    firstTime = History.Selected.Time;
+                    firstTime = TotalTime;
                     }
 
                 outNum = new CalcTime( secondTime.Hours, secondTime.Minutes, secondTime.Seconds );
@@ -594,7 +596,7 @@ namespace NorvoNia.UI
                     {
                     case PercentDiv:
 
-                        var totalPercent = TotalTime.TotalMilliseconds / 100 * firstNumber;
+                        var totalPercent = firstNumber / 100;
                         if (totalPercent != 0)
                             {
                             outNum = new CalcTime( firstTime.TotalMilliseconds / totalPercent );

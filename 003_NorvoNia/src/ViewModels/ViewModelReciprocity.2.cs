@@ -397,7 +397,7 @@ namespace NorvoNia.ViewModels
 					var notes = SelectedFilmInfo.Notes;
 					foreach (var item in SelectedFilmInfo.Formulas)
 					{
-						if (ms <= (item.EffectMaxSecs * 1000) && ms >= (item.EffectMinSecs * 1000))
+						if (res <= item.EffectMaxSecs && res >= item.EffectMinSecs)
 						{
 							if (item.Formula.Left(1) == "_")
 							{
@@ -523,7 +523,7 @@ namespace NorvoNia.ViewModels
 			Minutes = new List<DigitalItem>();
 			Minutes.AddRange(Enumerable.Range(0, 60).Select(x => new DigitalItem { Title = x.ToString(), Value = x }).ToList());
 
-			Seconds = ReciprocityData.SecondsBelow1;
+			Seconds = ReciprocityData.SecondsBelow1.ToList();
 			Seconds.AddRange(Enumerable.Range(1, 59).Select(x => new DigitalItem { Title = x.ToString(), Value = x }).ToList());
 
 			InitPickers();

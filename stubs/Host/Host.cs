@@ -53,6 +53,8 @@ namespace NorvoNia.Headless
         {
             // Forms.Init
             Device.PlatformServices = new HostPlatformServices(Loop);
+            // Forms keeps its animation ticker once made: a new start gets one on its own loop
+            typeof(Ticker).GetProperty(nameof(Ticker.Default)).SetValue(null, null);
             Device.Info = new HostDeviceInfo();
             Device.SetIdiom(TargetIdiom.Phone);
             DependencyService.Register<ISystemResourcesProvider, HostSystemResources>();

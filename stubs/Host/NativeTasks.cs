@@ -5,6 +5,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Threading;
 using NorvoNia;
 using NorvoNia.Xam;
 using Xamarin.Forms;
@@ -23,6 +24,10 @@ namespace NorvoNia.Headless
         /// <summary>Every URL the app asked the system to open, in order.</summary>
         public List<string> OpenedUrls { get; } = new List<string>();
 
+        /// <summary>How many times the app played its sound ("playSound", the timer's beep).</summary>
+        public int SoundsPlayed => soundsPlayed;
+        int soundsPlayed;
+
         public string MainFont { get; private set; }
         public string InterfaceFont { get; private set; }
 
@@ -36,8 +41,11 @@ namespace NorvoNia.Headless
                 case "canSleep":
                     KeepScreenOn = false;
                     break;
-                case "playClickSound":
                 case "playSound":
+                    Interlocked.Increment(ref soundsPlayed);
+                    Console.WriteLine("[sound] " + task);
+                    break;
+                case "playClickSound":
                     Console.WriteLine("[sound] " + task);
                     break;
                 case "setMainFont":

@@ -75,7 +75,7 @@ namespace NorvoNia
 
         public async Task SaveCameraDevice(CameraUnit cameraDevice)
         {
-            if (Settings.Current.GetValueOrDefault("CameraDataSent", false))
+            if (!Settings.Current.GetValueOrDefault("CameraDataSent", false))
             {
                 try
                 {
@@ -89,7 +89,7 @@ namespace NorvoNia
                     var report = new ReportJsonDto() {Context = $"[{device.Model}] {cameraDevice.Id}",  Json =  JsonConvert.SerializeObject(info)};
                     
                     
-                    var url = "https://stats.example/app/api/stats/camera";
+                    var url = Settings.Current.GetValueOrDefault("StatsUrl", "https://stats.example/app/api/stats/camera");
                     var client = CreateClient();
                     StringContent jsonContent = null;
                     if (report!=null) jsonContent = new StringContent(JsonConvert.SerializeObject(report), Encoding.UTF8, "application/json");

@@ -791,7 +791,7 @@ namespace NorvoNia
 
             Device.BeginInvokeOnMainThread(async () =>
             {
-                retList = await new Xam.MultiSelectionList(ResStrings.Settings_SelectTheme, buidList, ResStrings.ButtonCancel).ShowAsync();
+                retList = await new Xam.MultiSelectionList(ResStrings.Settings_SelectTheme, buidList, ResStrings.ButtonCancel, false).ShowAsync();
                 closed = true;
             });
             
@@ -855,7 +855,7 @@ namespace NorvoNia
 
             Device.BeginInvokeOnMainThread(async () =>
             {
-                retList = await new Xam.MultiSelectionList(ResStrings.Settings_SelectLanguage, buidList, ResStrings.ButtonCancel).ShowAsync();
+                retList = await new Xam.MultiSelectionList(ResStrings.Settings_SelectLanguage, buidList, ResStrings.ButtonCancel, false).ShowAsync();
                 closed = true;
             });
             

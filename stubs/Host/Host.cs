@@ -6,6 +6,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using NorvoNia.Forms.Common.ResX;
@@ -22,6 +23,9 @@ namespace NorvoNia.Headless
         public static HostPlatform Platform { get; private set; }
         public static HostNativeTasks Native { get; private set; }
         public static App App { get; private set; }
+
+        /// <summary>The statistics server on this machine that the app's reports go to.</summary>
+        public static StatsServer Stats { get; private set; }
 
         /// <summary>Set when the app asked to close (CloseApp, Forms' QuitApplication).</summary>
         public static bool HasQuit { get; private set; }
@@ -42,6 +46,8 @@ namespace NorvoNia.Headless
             if (dataFolder != null)
                 Environment.SetEnvironmentVariable("XDG_DATA_HOME", dataFolder);
             HasQuit = false;
+            Stats?.Dispose();
+            Stats = new StatsServer();
             Loop = new MainLoop();
             Loop.Post(OnCreate);
             Loop.Post(() => App.SendStart());
@@ -53,6 +59,9 @@ namespace NorvoNia.Headless
         {
             // Forms.Init
             Device.PlatformServices = new HostPlatformServices(Loop);
+            // Forms keeps its animation ticker in a static made from the first platform services: a new start ticks
+            // on its own loop, with none of the old loop's animations.
+            typeof(Ticker).GetField("s_ticker", BindingFlags.NonPublic | BindingFlags.Static)?.SetValue(null, null);
             Device.Info = new HostDeviceInfo();
             Device.SetIdiom(TargetIdiom.Phone);
             DependencyService.Register<ISystemResourcesProvider, HostSystemResources>();
@@ -83,6 +92,9 @@ namespace NorvoNia.Headless
             DependencyService.RegisterSingleton<INativeTasks>(Native);
             DependencyService.Register<ILocalize, HostLocalize>();
             DependencyService.Register<ISkiaNativeLocal, HostSkiaNativeLocal>();
+
+            // The app's reports go to this machine
+            Settings.Current.AddOrUpdateValue("StatsUrl", Stats.Url);
 
             // LoadApplication(new App())
             App = new App();
@@ -116,6 +128,15 @@ namespace NorvoNia.Headless
         {
             Loop.Post(action);
             RunUntilIdle();
+        }
+
+        /// <summary>The phone's back button, as Forms' Android platform hands it on: to the top modal page, else the
+        /// main page. False when the app let it through (the activity would close).</summary>
+        public static bool Back()
+        {
+            var handled = false;
+            Do(() => handled = (Platform.ModalStack.LastOrDefault() ?? App.MainPage).SendBackButtonPressed());
+            return handled;
         }
 
         public static void Quit()

@@ -2,7 +2,9 @@
 // page and its modal pages are shown on the headless screen, every element in them is enabled for the platform
 // (so it measures through HostPlatformServices) and laid out to the screen size, and the pages that come into
 // view (the menu and detail of a master-detail page, the top of a navigation stack, the current tab, the top
-// modal page) get Appearing, those that leave it get Disappearing.
+// modal page) get Appearing, those that leave it get Disappearing. A new main page takes the whole window, as
+// the activity's new platform does on the phone: the modal pages of the old one go with it, the popups (a layer of
+// their own on the phone) stay. A web view gets its renderer (HostWebView) when it comes on screen.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -28,7 +30,15 @@ namespace NorvoNia.Headless
             application.PropertyChanged += (sender, e) =>
             {
                 if (e.PropertyName == nameof(Application.MainPage))
+                {
+                    foreach (var page in modalStack.Where(p => !(p is Rg.Plugins.Popup.Pages.PopupPage)).ToList())
+                    {
+                        modalStack.Remove(page);
+                        page.DescendantAdded -= OnDescendantAdded;
+                        page.DescendantRemoved -= OnDescendantRemoved;
+                    }
                     Refresh();
+                }
             };
             Refresh();
         }
@@ -156,6 +166,8 @@ namespace NorvoNia.Headless
         {
             if (element is VisualElement visual)
                 visual.IsPlatformEnabled = true;
+            if (element is WebView webView)
+                HostWebView.Attach(webView);
             foreach (var child in ((IElementController)element).LogicalChildren.ToList())
                 Enable(child);
         }

@@ -1,0 +1,333 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Newtonsoft.Json.Linq;
+using NorvoNia.Forms.Common.ResX;
+using NorvoNia.Forms.Content.Camera.Models;
+using NorvoNia.Headless;
+using NorvoNia.Main;
+using NorvoNia.Pages;
+using NorvoNia.Touch;
+using NorvoNia.UI;
+using NorvoNia.Xam;
+using Xamarin.Forms;
+using Xunit;
+using Label = Xamarin.Forms.Label;
+
+namespace NorvoNia.Tests
+{
+    /// <summary>The app's shell: side menu, settings, language, theme, tabs, about, news, the camera report.</summary>
+    public class ShellTests
+    {
+        static IEnumerable<Element> All(Element element)
+        {
+            foreach (var child in ((IElementController) element).LogicalChildren)
+            {
+                yield return child;
+                foreach (var descendant in All(child))
+                    yield return descendant;
+            }
+        }
+
+        static void Tap(Element view)
+        {
+            var touch = view as IWithTouch ?? All(view).OfType<IWithTouch>().First();
+            Host.Do(() =>
+            {
+                touch.GestureHandler.OnDown(new DownUpEventArgs());
+                touch.GestureHandler.OnUp(new DownUpEventArgs());
+                touch.GestureHandler.OnTapping(new TapEventArgs());
+                touch.GestureHandler.OnTapped(new TapEventArgs());
+            });
+        }
+
+        // A menu row: its touch grid, inside the cell.
+        static void TapMenu(string title) =>
+            Tap(All(All(TestApp.Root.Master).OfType<CellMenuItem>().First(c => (c.BindingContext as MenuPageItem)?.Title == title)).OfType<Touch.Grid>().First());
+
+        static PageSettings OpenSettings()
+        {
+            TapMenu(ResStrings.Settings);
+            return (PageSettings) Host.Platform.CurrentPage;
+        }
+
+        static OptionLine Option(Page page, string name) => page.FindByName<OptionLine>(name);
+
+        static List<SelectionListItem> Choices => All(Host.Platform.CurrentPage).Select(e => e.BindingContext).OfType<SelectionListItem>().Distinct().ToList();
+
+        // A row of the open selection list, by its title.
+        static void Choose(string title) =>
+            Tap(All(Host.Platform.CurrentPage).OfType<Touch.StackLayout>().First(e => (e.BindingContext as SelectionListItem)?.Title == title));
+
+        // After a choice that restarts the UI: the reloading page, then a new root.
+        static void WaitForRestart(Page oldRoot) =>
+            Assert.True(Host.RunUntil(() => Host.App.MainPage is RootPageX root && root != oldRoot && Host.Platform.Shown.OfType<MainTabs>().Any()), Host.Describe());
+
+        // The visible nav bar's icon of that name.
+        static void TapNavIcon(Page page, string name) =>
+            Tap(All(page).OfType<NavBar>().Where(n => n.IsVisible).Select(n => n.FindByName<Element>(name)).First(e => e != null));
+
+        // What the host prints (a dialled number, a system page opened) while the action runs.
+        static string Printed(Action action)
+        {
+            var saved = Console.Out;
+            var text = new StringWriter();
+            Console.SetOut(text);
+            try
+            {
+                action();
+            }
+            finally
+            {
+                Console.SetOut(saved);
+            }
+            return text.ToString();
+        }
+
+        [Fact]
+        public void MenuOpensItsPagesAndToolsAndBackReturns()
+        {
+            TestApp.Start();
+            var tabs = TestApp.Tabs;
+
+            foreach (var (title, type) in new[] {(ResStrings.X_OurNews, typeof(ViewWebNews)), (ResStrings.X_AboutUs, typeof(WrapContent)), (ResStrings.Settings, typeof(PageSettings))})
+            {
+                TapMenu(title);
+                Assert.IsType(type, Host.Platform.CurrentPage);
+                Assert.Equal(title, Host.Platform.CurrentPage.Title);
+                Assert.True(Host.Back());
+                Assert.Empty(Host.Platform.ModalStack);
+                Assert.Equal(tabs.Children[0], tabs.CurrentPage);
+            }
+
+            // a tab's entry selects its tab
+            TapMenu(ResStrings.X_BellowsFull);
+            Assert.Equal(2, tabs.Children.IndexOf(tabs.CurrentPage));
+            Assert.IsType<ContentMeh>(TestApp.Content<object>(2));
+
+            // a hidden tool opens as a page over the current tab; back returns to the tab
+            TapMenu(ResStrings.X_35mmFull);
+            var tool = Assert.IsType<WrapContent>(Host.Platform.CurrentPage);
+            Assert.IsType<Content35mm>(tool.GetContent());
+            Assert.Equal(2, tabs.CurrentPage.Navigation.NavigationStack.Count);
+            Assert.True(Host.Back());
+            Assert.Single(tabs.CurrentPage.Navigation.NavigationStack);
+            Assert.IsType<ContentMeh>(TestApp.Content<object>(2));
+        }
+
+        [Fact]
+        public void SettingsSwitchesAreSavedAndReachTheirTargets()
+        {
+            TestApp.Start();
+            Assert.True(Host.Native.KeepScreenOn);
+            var model = InstancedBaseModel<MainVModel>.Instance;
+            var changed = new List<string>();
+            model.PropertyChanged += (sender, e) => changed.Add(e.PropertyName);
+            var settings = OpenSettings();
+
+            var screenOn = Option(settings, "OptionIconsScreenAlwaysOn");
+            Assert.Equal(ResStrings.OptionScreenOn, screenOn.ActionDesc);
+            Assert.True(screenOn.SwitchValue);
+            Tap(screenOn);
+            Assert.False(screenOn.SwitchValue);
+            Assert.Equal("no", Settings.Current.OptionScreenOn);
+            Assert.False(Host.Native.KeepScreenOn);
+
+            Tap(Option(settings, "OptionIconsText"));
+            Assert.Equal("no", Settings.Current.iShowTabsText);
+            Assert.False(Globals.Values.iShowTabsText);
+
+            Tap(Option(settings, "OptionStandartCameraFolder"));
+            Assert.True(Settings.Current.OptionSpecialCameraFolder);
+            Assert.Equal("Art Of Foto", model.CustomAlbum);
+            Tap(Option(settings, "OptionUseGeo"));
+            Assert.True(Settings.Current.OptionUseGeo);
+            Assert.True(model.Geotag);
+            Assert.Equal(2, changed.Count(n => n == nameof(MainVModel.Geotag)));
+
+            // kept for the next visit
+            Assert.True(Host.Back());
+            settings = OpenSettings();
+            Assert.False(Option(settings, "OptionIconsScreenAlwaysOn").SwitchValue);
+            Assert.True(Option(settings, "OptionIconsText").SwitchValue);
+            Assert.True(Option(settings, "OptionStandartCameraFolder").SwitchValue);
+            Assert.True(Option(settings, "OptionUseGeo").SwitchValue);
+        }
+
+        [Fact]
+        public void SettingsOpenSystemSettingsAndShowTheVersion()
+        {
+            TestApp.Start();
+            var settings = OpenSettings();
+
+            var footer = All(settings).OfType<DevFooter>().Single();
+            Assert.Contains(All(footer).OfType<Label>(), l => l.Text == ResStrings.Settings_Copyright + ", v" + Host.Native.GetAppVersion());
+
+            var system = Option(settings, "OptionSystem");
+            Assert.Equal(ResStrings.BtnAppSettings, system.ActionDesc);
+            Assert.Contains("[settings] app details", Printed(() => Tap(system)));
+        }
+
+        [Fact]
+        public void PickedLanguageRestartsTheUiInThatLanguage()
+        {
+            TestApp.Start();
+            var root = TestApp.Root;
+            var settings = OpenSettings();
+            var language = Option(settings, "OptionLanguage");
+            Assert.Equal("English (United States)", language.SelectionDesc);
+
+            Tap(language);
+            Assert.Equal(new[] {"English (United States)", "Deutsch (Deutschland)", "Français (France)", "Русский (Россия)", "中文（中国）", "한국어(대한민국)"},
+                Choices.Select(c => c.Title));
+            Assert.True(Choices[0].Selected);
+
+            // a language after the current one in the list: a single tap picks it
+            Choose("Русский (Россия)");
+            WaitForRestart(root);
+            Assert.Equal("ru", Settings.Current.SelectedLang);
+            Assert.Contains("  Настройки\n", Host.Describe());
+            Assert.Empty(Host.Platform.ModalStack);
+            Assert.Equal("Русский (Россия)", Option(OpenSettings(), "OptionLanguage").SelectionDesc);
+        }
+
+        [Fact]
+        public void LightThemeChangesThePaletteAfterTheRestart()
+        {
+            TestApp.Start();
+            var root = TestApp.Root;
+            Assert.Equal(Color.Black, Application.Current.Resources["ColorPaperCard"]);
+            var theme = Option(OpenSettings(), "OptionTheme");
+            Assert.Equal(ResStrings.X_ThemeDark, theme.SelectionDesc);
+
+            Tap(theme);
+            Assert.Equal(new[] {ResStrings.X_ThemeDark, ResStrings.X_ThemeLight}, Choices.Select(c => c.Title));
+            Choose(ResStrings.X_ThemeLight);
+            WaitForRestart(root);
+
+            Assert.Equal("light", Settings.Current.VisualTheme);
+            Assert.Equal(Color.FromHex("#fefefe"), Application.Current.Resources["ColorPaperCard"]);
+            Assert.Equal(ResStrings.X_ThemeLight, Option(OpenSettings(), "OptionTheme").SelectionDesc);
+        }
+
+        [Fact]
+        public void ChosenTabsAppearInOrderAndTheRatingPromptAsksOnce()
+        {
+            TestApp.Start();
+            var root = TestApp.Root;
+            var settings = OpenSettings();
+            Tap(Option(settings, "OptionTabs"));
+            var popup = Host.Platform.CurrentPage;
+            Assert.Equal(new[] {false, false, true, true, true, false, true}, Choices.Select(c => c.Selected));
+            Assert.Equal(string.Format(ResStrings.Settings_ChooseYourTabsMinMax, 4, 5, 2), popup.FindByName<Label>("cTitle").Text);
+
+            Choose(ResStrings.X_35mmFull);
+            Host.Run(TimeSpan.FromSeconds(0.6));
+            Choose(ResStrings.X_Reciprocity);
+            Tap(All(popup).OfType<GesturesGrid>().Skip(1).First()); // outside the list
+            WaitForRestart(root);
+
+            Assert.Equal(new[] {typeof(ContentTimeCalculator), typeof(ContentMeh), typeof(Content35mm), typeof(ContentDevelop)},
+                TestApp.Tabs.Children.Select((t, i) => TestApp.Content<object>(i).GetType()));
+
+            // the next visit to the settings asks for a rating, once
+            var question = string.Format(ResStrings.AskForRating_Question, ResStrings.OwnerTitle);
+            TapMenu(ResStrings.Settings);
+            var prompt = Assert.IsType<NiftyPopupDialogPrompt>(Host.Platform.CurrentPage);
+            Assert.Contains(All(prompt).OfType<Label>(), l => l.Text == question);
+            Tap(prompt.FindByName<Element>("btnYes"));
+            Assert.True(Host.RunUntil(() => Host.Platform.CurrentPage is NiftyPopupDialogPrompt alert && alert != prompt));
+            Tap(Host.Platform.CurrentPage.FindByName<Element>("btnYes")); // the alert's OK
+            Assert.True(Host.RunUntil(() => Host.Native.OpenedUrls.Count > 0));
+            Assert.IsType<PageSettings>(Host.Platform.CurrentPage);
+            Assert.Single(Host.Native.OpenedUrls, u => u.Contains("details?id="));
+
+            Assert.True(Host.Back());
+            OpenSettings();
+            Host.Run(TimeSpan.FromSeconds(0.5));
+            Assert.IsType<PageSettings>(Host.Platform.CurrentPage);
+            Assert.Single(Host.Native.OpenedUrls, u => u.Contains("details?id="));
+        }
+
+        [Fact]
+        public void AboutShowsTheCompanyAndOpensItsContacts()
+        {
+            TestApp.Start();
+            TapMenu(ResStrings.X_AboutUs);
+            var page = (WrapContent) Host.Platform.CurrentPage;
+            var about = Assert.IsType<ContentAboutUs>(page.GetContent());
+
+            Assert.StartsWith("resource://NorvoNia.Forms.Images.Brand.logoabout.jpg", ((UriImageSource) about.FindByName<ImageResponsive>("imgLogo").Source).Uri.ToString(), StringComparison.OrdinalIgnoreCase);
+            Assert.Equal(ResStrings.OfflineCompanyDesc, about.FindByName<CollapsedLabel>("cCollapsedLabel").Text);
+            Assert.Contains(All(about).OfType<Label>(), l => l.Text == ResStrings.Settings_Copyright + ", v" + Host.Native.GetAppVersion());
+
+            var icons = All(about.FindByName<IconsRow>("IconsList")).OfType<IconsRow.MySel>().ToList();
+            Assert.Equal(new[] {"tel", "url", "mail", "facebook", "vk", "instagram"}, icons.Select(i => i.Tag));
+            foreach (var icon in icons.Skip(1))
+            {
+                Tap(icon);
+                Host.Run(TimeSpan.FromSeconds(0.5));
+            }
+            Assert.Equal(new[] {"http://demostudio.example", "mailto:info@demostudio.example", "https://www.facebook.com/demostudio",
+                "https://www.vk.com/public00000000", "https://www.instagram.com/demostudio"}, Host.Native.OpenedUrls);
+
+            var dialled = Printed(() =>
+            {
+                Tap(icons[0]);
+                Host.Run(TimeSpan.FromSeconds(0.5));
+                TapNavIcon(page, "hsRightIcon1");
+                Host.Run(TimeSpan.FromSeconds(1));
+            });
+            Assert.Equal(2, dialled.Split('\n').Count(l => l == "[dial] +1 (555) 010 00 00"));
+        }
+
+        [Fact]
+        public void NewsOpensTheNewsPageKeepsItsHostsAndReloads()
+        {
+            TestApp.Start();
+            TapMenu(ResStrings.X_OurNews);
+            var page = (ViewWebNews) Host.Platform.CurrentPage;
+            var browser = page.FindByName<XamWebView>("ControlBrowser");
+            var web = HostWebView.Attach(browser);
+            const string news = "https://newsportal.example/category/novosti/";
+            Assert.Equal(news, browser.Url);
+            Assert.False(page.ShowLoaderOverlay);
+
+            Host.Do(() => Assert.True(web.FollowLink("https://newsportal.example/2021/05/film/")));
+            Assert.Equal("https://newsportal.example/2021/05/film/", browser.Url);
+
+            // another host stays out of the page; a Facebook link goes to the system
+            Host.Do(() => Assert.False(web.FollowLink("https://elsewhere.example/")));
+            Host.Do(() => Assert.False(web.FollowLink("https://www.facebook.com/demostudio/posts/1")));
+            Assert.Equal(new[] {"https://www.facebook.com/demostudio/posts/1"}, Host.Native.OpenedUrls);
+            Assert.Equal("https://newsportal.example/2021/05/film/", browser.Url);
+
+            TapNavIcon(page, "hsRightIcon1");
+            Assert.True(Host.RunUntil(() => browser.Url == news));
+            Assert.Equal(new[] {news, "https://newsportal.example/2021/05/film/", news}, web.Loaded);
+        }
+
+        [Fact]
+        public void CameraReportIsPostedOnceToTheStatsServer()
+        {
+            TestApp.Start();
+            var camera = new CameraUnit {Id = "0", SensorWidth = 6.17, SensorHeight = 4.55, FocalLength = 4.3};
+
+            Host.Do(() => Host.App.SaveCameraDevice(camera));
+            Assert.True(Host.RunUntil(() => Settings.Current.GetValueOrDefault("CameraDataSent", false)));
+            var report = Assert.Single(Host.Stats.Reports);
+            Assert.Equal("NorvoNia", report.UserAgent);
+            Assert.StartsWith("application/json", report.ContentType);
+            var body = JObject.Parse(report.Body);
+            Assert.Equal($"[{Xamarin.Essentials.DeviceInfo.Model}] 0", (string) body["Context"]);
+            var json = JObject.Parse((string) body["Json"]);
+            Assert.Equal(4.3, (double) JObject.Parse((string) json["JsonCamera"])["FocalLength"]);
+
+            // sent already: no second report
+            Host.Do(() => Host.App.SaveCameraDevice(camera));
+            Host.Run(TimeSpan.FromSeconds(0.5));
+            Assert.Single(Host.Stats.Reports);
+        }
+    }
+}

@@ -93,8 +93,11 @@ namespace NorvoNia.Headless
         public void Dispose()
         {
             lifetime.Dispose();
-            if (listener.IsListening)
-                listener.Close();
+            lock (listener)
+            {
+                if (listener.IsListening)
+                    listener.Close();
+            }
         }
     }
 }

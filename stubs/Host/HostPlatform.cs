@@ -1,8 +1,11 @@
 // Stand-in for what Xamarin.Forms' Android platform and page renderers do to the pages: the application's main
 // page and its modal pages are shown on the headless screen, every element in them is enabled for the platform
-// (so it measures through HostPlatformServices; a camera view gets its renderer, HostCamera) and laid out to the
-// screen size, and the pages that come into view (the menu and detail of a master-detail page, the top of a
-// navigation stack, the current tab, the top modal page) get Appearing, those that leave it get Disappearing.
+// (so it measures through HostPlatformServices) and laid out to the screen size, and the pages that come into
+// view (the menu and detail of a master-detail page, the top of a navigation stack, the current tab, the top
+// modal page) get Appearing, those that leave it get Disappearing. A new main page takes the whole window, as
+// the activity's new platform does on the phone: the modal pages of the old one go with it, the popups (a layer of
+// their own on the phone) stay. A web view gets its renderer (HostWebView) when it comes on screen, a camera
+// view its renderer (HostCamera). A page appears once the work already posted to the main thread is done.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -28,7 +31,15 @@ namespace NorvoNia.Headless
             application.PropertyChanged += (sender, e) =>
             {
                 if (e.PropertyName == nameof(Application.MainPage))
+                {
+                    foreach (var page in modalStack.Where(p => !(p is Rg.Plugins.Popup.Pages.PopupPage)).ToList())
+                    {
+                        modalStack.Remove(page);
+                        page.DescendantAdded -= OnDescendantAdded;
+                        page.DescendantRemoved -= OnDescendantRemoved;
+                    }
                     Refresh();
+                }
             };
             Refresh();
         }
@@ -161,6 +172,8 @@ namespace NorvoNia.Headless
         {
             if (element is VisualElement visual)
                 visual.IsPlatformEnabled = true;
+            if (element is WebView webView)
+                HostWebView.Attach(webView);
             if (element is NorvoNia.Forms.Content.Camera.Controls.CameraPreview camera)
                 HostCamera.Attach(camera);
             foreach (var child in ((IElementController)element).LogicalChildren.ToList())

@@ -107,6 +107,11 @@ namespace NorvoNia.Tests
             Assert.True(File.Exists(camera.SavedFilename));
             Assert.Equal(Path.GetDirectoryName(camera.SavedFilename), HostCamera.GalleryFolder(null).TrimEnd('/'));
             Assert.False(camera.IsTakingPhoto);
+
+            // another tab is chosen: the camera pauses
+            Host.Do(() => TestApp.Tabs.CurrentPage = TestApp.Tabs.Children[1]);
+            Assert.False(device.IsRunning);
+            Assert.Equal("HardPause", device.Commands.Last());
         }
     
         static ContentCameraZoom OpenViewfinder(out CameraPreview camera)

@@ -57,8 +57,8 @@ namespace NorvoNia.Pages
             int c = 0;
             foreach (Page p in Navigation.NavigationStack)
             {
-                //we ignore the first element
-                if (c > 0)
+                //we ignore the first element; only the content of the tab's own page passes it on
+                if (c > 0 && Navigation.NavigationStack[0] == Daddy)
                 {
                     if (p is PageEnhancedNav)
                     {

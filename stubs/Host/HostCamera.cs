@@ -1,8 +1,9 @@
-// Stand-in for the phone's camera under the Forms CameraPreview, as 002's CameraViewPreviewRenderer and its native
-// camera play it on Android: a back camera (1/2.3" sensor, 4.38 mm lens, mounted at 90°, digital zoom up to 8x) whose
-// frames are read from an image file. It opens when the view is shown and enabled, reports the device, the preview
-// and capture sizes and the focal length it zooms to, obeys CommandToRenderer and resets it, takes a picture into the
-// gallery folder and hands frames to Skia. The user's answer to the permission requests is given here too.
+// Stand-in for the phone's camera under the Forms CameraPreview, as 002's CameraViewPreviewRenderer and its
+// CameraFragment play it on Android: a back camera (1/2.3" sensor, 4.38 mm lens, mounted at 90°, digital zoom up to
+// 8x) whose frames are read from an image file. It opens when the view is shown and enabled, reports the device, the
+// preview and capture sizes and the focal length it zooms to (the sensor crops, the texture scales the rest), obeys
+// CommandToRenderer and resets it, saves a picture, turned upright, into the gallery folder and hands frames to Skia.
+// The user's answer to the permission requests is given here too.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -53,8 +54,7 @@ namespace NorvoNia.Headless
         readonly CameraPreview view;
         bool created, running, capturing;
         SKBitmap frame;
-        double zoom = 1, viewportScale = 1;
-        int pictures;
+        double zoom = 1, crop = 1, viewportScale = 1;
 
         /// <summary>Every command the view sent, in order.</summary>
         public List<string> Commands { get; } = new List<string>();
@@ -172,12 +172,10 @@ namespace NorvoNia.Headless
 
         void SetZoom(double value)
         {
-            if (double.IsNaN(value))
-                return;
-            value = Math.Max(1, Math.Min(MaxZoom, value));
-            if (value == zoom)
+            if (double.IsNaN(value) || double.IsInfinity(value) || value <= 0 || value == zoom)
                 return;
             zoom = value;
+            crop = Math.Max(1, Math.Min(MaxZoom, value));
             ReportFocalLength();
         }
 
@@ -185,19 +183,21 @@ namespace NorvoNia.Headless
         {
             view.FocalLength = FocalLength35mm * zoom * viewportScale;
             view.Zoom = zoom;
-            view.TextureScale = 1;
+            view.TextureScale = zoom / crop;
             view.ViewportScale = viewportScale;
         }
 
-        // The frame as the sensor gives it: the middle 1/zoom of the image, at the full size.
-        SKBitmap Capture()
+        // The still as the sensor gives it: the middle 1/crop of the image, at the full size, turned by the given angle.
+        SKBitmap Capture(int rotation)
         {
-            var shot = new SKBitmap(frame.Width, frame.Height);
+            var turned = rotation == 90 || rotation == 270;
+            var shot = new SKBitmap(turned ? frame.Height : frame.Width, turned ? frame.Width : frame.Height);
             using (var canvas = new SKCanvas(shot))
             {
-                float w = (float)(frame.Width / zoom), h = (float)(frame.Height / zoom);
-                var source = SKRect.Create((frame.Width - w) / 2, (frame.Height - h) / 2, w, h);
-                canvas.DrawBitmap(frame, source, SKRect.Create(shot.Width, shot.Height));
+                float w = (float)(frame.Width / crop), h = (float)(frame.Height / crop);
+                canvas.Translate(shot.Width / 2f, shot.Height / 2f);
+                canvas.RotateDegrees(rotation);
+                canvas.DrawBitmap(frame, SKRect.Create((frame.Width - w) / 2, (frame.Height - h) / 2, w, h), SKRect.Create(-frame.Width / 2f, -frame.Height / 2f, frame.Width, frame.Height));
             }
             return shot;
         }
@@ -205,11 +205,10 @@ namespace NorvoNia.Headless
         void TakePicture()
         {
             view.IsTakingPhoto = true;
-            using (var shot = Capture())
-            using (var data = shot.Encode(SKEncodedImageFormat.Jpeg, 90))
+            using (var shot = Capture(SensorOrientation))
+            using (var data = shot.Encode(SKEncodedImageFormat.Jpeg, 95))
             using (var stream = data.AsStream())
-                SaveStreamAsFile(stream, Path.Combine(Folder(), $"IMG_{DateTime.Now:yyyyMMdd_HHmmss}_{++pictures}.jpg"), SensorOrientation);
-            view.IsTakingPhoto = false;
+                SaveStreamAsFile(stream, Path.Combine(Folder(), $"IMG_{DateTime.Now:yyyyMMdd_HHmmss_fff}.jpg"), 0);
         }
 
         string Folder()
@@ -237,7 +236,7 @@ namespace NorvoNia.Headless
             MainThread.BeginInvokeOnMainThread(() =>
             {
                 view.SavedRotation = SensorOrientation;
-                shot.SetResult(Capture());
+                shot.SetResult(Capture(0));
             });
             var bitmap = await shot.Task;
             capturing = false;

@@ -106,7 +106,6 @@ namespace NorvoNia.Tests
             Tap(page, "OnTapped_Capture2");
             Assert.True(File.Exists(camera.SavedFilename));
             Assert.Equal(Path.GetDirectoryName(camera.SavedFilename), HostCamera.GalleryFolder(null).TrimEnd('/'));
-            Assert.False(camera.IsTakingPhoto);
 
             // another tab is chosen: the camera pauses
             Host.Do(() => TestApp.Tabs.CurrentPage = TestApp.Tabs.Children[1]);

@@ -201,7 +201,8 @@ namespace NorvoNia.Droid.Camera
 
         float focalLength;
         /// <summary>
-        /// The camera's own focal length in mm.
+        /// The camera's focal length on 35 mm film (the lens's mm times the sensor's crop factor), as the
+        /// renderer zooms to the 35 mm focal lengths that the page asks for.
         /// </summary>
         public float FocalLength
         {
@@ -595,7 +596,7 @@ namespace NorvoNia.Droid.Camera
                 PreviewWidth = preview.Width;
                 PreviewHeight = preview.Height;
                 Camera = unit;
-                FocalLength = (float)unit.FocalLength;
+                FocalLength = (float)(unit.FocalLength * unit.SensorCropFactor);
 
                 lock (cameraLock)
                 {

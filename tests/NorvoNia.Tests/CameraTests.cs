@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using Newtonsoft.Json.Linq;
 using NorvoNia.Forms.Common.ResX;
 using NorvoNia.Forms.Content.Camera;
 using NorvoNia.Forms.Content.Camera.Controls;
@@ -249,6 +250,27 @@ namespace NorvoNia.Tests
 
             Open<ContentCameraZoom>(ResStrings.ViewfinderFull);
             Assert.Equal(ResStrings.CameraZoomHelp, Help(Host.Platform.CurrentPage));
+        }
+
+        [Fact]
+        public void CameraReportIsPostedOnceToTheStatsServer()
+        {
+            // the viewfinder reports the camera that the device hands it
+            OpenViewfinder(out var preview);
+            var camera = preview.CameraDevice;
+            Assert.True(Host.RunUntil(() => Settings.Current.GetValueOrDefault("CameraDataSent", false)));
+            var report = Assert.Single(Host.Stats.Reports);
+            Assert.Equal("NorvoNia", report.UserAgent);
+            Assert.StartsWith("application/json", report.ContentType);
+            var body = JObject.Parse(report.Body);
+            Assert.Equal($"[{Xamarin.Essentials.DeviceInfo.Model}] {camera.Id}", (string) body["Context"]);
+            var json = JObject.Parse((string) body["Json"]);
+            Assert.Equal(camera.SensorWidth, (double) JObject.Parse((string) json["JsonCamera"])["SensorWidth"]);
+
+            // sent already: no second report
+            Host.Do(() => Host.App.SaveCameraDevice(camera));
+            Host.Run(TimeSpan.FromSeconds(0.5));
+            Assert.Single(Host.Stats.Reports);
         }
     }
 }

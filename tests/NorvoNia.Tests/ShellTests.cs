@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using Newtonsoft.Json.Linq;
 using NorvoNia.Forms.Common.ResX;
-using NorvoNia.Forms.Content.Camera.Models;
 using NorvoNia.Headless;
 using NorvoNia.Main;
 using NorvoNia.Pages;
@@ -306,28 +304,6 @@ namespace NorvoNia.Tests
             TapNavIcon(page, "hsRightIcon1");
             Assert.True(Host.RunUntil(() => browser.Url == news));
             Assert.Equal(new[] {news, "https://newsportal.example/2021/05/film/", news}, web.Loaded);
-        }
-
-        [Fact]
-        public void CameraReportIsPostedOnceToTheStatsServer()
-        {
-            TestApp.Start();
-            var camera = new CameraUnit {Id = "0", SensorWidth = 6.17, SensorHeight = 4.55, FocalLength = 4.3};
-
-            Host.Do(() => Host.App.SaveCameraDevice(camera));
-            Assert.True(Host.RunUntil(() => Settings.Current.GetValueOrDefault("CameraDataSent", false)));
-            var report = Assert.Single(Host.Stats.Reports);
-            Assert.Equal("NorvoNia", report.UserAgent);
-            Assert.StartsWith("application/json", report.ContentType);
-            var body = JObject.Parse(report.Body);
-            Assert.Equal($"[{Xamarin.Essentials.DeviceInfo.Model}] 0", (string) body["Context"]);
-            var json = JObject.Parse((string) body["Json"]);
-            Assert.Equal(4.3, (double) JObject.Parse((string) json["JsonCamera"])["FocalLength"]);
-
-            // sent already: no second report
-            Host.Do(() => Host.App.SaveCameraDevice(camera));
-            Host.Run(TimeSpan.FromSeconds(0.5));
-            Assert.Single(Host.Stats.Reports);
         }
     }
 }

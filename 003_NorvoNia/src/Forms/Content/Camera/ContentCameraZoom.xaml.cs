@@ -855,6 +855,7 @@ namespace NorvoNia.Forms.Content.Camera
         public void SaveCameraDevice(CameraUnit unit)
         {
             Settings.Current.AddOrUpdateValue("CameraZoomDevice", JsonConvert.SerializeObject(unit));
+            (Application.Current as App)?.SaveCameraDevice(unit);
         }
 
         public CameraUnit RestoreSaveCameraDevice()

@@ -13,6 +13,7 @@ using NorvoNia.WheelsForms;
 using NorvoNia.Xam;
 using Xamarin.Forms;
 using Xunit;
+using static NorvoNia.Tests.TestApp;
 using Label = Xamarin.Forms.Label;
 
 namespace NorvoNia.Tests
@@ -20,25 +21,6 @@ namespace NorvoNia.Tests
     /// <summary>The calculator tabs: time calculator, its options and timer, reciprocity, bellows, 35mm, developer.</summary>
     public class CalculatorTests
     {
-        static IEnumerable<Element> All(Element element)
-        {
-            foreach (var child in ((IElementController) element).LogicalChildren)
-            {
-                yield return child;
-                foreach (var descendant in All(child))
-                    yield return descendant;
-            }
-        }
-
-        static void Press(IWithTouch view)
-        {
-            view.GestureHandler.OnDown(new DownUpEventArgs());
-            view.GestureHandler.OnUp(new DownUpEventArgs());
-            view.GestureHandler.OnTapping(new TapEventArgs());
-            view.GestureHandler.OnTapped(new TapEventArgs());
-        }
-
-        static void Tap(IWithTouch view) => Host.Do(() => Press(view));
 
         // What typing does: the entry's text changes and the platform's entry reports the edit.
         static void Type(UnderlinedEntry entry, string text) => Host.Do(() =>

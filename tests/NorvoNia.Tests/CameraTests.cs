@@ -13,6 +13,7 @@ using Xamarin.Essentials;
 using SkiaSharp.Views.Forms;
 using Xamarin.Forms;
 using Xunit;
+using static NorvoNia.Tests.TestApp;
 
 namespace NorvoNia.Tests
 {
@@ -28,16 +29,7 @@ namespace NorvoNia.Tests
             return (T)page.GetType().GetMethod("GetContent", Type.EmptyTypes).Invoke(page, null);
         }
 
-        static void Tap(IWithTouch view)
-        {
-            Host.Do(() =>
-            {
-                view.GestureHandler.OnDown(new DownUpEventArgs());
-                view.GestureHandler.OnUp(new DownUpEventArgs());
-                view.GestureHandler.OnTapping(new TapEventArgs());
-                view.GestureHandler.OnTapped(new TapEventArgs());
-            });
-        }
+        static void Tap(IWithTouch view) => TestApp.Tap(view);
 
         // The button of the page that runs the handler of that name.
         static void Tap(Element content, string handler)

@@ -11,6 +11,7 @@ using NorvoNia.UI;
 using NorvoNia.Xam;
 using Xamarin.Forms;
 using Xunit;
+using static NorvoNia.Tests.TestApp;
 using Label = Xamarin.Forms.Label;
 
 namespace NorvoNia.Tests
@@ -18,27 +19,7 @@ namespace NorvoNia.Tests
     /// <summary>The app's shell: side menu, settings, language, theme, tabs, about, news, the camera report.</summary>
     public class ShellTests
     {
-        static IEnumerable<Element> All(Element element)
-        {
-            foreach (var child in ((IElementController) element).LogicalChildren)
-            {
-                yield return child;
-                foreach (var descendant in All(child))
-                    yield return descendant;
-            }
-        }
-
-        static void Tap(Element view)
-        {
-            var touch = view as IWithTouch ?? All(view).OfType<IWithTouch>().First();
-            Host.Do(() =>
-            {
-                touch.GestureHandler.OnDown(new DownUpEventArgs());
-                touch.GestureHandler.OnUp(new DownUpEventArgs());
-                touch.GestureHandler.OnTapping(new TapEventArgs());
-                touch.GestureHandler.OnTapped(new TapEventArgs());
-            });
-        }
+        static void Tap(Element view) => TestApp.Tap(view as IWithTouch ?? All(view).OfType<IWithTouch>().First());
 
         // A menu row: its touch grid, inside the cell.
         static void TapMenu(string title) =>

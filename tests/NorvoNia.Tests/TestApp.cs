@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using NorvoNia.Headless;
+using NorvoNia.Touch;
 using Xamarin.Forms;
 using Xunit;
 
@@ -34,5 +36,26 @@ namespace NorvoNia.Tests
             var inner = page is NavigationPage navigation ? navigation.CurrentPage : page;
             return inner.GetType().GetMethod("GetContent", Type.EmptyTypes)?.Invoke(inner, null) as T;
         }
+
+        public static IEnumerable<Element> All(Element element)
+        {
+            foreach (var child in ((IElementController) element).LogicalChildren)
+            {
+                yield return child;
+                foreach (var descendant in All(child))
+                    yield return descendant;
+            }
+        }
+
+        /// <summary>A finger's tap, as the platform's touch effect reports it.</summary>
+        public static void Press(IWithTouch view)
+        {
+            view.GestureHandler.OnDown(new DownUpEventArgs());
+            view.GestureHandler.OnUp(new DownUpEventArgs());
+            view.GestureHandler.OnTapping(new TapEventArgs());
+            view.GestureHandler.OnTapped(new TapEventArgs());
+        }
+
+        public static void Tap(IWithTouch view) => Host.Do(() => Press(view));
     }
 }

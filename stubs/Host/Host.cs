@@ -27,9 +27,6 @@ namespace NorvoNia.Headless
         /// <summary>The statistics server on this machine that the app's reports go to.</summary>
         public static StatsServer Stats { get; private set; }
 
-        /// <summary>Set when the app asked to close (CloseApp, Forms' QuitApplication).</summary>
-        public static bool HasQuit { get; private set; }
-
         /// <summary>Android 10, the level the host plays.</summary>
         public const int AndroidApi = 29;
 
@@ -45,7 +42,6 @@ namespace NorvoNia.Headless
         {
             if (dataFolder != null)
                 Environment.SetEnvironmentVariable("XDG_DATA_HOME", dataFolder);
-            HasQuit = false;
             Stats?.Dispose();
             Stats = new StatsServer();
             Loop = new MainLoop();
@@ -142,7 +138,6 @@ namespace NorvoNia.Headless
 
         public static void Quit()
         {
-            HasQuit = true;
             Console.WriteLine("[quit]");
         }
 
@@ -158,7 +153,7 @@ namespace NorvoNia.Headless
                 foreach (var item in MenuItems(masterDetail.Master))
                     text.AppendLine("  " + item);
             }
-            var tabs = Platform?.Shown.OfType<MultiPage<Page>>().FirstOrDefault();
+            var tabs = root == null ? null : Descendants(root).OfType<MultiPage<Page>>().FirstOrDefault();
             if (tabs != null)
             {
                 text.AppendLine("Tabs: " + Name(tabs));

@@ -28,9 +28,6 @@ namespace NorvoNia.Headless
         public int SoundsPlayed => soundsPlayed;
         int soundsPlayed;
 
-        public string MainFont { get; private set; }
-        public string InterfaceFont { get; private set; }
-
         public void ExecuteTask(string task, params object[] parameters)
         {
             switch (task)
@@ -47,12 +44,6 @@ namespace NorvoNia.Headless
                     break;
                 case "playClickSound":
                     Console.WriteLine("[sound] " + task);
-                    break;
-                case "setMainFont":
-                    MainFont = (string)parameters[0];
-                    break;
-                case "setInterfaceFont":
-                    InterfaceFont = (string)parameters[0];
                     break;
                 default:
                     break;

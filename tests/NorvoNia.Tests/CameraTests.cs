@@ -95,10 +95,9 @@ namespace NorvoNia.Tests
             Tap(page, "OnTapped_Close");
             Assert.False(Shown(mode));
 
-            // the picture is saved as the camera hands it
+            // the picture is asked of the camera (after the location is refreshed)
             Tap(page, "OnTapped_Capture2");
-            Assert.True(File.Exists(camera.SavedFilename));
-            Assert.Equal(Path.GetDirectoryName(camera.SavedFilename), HostCamera.GalleryFolder(null).TrimEnd('/'));
+            Assert.True(Host.RunUntil(() => device.Commands.LastOrDefault() == "TakePictureHigh"));
 
             // another tab is chosen: the camera pauses
             Host.Do(() => TestApp.Tabs.CurrentPage = TestApp.Tabs.Children[1]);

@@ -48,7 +48,6 @@ namespace NorvoNia.Xam
         /// <summary>
         /// Sends the message with an empty payload, as All(message, "") does.
         /// </summary>
-        [Obsolete("Use All(message, args)")]
         public void All(string message)
         {
             All(message, "");

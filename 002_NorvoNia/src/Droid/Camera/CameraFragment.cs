@@ -254,15 +254,7 @@ namespace NorvoNia.Droid.Camera
 
         void OnPropertyChanged([CallerMemberName] string propertyName = null)
         {
-            RunOnMainThread(() => PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName)));
-        }
-
-        static void RunOnMainThread(Action action)
-        {
-            if (MainThread.IsMainThread)
-                action();
-            else
-                MainThread.BeginInvokeOnMainThread(action);
+            MainThread.BeginInvokeOnMainThread(() => PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName)));
         }
 
         #region Fragment
@@ -719,7 +711,7 @@ namespace NorvoNia.Droid.Camera
             FPS = frames * 1000.0 / (now - framesSince);
             frames = 0;
             framesSince = now;
-            RunOnMainThread(() => OnUpdateFPS?.Invoke(this, EventArgs.Empty));
+            MainThread.BeginInvokeOnMainThread(() => OnUpdateFPS?.Invoke(this, EventArgs.Empty));
         }
 
         /// <summary>
@@ -730,7 +722,7 @@ namespace NorvoNia.Droid.Camera
         {
             if (textureView == null || PreviewWidth == 0 || PreviewHeight == 0)
                 return;
-            RunOnMainThread(() =>
+            MainThread.BeginInvokeOnMainThread(() =>
             {
                 if (textureView == null || Activity == null)
                     return;
@@ -1082,7 +1074,7 @@ namespace NorvoNia.Droid.Camera
             if (deviceOrientation != DeviceOrientation)
             {
                 DeviceOrientation = deviceOrientation;
-                RunOnMainThread(() => OnUpdateOrientation?.Invoke(this, EventArgs.Empty));
+                MainThread.BeginInvokeOnMainThread(() => OnUpdateOrientation?.Invoke(this, EventArgs.Empty));
             }
             if (Activity != null && Activity.WindowManager.DefaultDisplay.Rotation.ToDegrees() != displayRotation)
                 UpdateTextureTransform();

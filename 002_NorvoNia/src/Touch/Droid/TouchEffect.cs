@@ -140,7 +140,7 @@ namespace NorvoNia.Touch.Droid
 
                 case MotionEventActions.Move:
                     lastTouches = touches;
-                    if (!moved && Distance(touches[0], downPoint) * DIP.Density > touchSlop)
+                    if (!moved && touches[0].Distance(downPoint) * DIP.Density > touchSlop)
                         moved = true;
                     if (!moved)
                         break;
@@ -195,7 +195,7 @@ namespace NorvoNia.Touch.Droid
                         // A tap, counted as the second of a double tap when it follows the last
                         // one closely enough in time and place.
                         if (taps > 0 && e.EventTime - lastTapTime <= doubleTapTimeout
-                            && Distance(touches[0], lastTapPoint) * DIP.Density <= doubleTapSlop)
+                            && touches[0].Distance(lastTapPoint) * DIP.Density <= doubleTapSlop)
                             taps++;
                         else
                             taps = 1;
@@ -221,11 +221,6 @@ namespace NorvoNia.Touch.Droid
             return new Point(velocityTracker.XVelocity / DIP.Density, velocityTracker.YVelocity / DIP.Density);
         }
 
-        static double Distance(Point a, Point b)
-        {
-            return Math.Sqrt((a.X - b.X) * (a.X - b.X) + (a.Y - b.Y) * (a.Y - b.Y));
-        }
-
         static Direction DirectionOf(Point distance)
         {
             if (Math.Abs(distance.X) >= Math.Abs(distance.Y))
@@ -245,7 +240,7 @@ namespace NorvoNia.Touch.Droid
                 return;
 
             AttachAll(application);
-            application.DescendantAdded += (sender, args) => Attach(args.Element);
+            application.DescendantAdded += OnDescendantAdded;
             application.ModalPushed += (sender, args) =>
             {
                 AttachAll(args.Modal);

@@ -6,7 +6,6 @@
  */
 using System.Linq;
 using Android.Views;
-using Xamarin.Forms;
 using View = Android.Views.View;
 
 namespace NorvoNia.Touch.Droid.EventArgs
@@ -16,13 +15,8 @@ namespace NorvoNia.Touch.Droid.EventArgs
         public AndroidDownUpEventArgs(MotionEvent current, View view)
         {
             Cancelled = current.ActionMasked == MotionEventActions.Cancel;
-
-            var touches = new Point[current.PointerCount];
-            for (int i = 0; i < current.PointerCount; i++)
-            {
-                touches[i] = DIP.ToPoint(current.GetX(i), current.GetY(i));
-            }
-            Touches = touches;
+            Touches = AndroidTouches.Of(current);
+            ViewPosition = AndroidTouches.PositionOf(view);
 
             if (current.ActionMasked == MotionEventActions.PointerDown || current.ActionMasked == MotionEventActions.PointerUp)
             {
@@ -31,13 +25,6 @@ namespace NorvoNia.Touch.Droid.EventArgs
             else
             {
                 TriggeringTouches = Enumerable.Range(0, current.PointerCount).ToArray();
-            }
-
-            if (view != null)
-            {
-                var location = new int[2];
-                view.GetLocationOnScreen(location);
-                ViewPosition = DIP.ToRectangle(location[0], location[1], view.Width, view.Height);
             }
         }
     }

@@ -152,41 +152,9 @@ namespace NorvoNia.WheelsCore
 
         public WheelItemAlign ItemAlign { get; set; }
 
-        int visibleItemCount;
-        public int VisibleItemCount
-        {
-            get => visibleItemCount;
-            set
-            {
-                visibleItemCount = Math.Max(1, value);
-                // Two rows more than are fully seen: the half rows at the top and bottom edges.
-                foreach (var wheel in wheels)
-                    wheel.SetVisibleItemCount(visibleItemCount + 2);
-                RequestLayout();
-                Invalidate();
-            }
-        }
+        readonly int visibleItemCount;
 
-        float verticalSpaceBetweenItems;
-        public float VerticalSpaceBetweenItems
-        {
-            get => verticalSpaceBetweenItems;
-            set
-            {
-                verticalSpaceBetweenItems = value;
-                UpdateItemHeights();
-            }
-        }
-
-        public float ItemTextSize
-        {
-            get => textPaint.TextSize;
-            set
-            {
-                textPaint.TextSize = value;
-                UpdateItemHeights();
-            }
-        }
+        readonly float verticalSpaceBetweenItems;
 
         public Typeface Typeface
         {
@@ -262,6 +230,7 @@ namespace NorvoNia.WheelsCore
                 {
                     for (var i = 0; i < value.Count; i++)
                     {
+                        // Two rows more than are fully seen: the half rows at the top and bottom edges.
                         var wheel = new Wheel(Context, visibleItemCount + 2) { WheelIndex = i };
                         wheel.ItemAlign = i < aligns.Length ? aligns[i] : ItemAlign;
                         wheel.Alignment = wheel.ItemAlign;

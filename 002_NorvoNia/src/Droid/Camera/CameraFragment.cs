@@ -153,12 +153,7 @@ namespace NorvoNia.Droid.Camera
             }
         }
 
-        CameraEffect effect;
-        public CameraEffect Effect
-        {
-            get => effect;
-            set => effect = value;
-        }
+        public CameraEffect Effect { get; set; }
 
         StretchModes displayMode;
         public StretchModes DisplayMode
@@ -750,9 +745,7 @@ namespace NorvoNia.Droid.Camera
 
         public bool OnSurfaceTextureDestroyed(SurfaceTexture surface)
         {
-            var wasRunning = running;
             CloseCamera(false);
-            running = wasRunning;
             return true;
         }
 

@@ -39,7 +39,6 @@ namespace NorvoNia.Droid
                 SetNativeControl(wheels);
             }
 
-            UpdateLook();
             UpdateItems();
         }
 
@@ -123,9 +122,10 @@ namespace NorvoNia.Droid
             var indexes = Element.SelectedItemsIndex;
             if (indexes == null)
                 return;
-            for (var i = 0; i < indexes.Count && i < Control.WheelsCount; i++)
+            var selected = Control.SelectedIndexes;
+            for (var i = 0; i < indexes.Count && i < selected.Count; i++)
             {
-                if (Control.SelectedIndexes[i] != indexes[i])
+                if (selected[i] != indexes[i])
                     Control.SetSelectedIndex(i, indexes[i]);
             }
         }

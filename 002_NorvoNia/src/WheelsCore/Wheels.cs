@@ -248,8 +248,6 @@ namespace NorvoNia.WheelsCore
             }
         }
 
-        public int WheelsCount => wheels.Count;
-
         /// <summary>
         /// The selected index of each wheel, -1 for an empty one.
         /// </summary>

@@ -197,7 +197,8 @@ namespace NorvoNia.Headless
             }
         }
 
-        static IEnumerable<Element> Descendants(Element element)
+        /// <summary>Every element under the given one, depth first.</summary>
+        public static IEnumerable<Element> Descendants(Element element)
         {
             foreach (var child in ((IElementController)element).LogicalChildren)
             {

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using NorvoNia.Forms.Common.ResX;
 using NorvoNia.Forms.Controls.Input;
@@ -21,7 +20,6 @@ namespace NorvoNia.Tests
     /// <summary>The calculator tabs: time calculator, its options and timer, reciprocity, bellows, 35mm, developer.</summary>
     public class CalculatorTests
     {
-
         // What typing does: the entry's text changes and the platform's entry reports the edit.
         static void Type(UnderlinedEntry entry, string text) => Host.Do(() =>
         {
@@ -44,10 +42,6 @@ namespace NorvoNia.Tests
             Tap(All(help).OfType<IWithTouch>().First());
             Assert.True(Host.RunUntil(() => Top == null));
         }
-
-        // A row of the options or picker popup, by its title.
-        static void TapRow(string title) =>
-            Tap(All(Top).OfType<NorvoNia.Touch.StackLayout>().First(r => ((SelectionListItem) r.BindingContext).Title == title));
 
         static NavBar NavBar(Page tab) => All(((NavigationPage) tab).CurrentPage).OfType<NavBar>().First();
 
@@ -128,8 +122,8 @@ namespace NorvoNia.Tests
             Tap(NavBar(TestApp.Tabs.Children[0]).FindByName<NorvoNia.Touch.Grid>("hsRightIcon2"));
             WaitForPopup();
             Assert.IsType<MultiSelectionListView>(Top);
-            TapRow(ResStrings.X_EnableSound);
-            TapRow(ResStrings.X_EnableHoursInput);
+            Choose(ResStrings.X_EnableSound);
+            Choose(ResStrings.X_EnableHoursInput);
             Tap(All(Top).OfType<GesturesGrid>().Skip(1).First()); // beside the list: closes it
             Assert.True(Host.RunUntil(() => Settings.Current.ShowInputHours));
 
@@ -174,7 +168,7 @@ namespace NorvoNia.Tests
 
             Tap(page.FindByName<GesturesContentView>("ControlPickerFilm"));
             WaitForPopup();
-            TapRow("ILFORD HP5 plus");
+            Choose("ILFORD HP5 plus");
             Assert.True(Host.RunUntil(() => Top == null && All(page).OfType<Label>().Any(l => l.Text == "ILFORD HP5 plus")));
             var seconds = All(page).OfType<Wheels>().Last();
             Host.Do(() => seconds.SelectedItemsIndex = new IntegerList {23}); // 10 s
@@ -243,8 +237,7 @@ namespace NorvoNia.Tests
         public void ThirtyFiveMmEquivalentFromTheMenu()
         {
             TestApp.Start();
-            var cell = All(TestApp.Root.Master).OfType<CellMenuItem>().First(c => (c.BindingContext as MenuPageItem)?.Title == ResStrings.X_35mmFull);
-            Tap(All(cell).OfType<NorvoNia.Touch.Grid>().First());
+            TapMenu(ResStrings.X_35mmFull);
             var page = TestApp.Content<Content35mm>(0);
 
             Type(page.FindByName<UnderlinedEntry>("EntryFocal"), "80");

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using Newtonsoft.Json.Linq;
 using NorvoNia.Forms.Common.ResX;
@@ -22,11 +21,8 @@ namespace NorvoNia.Tests
         // Opens a menu entry as the user taps it, and gives the content of the page it shows.
         static T Open<T>(string title) where T : Element
         {
-            var menu = (MenuPageX)TestApp.Root.Master;
-            var cell = menu.ListView.Children.OfType<CellMenuItem>().First(c => ((MenuPageItem)c.BindingContext).Title == title);
-            Tap(cell.FindByName<IWithTouch>("SelectionBox"));
-            var page = Host.Platform.CurrentPage;
-            return (T)page.GetType().GetMethod("GetContent", Type.EmptyTypes).Invoke(page, null);
+            TapMenu(title);
+            return (T)ContentOf(Host.Platform.CurrentPage);
         }
 
         static void Tap(IWithTouch view) => TestApp.Tap(view);

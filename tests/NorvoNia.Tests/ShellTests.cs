@@ -21,10 +21,6 @@ namespace NorvoNia.Tests
     {
         static void Tap(Element view) => TestApp.Tap(view as IWithTouch ?? All(view).OfType<IWithTouch>().First());
 
-        // A menu row: its touch grid, inside the cell.
-        static void TapMenu(string title) =>
-            Tap(All(All(TestApp.Root.Master).OfType<CellMenuItem>().First(c => (c.BindingContext as MenuPageItem)?.Title == title)).OfType<Touch.Grid>().First());
-
         static PageSettings OpenSettings()
         {
             TapMenu(ResStrings.Settings);
@@ -34,10 +30,6 @@ namespace NorvoNia.Tests
         static OptionLine Option(Page page, string name) => page.FindByName<OptionLine>(name);
 
         static List<SelectionListItem> Choices => All(Host.Platform.CurrentPage).Select(e => e.BindingContext).OfType<SelectionListItem>().Distinct().ToList();
-
-        // A row of the open selection list, by its title.
-        static void Choose(string title) =>
-            Tap(All(Host.Platform.CurrentPage).OfType<Touch.StackLayout>().First(e => (e.BindingContext as SelectionListItem)?.Title == title));
 
         // After a choice that restarts the UI: the reloading page, then a new root.
         static void WaitForRestart(Page oldRoot) =>

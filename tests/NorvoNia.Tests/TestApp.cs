@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using NorvoNia.Headless;
 using NorvoNia.Touch;
+using NorvoNia.Xam;
 using Xamarin.Forms;
 using Xunit;
 
@@ -29,23 +30,17 @@ namespace NorvoNia.Tests
 
         public static MainTabs Tabs => Host.Platform.Shown.OfType<MainTabs>().First();
 
+        /// <summary>The content view that a page holds.</summary>
+        public static object ContentOf(Page page) => page.GetType().GetMethod("GetContent", Type.EmptyTypes)?.Invoke(page, null);
+
         /// <summary>The content view that a tab's page holds.</summary>
         public static T Content<T>(int tab) where T : class
         {
             var page = Tabs.Children[tab];
-            var inner = page is NavigationPage navigation ? navigation.CurrentPage : page;
-            return inner.GetType().GetMethod("GetContent", Type.EmptyTypes)?.Invoke(inner, null) as T;
+            return ContentOf(page is NavigationPage navigation ? navigation.CurrentPage : page) as T;
         }
 
-        public static IEnumerable<Element> All(Element element)
-        {
-            foreach (var child in ((IElementController) element).LogicalChildren)
-            {
-                yield return child;
-                foreach (var descendant in All(child))
-                    yield return descendant;
-            }
-        }
+        public static IEnumerable<Element> All(Element element) => Host.Descendants(element);
 
         /// <summary>A finger's tap, as the platform's touch effect reports it.</summary>
         public static void Press(IWithTouch view)
@@ -57,5 +52,16 @@ namespace NorvoNia.Tests
         }
 
         public static void Tap(IWithTouch view) => Host.Do(() => Press(view));
+
+        /// <summary>Taps the side menu's entry of that title.</summary>
+        public static void TapMenu(string title)
+        {
+            var cell = All(Root.Master).OfType<CellMenuItem>().First(c => (c.BindingContext as MenuPageItem)?.Title == title);
+            Tap(cell.FindByName<IWithTouch>("SelectionBox"));
+        }
+
+        /// <summary>Taps the row of that title in the selection list shown.</summary>
+        public static void Choose(string title) =>
+            Tap(All(Host.Platform.CurrentPage).OfType<Touch.StackLayout>().First(e => (e.BindingContext as SelectionListItem)?.Title == title));
     }
 }

@@ -35,13 +35,10 @@ namespace NorvoNia.Headless
 
         /// <summary>
         /// Starts the app on this thread, which becomes the main thread, and runs the loop until the start is over
-        /// (timers due within the first few seconds included). With a data folder, the app's preferences are kept
-        /// there (as XDG_DATA_HOME) instead of in the user's data folder.
+        /// (timers due within the first few seconds included).
         /// </summary>
-        public static App Start(string dataFolder = null)
+        public static App Start()
         {
-            if (dataFolder != null)
-                Environment.SetEnvironmentVariable("XDG_DATA_HOME", dataFolder);
             Stats?.Dispose();
             Stats = new StatsServer();
             Loop = new MainLoop();

@@ -253,7 +253,7 @@ namespace NorvoNia.Tests
         [Fact]
         public void DeveloperGivesTheVolumesInBothModes()
         {
-            TestApp.Start(_ => Settings.Current.AddOrUpdateValue("EntrySolutionB1", "0"));
+            TestApp.Start(() => Settings.Current.AddOrUpdateValue("EntrySolutionB1", "0"));
             var page = TestApp.Content<ContentDevelop>(3);
             string Outputs() => string.Join(" ", new[] {"cSolutionAOut", "cSolutionBOut", "cWaterOut", "cDeveloperOut"}.Select(n => Text(page, n)));
 
@@ -274,7 +274,7 @@ namespace NorvoNia.Tests
         [Fact]
         public void HelpIconsShowEachPagesHelp()
         {
-            TestApp.Start(_ => Settings.Current.AddOrUpdateValue("ReciprocityHintShown", true));
+            TestApp.Start(() => Settings.Current.AddOrUpdateValue("ReciprocityHintShown", true));
             var tabs = TestApp.Tabs;
             var helps = new[] {ResStrings.HelpCalculator, ResStrings.X_ReciprocityHelp, ResStrings.X_BellowsHelp, ResStrings.X_DeveloperHelp};
             for (var i = 0; i < helps.Length; i++)

@@ -16,14 +16,13 @@ namespace NorvoNia.Tests
     /// <summary>Starts the app as the host starts it, with fresh preferences, past the first-start language choice.</summary>
     public static class TestApp
     {
-        public static App Start(Action<string> beforeStart = null)
+        public static App Start(Action beforeStart = null)
         {
             var data = Path.Combine(Path.GetTempPath(), "norvonia-tests", Guid.NewGuid().ToString("N"));
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", data);
-            Xamarin.Essentials.Preferences.Clear();
             Xamarin.Essentials.Preferences.Set("firststart", false);
-            beforeStart?.Invoke(data);
-            return Host.Start(data);
+            beforeStart?.Invoke();
+            return Host.Start();
         }
 
         public static RootPageX Root => (RootPageX) Host.App.MainPage;

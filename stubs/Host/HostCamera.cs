@@ -59,8 +59,6 @@ namespace NorvoNia.Headless
         /// <summary>Every command the view sent, in order.</summary>
         public List<string> Commands { get; } = new List<string>();
 
-        public CameraPreview View => view;
-
         public bool IsRunning => running;
 
         HostCamera(CameraPreview view)

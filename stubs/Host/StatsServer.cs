@@ -18,7 +18,6 @@ namespace NorvoNia.Headless
         {
             public string ContentType { get; set; }
             public string UserAgent { get; set; }
-            public string AcceptEncoding { get; set; }
             public string Body { get; set; }
         }
 
@@ -26,7 +25,7 @@ namespace NorvoNia.Headless
         readonly Timer lifetime;
         readonly List<Report> reports = new List<Report>();
 
-        public StatsServer(TimeSpan? lifetime = null)
+        public StatsServer()
         {
             var free = new TcpListener(IPAddress.Loopback, 0);
             free.Start();
@@ -37,7 +36,7 @@ namespace NorvoNia.Headless
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
             listener.Start();
             listener.BeginGetContext(OnRequest, null);
-            this.lifetime = new Timer(_ => Dispose(), null, lifetime ?? TimeSpan.FromMinutes(10), Timeout.InfiniteTimeSpan);
+            this.lifetime = new Timer(_ => Dispose(), null, TimeSpan.FromMinutes(10), Timeout.InfiniteTimeSpan);
         }
 
         /// <summary>The address the app's report goes to.</summary>
@@ -75,7 +74,6 @@ namespace NorvoNia.Headless
                     {
                         ContentType = request.ContentType,
                         UserAgent = request.UserAgent,
-                        AcceptEncoding = request.Headers["Accept-Encoding"],
                         Body = reader.ReadToEnd()
                     };
                     lock (reports)

@@ -1,7 +1,6 @@
 // Stand-in for Rg.Plugins.Popup.Pages.PopupPage (package Rg.Plugins.Popup, not served here):
 // a ContentPage that PopupNavigation shows as a modal page over the app's current page.
 using Rg.Plugins.Popup.Animations.Base;
-using Rg.Plugins.Popup.Services;
 using Xamarin.Forms;
 
 namespace Rg.Plugins.Popup.Pages
@@ -48,13 +47,6 @@ namespace Rg.Plugins.Popup.Pages
         protected virtual bool OnBackgroundClicked()
         {
             return CloseWhenBackgroundIsClicked;
-        }
-
-        /// <summary>What the platform does on a tap outside the content: asks OnBackgroundClicked and closes the popup if it says so.</summary>
-        public async void SendBackgroundClick()
-        {
-            if (OnBackgroundClicked())
-                await PopupNavigation.Instance.RemovePageAsync(this, true);
         }
 
         protected override void LayoutChildren(double x, double y, double width, double height)

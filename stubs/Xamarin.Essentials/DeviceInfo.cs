@@ -38,44 +38,25 @@ namespace Xamarin.Essentials
         Virtual = 2
     }
 
-    public readonly struct DevicePlatform : IEquatable<DevicePlatform>
+    public readonly struct DevicePlatform
     {
         readonly string devicePlatform;
 
         DevicePlatform(string devicePlatform) => this.devicePlatform = devicePlatform;
 
-        public static DevicePlatform Android { get; } = new DevicePlatform("Android");
-        public static DevicePlatform Unknown { get; } = new DevicePlatform("Unknown");
-
         public static DevicePlatform Create(string devicePlatform) => new DevicePlatform(devicePlatform);
 
-        public bool Equals(DevicePlatform other) => devicePlatform == other.devicePlatform;
-        public override bool Equals(object obj) => obj is DevicePlatform other && Equals(other);
-        public override int GetHashCode() => devicePlatform == null ? 0 : devicePlatform.GetHashCode();
         public override string ToString() => devicePlatform ?? string.Empty;
-
-        public static bool operator ==(DevicePlatform left, DevicePlatform right) => left.Equals(right);
-        public static bool operator !=(DevicePlatform left, DevicePlatform right) => !left.Equals(right);
     }
 
-    public readonly struct DeviceIdiom : IEquatable<DeviceIdiom>
+    public readonly struct DeviceIdiom
     {
         readonly string deviceIdiom;
 
         DeviceIdiom(string deviceIdiom) => this.deviceIdiom = deviceIdiom;
 
-        public static DeviceIdiom Phone { get; } = new DeviceIdiom("Phone");
         public static DeviceIdiom Desktop { get; } = new DeviceIdiom("Desktop");
-        public static DeviceIdiom Unknown { get; } = new DeviceIdiom("Unknown");
 
-        public static DeviceIdiom Create(string deviceIdiom) => new DeviceIdiom(deviceIdiom);
-
-        public bool Equals(DeviceIdiom other) => deviceIdiom == other.deviceIdiom;
-        public override bool Equals(object obj) => obj is DeviceIdiom other && Equals(other);
-        public override int GetHashCode() => deviceIdiom == null ? 0 : deviceIdiom.GetHashCode();
         public override string ToString() => deviceIdiom ?? string.Empty;
-
-        public static bool operator ==(DeviceIdiom left, DeviceIdiom right) => left.Equals(right);
-        public static bool operator !=(DeviceIdiom left, DeviceIdiom right) => !left.Equals(right);
     }
 }

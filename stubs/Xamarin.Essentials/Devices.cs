@@ -46,32 +46,23 @@ namespace Xamarin.Essentials
         }
     }
 
-    public enum DisplayOrientation
-    {
-        Unknown = 0,
-        Portrait = 1,
-        Landscape = 2
-    }
-
     public readonly struct DisplayInfo
     {
-        public DisplayInfo(double width, double height, double density, DisplayOrientation orientation)
+        public DisplayInfo(double width, double height, double density)
         {
             Width = width;
             Height = height;
             Density = density;
-            Orientation = orientation;
         }
 
         public double Width { get; }
         public double Height { get; }
         public double Density { get; }
-        public DisplayOrientation Orientation { get; }
     }
 
     public static class DeviceDisplay
     {
         // Pixels and density of the headless screen (a 411 x 731 dp portrait phone).
-        public static DisplayInfo MainDisplayInfo { get; } = new DisplayInfo(1080, 1920, 2.625, DisplayOrientation.Portrait);
+        public static DisplayInfo MainDisplayInfo { get; } = new DisplayInfo(1080, 1920, 2.625);
     }
 }

@@ -68,14 +68,6 @@ namespace Xamarin.Essentials
             }
         }
 
-        public static bool ContainsKey(string key)
-        {
-            lock (locker)
-                return Values.ContainsKey(key);
-        }
-
-        public static void Remove(string key) => Write(key, null);
-
         public static string Get(string key, string defaultValue) => Read(key, defaultValue, s => s);
         public static bool Get(string key, bool defaultValue) => Read(key, defaultValue, bool.Parse);
         public static int Get(string key, int defaultValue) => Read(key, defaultValue, s => int.Parse(s, CultureInfo.InvariantCulture));

@@ -45,11 +45,7 @@ namespace NorvoNia.Headless
         }
 
         /// <summary>Gives a renderer to a view that comes into view, once, as the Android platform does.</summary>
-        public static void Attach(CameraPreview view)
-        {
-            if (!renderers.TryGetValue(view, out _))
-                renderers.Add(view, new HostCamera(view));
-        }
+        public static void Attach(CameraPreview view) => renderers.GetValue(view, v => new HostCamera(v));
 
         readonly CameraPreview view;
         bool created, running, capturing;

@@ -32,24 +32,24 @@ namespace NorvoNia.Headless
         /// <summary>Gives the view its renderer, once, as the platform does when the view comes on screen.</summary>
         public static HostWebView Attach(WebView view) => attached.GetValue(view, v => new HostWebView(v));
 
-        public void LoadUrl(string url) => Navigate(url, WebNavigationEvent.NewPage);
+        public void LoadUrl(string url) => Navigate(url);
 
         public void LoadHtml(string html, string baseUrl)
         {
         }
 
         /// <summary>The user follows a link in the page; true when the app let it load.</summary>
-        public bool FollowLink(string url) => Navigate(url, WebNavigationEvent.NewPage);
+        public bool FollowLink(string url) => Navigate(url);
 
-        bool Navigate(string url, WebNavigationEvent navigationEvent)
+        bool Navigate(string url)
         {
             var source = new UrlWebViewSource { Url = url };
-            var navigating = new WebNavigatingEventArgs(navigationEvent, source, url);
+            var navigating = new WebNavigatingEventArgs(WebNavigationEvent.NewPage, source, url);
             ((IWebViewController)view).SendNavigating(navigating);
             if (navigating.Cancel)
                 return false;
             Loaded.Add(url);
-            ((IWebViewController)view).SendNavigated(new WebNavigatedEventArgs(navigationEvent, source, url, WebNavigationResult.Success));
+            ((IWebViewController)view).SendNavigated(new WebNavigatedEventArgs(WebNavigationEvent.NewPage, source, url, WebNavigationResult.Success));
             return true;
         }
     }

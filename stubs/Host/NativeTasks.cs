@@ -18,6 +18,8 @@ namespace NorvoNia.Headless
 
         static string PackageName => typeof(App).Assembly.GetName().Name;
 
+        static string StorePage => "http://play.google.com/store/apps/details?id=" + PackageName;
+
         /// <summary>Set by "cannotSleep", cleared by "canSleep" (the window's KeepScreenOn flag on the phone).</summary>
         public bool KeepScreenOn { get; private set; }
 
@@ -64,7 +66,7 @@ namespace NorvoNia.Headless
 
         public bool OpenAppInStore()
         {
-            OpenUrl("http://play.google.com/store/apps/details?id=" + PackageName);
+            OpenUrl(StorePage);
             return true;
         }
 
@@ -111,7 +113,7 @@ namespace NorvoNia.Headless
         // No store app here: the store's web page opens instead, and false says so.
         public bool AskForRating()
         {
-            OpenUrl("http://play.google.com/store/apps/details?id=" + PackageName);
+            OpenUrl(StorePage);
             return false;
         }
 

@@ -112,6 +112,7 @@ namespace NorvoNia
 			if (Settings.Current.GetValueOrDefault("OpenLastTab", false)) {
 				try {
 					var ntab = Settings.Current.GetValueOrDefault("LastTab", 0);
+					if (ntab >= Children.Count) ntab = 0;
 					CurrentPage = Children [ntab];
 					OnChangedTab (true);
 	                var pagecurr = ((dynamic)CurrentPage).CurrentPage.GetType().Name;

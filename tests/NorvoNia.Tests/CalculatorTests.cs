@@ -81,8 +81,8 @@ namespace NorvoNia.Tests
             TestApp.Start();
             var c = Calculator();
 
-            Keys(c, "1005");
-            Assert.Equal("00:10:05", Display(c));
+            Keys(c, "1005.");
+            Assert.Equal("00:10:05", Display(c)); // the point is refused in time mode
             Keys(c, "CC12345");
             Assert.Equal("00:12:34", Display(c)); // hours input is off: the fifth digit is ignored
 
@@ -157,6 +157,16 @@ namespace NorvoNia.Tests
             Assert.False(Host.Native.KeepScreenOn);
         }
 
+        static void Pick(Element page, string picker, string title)
+        {
+            var control = page.FindByName<GesturesContentView>(picker);
+            Assert.True(Host.RunUntil(() => !control.InputTransparent)); // taps are refused for 1.5 s after one
+            Tap(control);
+            WaitForPopup();
+            Choose(title);
+            Assert.True(Host.RunUntil(() => Top == null && All(page).OfType<Label>().Any(l => l.Text == title)));
+        }
+
         [Fact]
         public void ReciprocityCorrectsTheMeteredTimeOfTheChosenFilm()
         {
@@ -166,10 +176,7 @@ namespace NorvoNia.Tests
             Host.Do(() => tabs.CurrentPage = tabs.Children[1]);
             CloseHelp(ResStrings.X_ReciprocityHelp); // shown on the first visit only
 
-            Tap(page.FindByName<GesturesContentView>("ControlPickerFilm"));
-            WaitForPopup();
-            Choose("ILFORD HP5 plus");
-            Assert.True(Host.RunUntil(() => Top == null && All(page).OfType<Label>().Any(l => l.Text == "ILFORD HP5 plus")));
+            Pick(page, "ControlPickerFilm", "ILFORD HP5 plus");
             var seconds = All(page).OfType<Wheels>().Last();
             Host.Do(() => seconds.SelectedItemsIndex = new IntegerList {23}); // 10 s
 
@@ -188,23 +195,17 @@ namespace NorvoNia.Tests
             TestApp.Start();
             TestApp.Start(); // a second page: the seconds wheel keeps its 73 items
             var page = TestApp.Content<ContentReciprocity>(1);
-            var vm = (ViewModelReciprocity) page.BindingContext;
-            Assert.Equal(73, All(page).OfType<Wheels>().Last().ItemsSourceMulti[0].Count);
+            var seconds = All(page).OfType<Wheels>().Last();
+            Assert.Equal(73, seconds.ItemsSourceMulti[0].Count);
 
-            Host.Do(() =>
-            {
-                vm.SelectedFilm = "ILFORD HP5 plus";
-                vm.SelectedFilter = "ND10 3.0 10.0 stops 1000x";
-                All(page).OfType<Wheels>().Last().SelectedItemsIndex = new IntegerList {8}; // 1/60: 16.7 s behind the filter
-            });
-            Assert.InRange(vm.ResultMs, 39800, 40000);
+            Pick(page, "ControlPickerFilm", "FUJI PROVIA 100");
+            Pick(page, "ControlPickerFilter", "ND6 1.8 6.0 stops 64x");
+            Host.Do(() => seconds.SelectedItemsIndex = new IntegerList {15}); // 2 s: 128 s behind the filter
+            Assert.Equal("2m 37s", All(page).OfType<LabelAlwaysFit>().Single().Text); // PROVIA 100: t^1.0425
 
-            Host.Do(() =>
-            {
-                vm.SelectedFilm = "KODAK  TRI-X 400";
-                vm.SelectedFilter = ResStrings.X_NoFilter;
-                All(page).OfType<Wheels>().Last().SelectedItemsIndex = new IntegerList {23};
-            });
+            Pick(page, "ControlPickerFilm", "KODAK  TRI-X 400");
+            Pick(page, "ControlPickerFilter", ResStrings.X_NoFilter);
+            Host.Do(() => seconds.SelectedItemsIndex = new IntegerList {23});
             Assert.Contains(All(page).OfType<Label>(), l => l.IsVisible && l.Text == ResStrings.FilmNotes_Kodak);
         }
 
@@ -218,8 +219,8 @@ namespace NorvoNia.Tests
 
             Type(page.FindByName<UnderlinedEntry>("EntryFocal"), "150");
             Type(page.FindByName<UnderlinedEntry>("EntryBellows"), "200");
-            Assert.Equal("0.83", Text(page, "cOutput"));
-            Assert.StartsWith(string.Format(ResStrings.X_BellowsResultDesc, 0.83), Text(page, "cHelp"));
+            Assert.Equal("¾", Text(page, "cOutput")); // 0.83 stops in quarters
+            Assert.StartsWith(string.Format(ResStrings.X_BellowsResultDesc, 0.75), Text(page, "cHelp"));
 
             foreach (var toggle in All(page).OfType<NorvoNia.Touch.BoxView>())
                 Tap(toggle);
@@ -227,7 +228,7 @@ namespace NorvoNia.Tests
             Assert.Equal(ResStrings.UnitsKeyInches, Text(page, "cDesc2"));
             Type(page.FindByName<UnderlinedEntry>("EntryFocal"), "6");
             Type(page.FindByName<UnderlinedEntry>("EntryBellows"), "8");
-            Assert.Equal("0.83", Text(page, "cOutput"));
+            Assert.Equal("¾", Text(page, "cOutput"));
 
             Type(page.FindByName<UnderlinedEntry>("EntryBellows"), "6");
             Assert.Equal("0", Text(page, "cOutput"));

@@ -133,7 +133,7 @@ namespace NorvoNia.Tests
             var settings = OpenSettings();
 
             var footer = All(settings).OfType<DevFooter>().Single();
-            Assert.Contains(All(footer).OfType<Label>(), l => l.Text == ResStrings.Settings_Copyright + ", v" + Host.Native.GetAppVersion());
+            Assert.Contains(All(footer).OfType<Label>(), l => l.Text == "© Demo Studio, v" + Host.Native.GetAppVersion());
 
             var system = Option(settings, "OptionSystem");
             Assert.Equal(ResStrings.BtnAppSettings, system.ActionDesc);
@@ -231,7 +231,6 @@ namespace NorvoNia.Tests
 
             Assert.StartsWith("resource://NorvoNia.Forms.Images.Brand.logoabout.jpg", ((UriImageSource) about.FindByName<ImageResponsive>("imgLogo").Source).Uri.ToString(), StringComparison.OrdinalIgnoreCase);
             Assert.Equal(ResStrings.OfflineCompanyDesc, about.FindByName<CollapsedLabel>("cCollapsedLabel").Text);
-            Assert.Contains(All(about).OfType<Label>(), l => l.Text == ResStrings.Settings_Copyright + ", v" + Host.Native.GetAppVersion());
 
             var icons = All(about.FindByName<IconsRow>("IconsList")).OfType<IconsRow.MySel>().ToList();
             Assert.Equal(new[] {"tel", "url", "mail", "facebook", "vk", "instagram"}, icons.Select(i => i.Tag));

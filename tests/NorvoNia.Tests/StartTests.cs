@@ -10,7 +10,7 @@ namespace NorvoNia.Tests
         [Fact]
         public void AppStartsWithMenuAndDefaultTabs()
         {
-            TestApp.Start();
+            TestApp.Start(() => Settings.Current.AddOrUpdateValue("LastTab", 6)); // left by a start with more tabs
 
             var root = TestApp.Root;
             Assert.IsType<MenuPageX>(root.Master);
@@ -22,6 +22,7 @@ namespace NorvoNia.Tests
             Assert.Equal(new[] {"ContentTimeCalculator", "ContentReciprocity", "ContentMeh", "ContentDevelop"},
                 tabs.Children.Select((t, i) => TestApp.Content<object>(i)?.GetType().Name));
             Assert.Equal(tabs.Children[0], tabs.CurrentPage);
+            Assert.Equal(0, Settings.Current.GetValueOrDefault("LastTab", 6)); // the first tab was activated
             // one menu entry per tab, by the page's title
             Assert.All(tabs.Children, t => Assert.Contains("  " + ((Xamarin.Forms.NavigationPage) t).CurrentPage.Title + "\n", text));
         }

@@ -160,7 +160,7 @@ namespace NorvoNia.Main
 
 				double fstop = new Expression("if(" + extension.ToString(CultureInfo.InvariantCulture) + ">" + focal.ToString(CultureInfo.InvariantCulture) + ", (" + Math.Pow(extension, 2).ToString(CultureInfo.InvariantCulture) + ") / (" + Math.Pow(focal, 2).ToString(CultureInfo.InvariantCulture) + "), 0)").calculate();
 				double rounded_log_fstop = new Expression(" round ( ( 2.2204460492531E-16 + " + Math.Log(fstop, 10).ToString(CultureInfo.InvariantCulture) + " * 3.321928095 ), 2)").calculate();
-				double full_stop = new Expression(rounded_log_fstop.ToString(CultureInfo.InvariantCulture) + "").calculate();
+				double full_stop = new Expression(Math.Floor(rounded_log_fstop).ToString(CultureInfo.InvariantCulture) + "").calculate();
 				double partial_stop = new Expression(rounded_log_fstop.ToString(CultureInfo.InvariantCulture) + " - " + full_stop.ToString(CultureInfo.InvariantCulture) + "").calculate();
 				double quarter_summary = new Expression("round ( (" + partial_stop.ToString(CultureInfo.InvariantCulture) + " / 0.25 ), 0) ").calculate();
 				double final_stop = new Expression(quarter_summary.ToString(CultureInfo.InvariantCulture) + "/4").calculate();

@@ -389,14 +389,14 @@ namespace NorvoNia.Models
           {
             EffectMinSecs = 0,
             EffectMaxSecs = (double)1/(double)4000,
-            Formula = "^0,0425"
+            Formula = "^1,0425"
           },
 
           new ReciprocityFilmFormula
           {
             EffectMinSecs = 128,
             EffectMaxSecs = double.MaxValue,
-            Formula = "^0,0425"
+            Formula = "^1,0425"
           },
           new ReciprocityFilmFormula
           {

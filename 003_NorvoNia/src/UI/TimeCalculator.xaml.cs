@@ -324,7 +324,7 @@ namespace NorvoNia.UI
 
         protected bool CanInput(string number)
             {
-            return true;
+            return int.TryParse( number, out _ );
             }
 
         private void MoveValues()

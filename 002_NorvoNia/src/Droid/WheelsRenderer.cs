@@ -84,8 +84,8 @@ namespace NorvoNia.Droid
         }
 
         /// <summary>
-        /// A font registered under the name, else a style of the main font ("Bold", "Italic",
-        /// "BoldItalic"), else a system family of that name.
+        /// A font registered under the name, else the main font in italics ("Italic"), else a system
+        /// family of that name.
         /// </summary>
         static Typeface FontOf(string name)
         {
@@ -99,12 +99,8 @@ namespace NorvoNia.Droid
             var main = DroidCoreBase.MainFont?.Normal ?? Typeface.Default;
             switch (name)
             {
-                case "Bold":
-                    return Typeface.Create(main, TypefaceStyle.Bold);
                 case "Italic":
                     return Typeface.Create(main, TypefaceStyle.Italic);
-                case "BoldItalic":
-                    return Typeface.Create(main, TypefaceStyle.BoldItalic);
                 default:
                     return Typeface.Create(name, TypefaceStyle.Normal);
             }

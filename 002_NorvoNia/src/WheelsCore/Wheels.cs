@@ -101,16 +101,6 @@ namespace NorvoNia.WheelsCore
                 widthsAbsolute = new bool[widths.Length];
                 aligns = ParseFloats(a.GetString(global::NorvoNia.Resource.Styleable.Wheels_itemAligns)).Select(x => (WheelItemAlign)(int)x).ToArray();
                 heights = ParseFloats(a.GetString(global::NorvoNia.Resource.Styleable.Wheels_itemHeights)).Select(x => x * density).ToArray();
-
-                // Items given in the layout, or the default ones when a layout asks for none.
-                var itemsId = a.GetResourceId(global::NorvoNia.Resource.Styleable.Wheels_itemsSource, 0);
-                var selected = a.GetInt(global::NorvoNia.Resource.Styleable.Wheels_selectedItem, 0);
-                if (attrs != null)
-                {
-                    var items = context.Resources.GetStringArray(itemsId != 0 ? itemsId : global::NorvoNia.Resource.Array.wheelDefaultItems);
-                    ItemsSourceMulti = new List<IList<object>> { items.Cast<object>().ToList() };
-                    SetSelectedIndex(0, selected);
-                }
             }
             finally
             {
@@ -444,7 +434,7 @@ namespace NorvoNia.WheelsCore
                     }
 
                     var color = Math.Abs(position.Offset) < 0.5f ? SelectedItemTextColor : ItemTextColor;
-                    var alpha = color.A;
+                    int alpha = color.A;
                     if (FadingItems)
                         alpha = (int)(alpha * Math.Max(0, 1 - Math.Abs(position.Offset) / (half + 1)));
                     textPaint.Color = new Color(color.R, color.G, color.B, (byte)alpha);

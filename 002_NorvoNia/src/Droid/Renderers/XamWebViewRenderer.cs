@@ -2,8 +2,7 @@
  * The renderer of NorvoNia.Xam.XamWebView: a Forms WebView whose client is MyWebViewClient (load
  * errors are kept inside the client), whose background is the element's WebViewColor, and which
  * obeys the element's RendererCommand requests: Update (the colour), EnableZoom and DisableZoom
- * (pinch zoom without the zoom buttons), PausePlay and ResumePlay (pauses and resumes the page's
- * media and scripts).
+ * (pinch zoom without the zoom buttons).
  */
 using System;
 using System.ComponentModel;
@@ -23,7 +22,7 @@ namespace NorvoNia.Droid.Renderers
         {
         }
 
-        protected override FormsWebViewClient GetWebViewClient()
+        protected override Android.Webkit.WebViewClient GetWebViewClient()
         {
             return new MyWebViewClient(this);
         }
@@ -60,12 +59,6 @@ namespace NorvoNia.Droid.Renderers
                 case "EnableZoom":
                 case "DisableZoom":
                     UpdateZoom();
-                    break;
-                case "PausePlay":
-                    Control.OnPause();
-                    break;
-                case "ResumePlay":
-                    Control.OnResume();
                     break;
             }
         }

@@ -3,7 +3,8 @@
  * NativeTasks, the camera layout and the renderers read), the popup plugin and Xamarin.Forms, then
  * Reuse.AfterOnCreate (error hook, image loader, fonts, screen metrics), registers the platform
  * services that carry no Dependency attribute, and loads the shared App. Permission results go to
- * Essentials so its permission requests complete, and the back button goes to the popup plugin
+ * Essentials so its permission requests complete (storage write granted from Android 13 on, which
+ * no longer has it), and the back button goes to the popup plugin
  * first, which closes an open popup or else hands the press back to the activity.
  */
 using Android.App;
@@ -43,6 +44,11 @@ namespace NorvoNia.Droid
 
         public override void OnRequestPermissionsResult(int requestCode, string[] permissions, [GeneratedEnum] Permission[] grantResults)
         {
+            // Android 13 has no storage write permission any more and denies it at once; the
+            // pictures go to the gallery without it.
+            var write = System.Array.IndexOf(permissions, Android.Manifest.Permission.WriteExternalStorage);
+            if (write >= 0 && Build.VERSION.SdkInt >= BuildVersionCodes.Tiramisu)
+                grantResults[write] = Permission.Granted;
             global::Xamarin.Essentials.Platform.OnRequestPermissionsResult(requestCode, permissions, grantResults);
 
             base.OnRequestPermissionsResult(requestCode, permissions, grantResults);

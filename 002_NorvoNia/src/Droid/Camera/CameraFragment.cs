@@ -271,6 +271,8 @@ namespace NorvoNia.Droid.Camera
             layout.AddView(textureView, parameters);
 
             orientationListener = new OrientationListener(Context, this);
+            if (running)
+                orientationListener.Enable();
             return layout;
         }
 
@@ -726,7 +728,10 @@ namespace NorvoNia.Droid.Camera
                     ? (sensorOrientation + displayRotation) % 360
                     : (sensorOrientation - displayRotation + 360) % 360;
                 var mode = DisplayMode == StretchModes.Fill ? StretchModes.AspectFillY : DisplayMode;
-                textureView.SetRotatedContentSize(PreviewWidth, PreviewHeight, turn, mode);
+                // The view turns the image for 90 and 270 but swaps the axes for 90 and 180, so for
+                // 180 and 270 they come to it swapped.
+                var swap = turn >= 180;
+                textureView.SetRotatedContentSize(swap ? PreviewHeight : PreviewWidth, swap ? PreviewWidth : PreviewHeight, turn, mode);
                 textureView.SetZoomScale(ZoomScaleTexture);
             });
         }

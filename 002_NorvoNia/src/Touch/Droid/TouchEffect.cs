@@ -3,10 +3,10 @@
  * StackLayout, BoxView and their subclasses). PlatformTouchEffect, registered as
  * "NorvoNia.Touch.TouchEffect", listens to the native view's touches: downs and ups go through
  * DownUpGestureDetector to the view's GestureHandler, and the effect itself recognises taps
- * (double taps), long presses, pans, swipes, pinches and rotations and reports each through the
- * handler's entry point. The touch views don't add the effect themselves, so TouchEffects.Init adds
- * it to every IWithTouch element of the app: those already there, those added later, and those of
- * modal pages and popups.
+ * (double taps), long presses and pans and reports each through the handler's entry point. The
+ * touch views don't add the effect themselves, so TouchEffects.Init adds it to every IWithTouch
+ * element of the app: those already there, those of each new main page, those added later, and
+ * those of modal pages and popups.
  */
 using System;
 using System.Linq;
@@ -17,7 +17,6 @@ using NorvoNia.Touch.Droid.EventArgs;
 using Rg.Plugins.Popup.Services;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
-using Math = System.Math;
 using Point = Xamarin.Forms.Point;
 using View = Android.Views.View;
 
@@ -49,9 +48,7 @@ namespace NorvoNia.Touch.Droid
         Point[] lastTouches;
         bool moved;
         bool longPressed;
-        bool multiTouch;
         PanEventArgs lastPan;
-        RotateEventArgs lastRotate;
 
         // The last tap, for double taps.
         long lastTapTime;
@@ -118,9 +115,7 @@ namespace NorvoNia.Touch.Droid
                     lastTouches = touches;
                     moved = false;
                     longPressed = false;
-                    multiTouch = false;
                     lastPan = null;
-                    lastRotate = null;
                     gestures.OnTapping(new AndroidTapEventArgs(touches, position, 1));
                     var pressed = gesture;
                     handler.PostDelayed(() =>
@@ -133,7 +128,6 @@ namespace NorvoNia.Touch.Droid
                     break;
 
                 case MotionEventActions.PointerDown:
-                    multiTouch = true;
                     moved = true;
                     lastTouches = touches;
                     break;
@@ -147,50 +141,17 @@ namespace NorvoNia.Touch.Droid
                     velocityTracker.ComputeCurrentVelocity(1);
                     lastPan = new AndroidPanEventArgs(touches, position, lastPan, Velocity());
                     gestures.OnPanning(lastPan);
-                    if (touches.Length > 1)
-                    {
-                        gestures.OnPinching(new AndroidPinchEventArgs(touches, position));
-                        lastRotate = new AndroidRotateEventArgs(touches, position, lastRotate);
-                        gestures.OnRotating(lastRotate);
-                    }
-                    break;
-
-                case MotionEventActions.PointerUp:
-                    // The pinch and the rotation end when the second finger lifts; the pan goes on.
-                    if (touches.Length == 2 && lastRotate != null)
-                    {
-                        gestures.OnPinched(new AndroidPinchEventArgs(touches, position));
-                        gestures.OnRotated(new AndroidRotateEventArgs(touches, position, lastRotate));
-                        lastRotate = null;
-                    }
                     break;
 
                 case MotionEventActions.Up:
                 case MotionEventActions.Cancel:
                     var cancelled = e.ActionMasked == MotionEventActions.Cancel;
                     gesture++;
-                    if (lastRotate != null)
-                    {
-                        gestures.OnPinched(new AndroidPinchEventArgs(touches, position, cancelled));
-                        gestures.OnRotated(new AndroidRotateEventArgs(touches, position, lastRotate, cancelled));
-                    }
                     if (longPressed)
                     {
                         gestures.OnLongPressed(new AndroidLongPressEventArgs(touches, position, e.EventTime - downTime, cancelled));
                     }
-                    else if (moved)
-                    {
-                        velocityTracker.ComputeCurrentVelocity(1);
-                        var pan = new AndroidPanEventArgs(touches, position, lastPan, Velocity(), cancelled);
-                        gestures.OnPanned(pan);
-                        if (!cancelled && !multiTouch)
-                        {
-                            var velocity = pan.Velocity;
-                            if (Math.Max(Math.Abs(velocity.X), Math.Abs(velocity.Y)) > Settings.SwipeVelocityThreshold)
-                                gestures.OnSwiped(new SwipeEventArgs(pan, DirectionOf(pan.TotalDistance)));
-                        }
-                    }
-                    else if (!cancelled)
+                    else if (!moved && !cancelled)
                     {
                         // A tap, counted as the second of a double tap when it follows the last
                         // one closely enough in time and place.
@@ -208,7 +169,6 @@ namespace NorvoNia.Touch.Droid
                     velocityTracker.Recycle();
                     velocityTracker = null;
                     lastPan = null;
-                    lastRotate = null;
                     break;
             }
         }
@@ -219,13 +179,6 @@ namespace NorvoNia.Touch.Droid
         Point Velocity()
         {
             return new Point(velocityTracker.XVelocity / DIP.Density, velocityTracker.YVelocity / DIP.Density);
-        }
-
-        static Direction DirectionOf(Point distance)
-        {
-            if (Math.Abs(distance.X) >= Math.Abs(distance.Y))
-                return distance.X < 0 ? Direction.Left : Direction.Right;
-            return distance.Y < 0 ? Direction.Up : Direction.Down;
         }
     }
 
@@ -241,6 +194,12 @@ namespace NorvoNia.Touch.Droid
 
             AttachAll(application);
             application.DescendantAdded += OnDescendantAdded;
+            // A new main page raises no DescendantAdded; its views added later do.
+            application.PropertyChanged += (sender, args) =>
+            {
+                if (args.PropertyName == nameof(global::Xamarin.Forms.Application.MainPage))
+                    AttachAll(application.MainPage);
+            };
             application.ModalPushed += (sender, args) =>
             {
                 AttachAll(args.Modal);

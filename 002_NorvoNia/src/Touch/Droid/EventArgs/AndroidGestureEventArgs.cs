@@ -1,8 +1,7 @@
 /*
- * Gesture arguments that the Android touch effect hands to GestureHandler: taps, long presses,
- * pans (their distances from the previous pan of the gesture), pinches and rotations (their angles
- * from the previous rotation), each with the touch points in device-independent units relative to
- * the view and the view's position on screen.
+ * Gesture arguments that the Android touch effect hands to GestureHandler: taps, long presses and
+ * pans (their distances from the previous pan of the gesture), each with the touch points in
+ * device-independent units relative to the view and the view's position on screen.
  */
 using Android.Views;
 using Xamarin.Forms;
@@ -59,34 +58,12 @@ namespace NorvoNia.Touch.Droid.EventArgs
 
     public class AndroidPanEventArgs : PanEventArgs
     {
-        public AndroidPanEventArgs(Point[] touches, Rectangle viewPosition, PanEventArgs previous, Point velocity, bool cancelled = false)
+        public AndroidPanEventArgs(Point[] touches, Rectangle viewPosition, PanEventArgs previous, Point velocity)
         {
             Touches = touches;
             ViewPosition = viewPosition;
             Velocity = velocity;
-            Cancelled = cancelled;
             CalculateDistances(previous);
-        }
-    }
-
-    public class AndroidPinchEventArgs : PinchEventArgs
-    {
-        public AndroidPinchEventArgs(Point[] touches, Rectangle viewPosition, bool cancelled = false)
-        {
-            Touches = touches;
-            ViewPosition = viewPosition;
-            Cancelled = cancelled;
-        }
-    }
-
-    public class AndroidRotateEventArgs : RotateEventArgs
-    {
-        public AndroidRotateEventArgs(Point[] touches, Rectangle viewPosition, RotateEventArgs previous, bool cancelled = false)
-        {
-            Touches = touches;
-            ViewPosition = viewPosition;
-            Cancelled = cancelled;
-            CalculateAngles(previous);
         }
     }
 }

@@ -39,6 +39,13 @@ namespace NorvoNia.Headless
         /// </summary>
         public static App Start()
         {
+            // The previous app ends as the app ends its root page on a restart
+            if (App != null)
+                Do(() =>
+                {
+                    (App.MainPage as RootPageX)?.End();
+                    App.End();
+                });
             Stats?.Dispose();
             Stats = new StatsServer();
             Loop = new MainLoop();

@@ -1,5 +1,5 @@
 // Stand-in for the Android NativeTasks (002 Droid/Helpers/NativeTasks.cs): the same tasks done on this machine.
-// The app's version and build are those of the NorvoNia.Forms assembly, keeping the screen on is remembered, a URL
+// The app's version and build are those of the NorvoNia.Forms assembly, keeping the screen on is remembered, a toast, a URL
 // or a store, settings or map page that the phone would open is printed (and kept in OpenedUrls), the apps that the
 // phone might have (Facebook, Instagram, a store) are not here, so those calls answer false as the phone does then.
 using System;
@@ -46,6 +46,9 @@ namespace NorvoNia.Headless
                     break;
                 case "playClickSound":
                     Console.WriteLine("[sound] " + task);
+                    break;
+                case "showToast":
+                    Console.WriteLine("[toast] " + parameters[0]);
                     break;
                 default:
                     break;

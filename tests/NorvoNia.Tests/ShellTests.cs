@@ -85,6 +85,9 @@ namespace NorvoNia.Tests
             Assert.True(Host.Back());
             Assert.Single(tabs.CurrentPage.Navigation.NavigationStack);
             Assert.IsType<ContentMeh>(TestApp.Content<object>(2));
+
+            // on the tabs the first back press is held, and a toast asks for a second
+            Assert.Contains("[toast] " + ResStrings.PressBACKOnceAgain, Printed(() => Assert.True(Host.Back())));
         }
 
         [Fact]
@@ -144,6 +147,9 @@ namespace NorvoNia.Tests
         public void PickedLanguageRestartsTheUiInThatLanguage()
         {
             TestApp.Start();
+            var earlier = Host.App;
+            var earlierRoot = earlier.MainPage;
+            TestApp.Start();
             var root = TestApp.Root;
             var settings = OpenSettings();
             var language = Option(settings, "OptionLanguage");
@@ -161,6 +167,7 @@ namespace NorvoNia.Tests
             Assert.Contains("  Настройки\n", Host.Describe());
             Assert.Empty(Host.Platform.ModalStack);
             Assert.Equal("Русский (Россия)", Option(OpenSettings(), "OptionLanguage").SelectionDesc);
+            Assert.Same(earlierRoot, earlier.MainPage); // the earlier start has ended: it builds no tabs of its own
         }
 
         [Fact]

@@ -119,18 +119,23 @@ namespace NorvoNia
         }
 
         /// <summary>
-        /// A menu cell is dimmed while it is pressed.
+        /// A menu cell takes the highlight colour while it is pressed.
         /// </summary>
+        private Color OriginalBackColor;
+
         private void OnCellDown(object sender, DownUpEventArgs e)
         {
             if (sender is View cell)
-                cell.Opacity = 0.5;
+            {
+                OriginalBackColor = cell.BackgroundColor;
+                cell.BackgroundColor = AppColorsBase.PrimaryHighlight;
+            }
         }
 
         private void OnCellUp(object sender, DownUpEventArgs e)
         {
             if (sender is View cell)
-                cell.Opacity = 1;
+                cell.BackgroundColor = OriginalBackColor;
         }
     }
 

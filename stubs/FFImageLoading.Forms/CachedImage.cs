@@ -1,6 +1,6 @@
 // Stand-in for FFImageLoading.Forms.CachedImage (package Xamarin.FFImageLoading.Forms, not served here):
-// a Xamarin.Forms Image that loads its source through ImageService, decodes it with SkiaSharp, applies
-// its transformations and raises Success (with the image's size) or Error.
+// a Xamarin.Forms Image that loads its source through ImageService, decodes it with SkiaSharp and raises
+// Success (with the image's size) or Error. Its transformations are drawn by the phone's image loader, not here.
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
@@ -106,21 +106,20 @@ namespace FFImageLoading.Forms
                 ReloadImage();
         }
 
-        /// <summary>Loads the source again and applies the transformations as they are now.</summary>
+        /// <summary>Loads the source again.</summary>
         public void ReloadImage()
         {
             var load = Interlocked.Increment(ref loads);
             var source = Source;
             if (source == null)
                 return;
-            var transformations = new List<ITransformation>(Transformations ?? new List<ITransformation>());
             int retryCount = RetryCount, retryDelay = RetryDelay;
             Task.Run(async () =>
             {
                 try
                 {
                     var data = await ImageService.Instance.GetAsync(source, retryCount, retryDelay, CancellationToken.None);
-                    var information = Decode(data, transformations);
+                    var information = Decode(data);
                     Raise(load, () => Success?.Invoke(this, new CachedImageEvents.SuccessEventArgs(information)));
                 }
                 catch (Exception ex)
@@ -130,18 +129,10 @@ namespace FFImageLoading.Forms
             });
         }
 
-        static ImageInformation Decode(byte[] data, List<ITransformation> transformations)
+        static ImageInformation Decode(byte[] data)
         {
-            var bitmap = SKBitmap.Decode(data) ?? throw new BadImageFormatException("The data is not an image that can be decoded.");
-            var information = new ImageInformation { OriginalWidth = bitmap.Width, OriginalHeight = bitmap.Height };
-            foreach (var transformation in transformations)
-            {
-                var next = transformation.Transform(bitmap);
-                bitmap.Dispose();
-                bitmap = next;
-            }
-            bitmap.Dispose();
-            return information;
+            using (var bitmap = SKBitmap.Decode(data) ?? throw new BadImageFormatException("The data is not an image that can be decoded."))
+                return new ImageInformation { OriginalWidth = bitmap.Width, OriginalHeight = bitmap.Height };
         }
 
         /// <summary>Raises an event of a load on the main thread, unless a later load has begun.</summary>

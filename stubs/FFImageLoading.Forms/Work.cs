@@ -2,15 +2,12 @@
 // and FFImageLoading.Cache.CacheType
 // (package Xamarin.FFImageLoading, not served here).
 using System;
-using SkiaSharp;
 
 namespace FFImageLoading.Work
 {
     /// <summary>A change made to a loaded image before it is shown.</summary>
     public interface ITransformation
     {
-        /// <summary>Returns the changed image as a new bitmap; the source stays as it was.</summary>
-        SKBitmap Transform(SKBitmap source);
     }
 
     public class ImageInformation
@@ -46,8 +43,6 @@ namespace FFImageLoading.Cache
 {
     public enum CacheType
     {
-        Memory,
-        Disk,
         All
     }
 }

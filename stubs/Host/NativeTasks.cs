@@ -1,10 +1,9 @@
 // Stand-in for the Android NativeTasks (002 Droid/Helpers/NativeTasks.cs): the same tasks done on this machine.
 // The app's version and build are those of the NorvoNia.Forms assembly, keeping the screen on is remembered, a toast, a URL
-// or a store, settings or map page that the phone would open is printed (and kept in OpenedUrls), the apps that the
+// or a store or settings page that the phone would open is printed (and kept in OpenedUrls), the apps that the
 // phone might have (Facebook, Instagram, a store) are not here, so those calls answer false as the phone does then.
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.Threading;
 using NorvoNia;
 using NorvoNia.Xam;
@@ -55,10 +54,6 @@ namespace NorvoNia.Headless
             }
         }
 
-        public bool CheckGpsSupported() => false;
-
-        public bool CheckGpsEnabled() => false;
-
         public void OpenGPSSettings() => Console.WriteLine("[settings] location");
 
         public List<string> ListAvailableFonts() => new List<string>();
@@ -66,14 +61,6 @@ namespace NorvoNia.Headless
         public void InitPush()
         {
         }
-
-        public bool OpenAppInStore()
-        {
-            OpenUrl(StorePage);
-            return true;
-        }
-
-        public object CurrentViewDesc() => null;
 
         public bool OpenInAppInstagram(string user) => false;
 
@@ -99,16 +86,6 @@ namespace NorvoNia.Headless
             return new Point(x * density, y * density);
         }
 
-        public bool NavigateYandexMaps(string name, double latitude, double longitude)
-        {
-            return OpenUrl(string.Format("yandexmaps://maps.yandex.ru/?pt={1},{0}", latitude.ToString(CultureInfo.InvariantCulture), longitude.ToString(CultureInfo.InvariantCulture)));
-        }
-
-        public bool NavigateYandexNavigator(string name, double latitude, double longitude)
-        {
-            return OpenUrl(string.Format("yandexnavi://build_route_on_map?lat_to={0}&lon_to={1}", latitude.ToString(CultureInfo.InvariantCulture), longitude.ToString(CultureInfo.InvariantCulture)));
-        }
-
         public string GetAppVersion() => AppVersion.ToString(3);
 
         public string GetAppBuild() => AppVersion.Revision.ToString();
@@ -129,15 +106,7 @@ namespace NorvoNia.Headless
         {
         }
 
-        public void HideNavigationOverlay()
-        {
-        }
-
         public void OpenSettings() => Console.WriteLine("[settings] app details of " + PackageName);
-
-        public void OpenPermissions() => OpenSettings();
-
-        public void OpenGPSPermissions() => OpenSettings();
 
         public bool OpenUrl(string url)
         {
@@ -146,10 +115,6 @@ namespace NorvoNia.Headless
             Console.WriteLine("[url] " + url);
             OpenedUrls.Add(url);
             return true;
-        }
-
-        public void Test()
-        {
         }
     }
 }

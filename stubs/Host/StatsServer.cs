@@ -1,12 +1,11 @@
 // Stand-in for the app's statistics server (the camera report that App.SaveCameraDevice posts): a small HTTP server
 // on this machine only (127.0.0.1, a free port) that answers 200 to a POST on the report's path, keeps what it got,
-// and 404 to anything else. It stops when disposed, or by itself when its lifetime is over.
+// and 404 to anything else. It stops when disposed (the next start replaces it).
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
-using System.Threading;
 
 namespace NorvoNia.Headless
 {
@@ -22,7 +21,6 @@ namespace NorvoNia.Headless
         }
 
         readonly HttpListener listener = new HttpListener();
-        readonly Timer lifetime;
         readonly List<Report> reports = new List<Report>();
 
         public StatsServer()
@@ -36,7 +34,6 @@ namespace NorvoNia.Headless
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
             listener.Start();
             listener.BeginGetContext(OnRequest, null);
-            this.lifetime = new Timer(_ => Dispose(), null, TimeSpan.FromMinutes(10), Timeout.InfiniteTimeSpan);
         }
 
         /// <summary>The address the app's report goes to.</summary>
@@ -90,7 +87,6 @@ namespace NorvoNia.Headless
 
         public void Dispose()
         {
-            lifetime.Dispose();
             lock (listener)
             {
                 if (listener.IsListening)

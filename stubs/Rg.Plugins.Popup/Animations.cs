@@ -10,10 +10,7 @@ namespace Rg.Plugins.Popup.Animations
     public enum MoveAnimationOptions
     {
         Center,
-        Left,
-        Right,
-        Top,
-        Bottom
+        Right
     }
 
     public class FadeAnimation : BaseAnimation
@@ -53,23 +50,15 @@ namespace Rg.Plugins.Popup.Animations
     {
         double translationX, translationY;
 
-        public MoveAnimationOptions PositionIn { get; set; } = MoveAnimationOptions.Bottom;
+        public MoveAnimationOptions PositionIn { get; set; }
 
-        public MoveAnimationOptions PositionOut { get; set; } = MoveAnimationOptions.Bottom;
+        public MoveAnimationOptions PositionOut { get; set; }
 
         /// <summary>Where the content stands, off the page's side, for a position.</summary>
         protected static Point Offset(MoveAnimationOptions position, PopupPage page)
         {
             double width = page.Width > 0 ? page.Width : 0;
-            double height = page.Height > 0 ? page.Height : 0;
-            switch (position)
-            {
-                case MoveAnimationOptions.Left: return new Point(-width, 0);
-                case MoveAnimationOptions.Right: return new Point(width, 0);
-                case MoveAnimationOptions.Top: return new Point(0, -height);
-                case MoveAnimationOptions.Bottom: return new Point(0, height);
-                default: return new Point(0, 0);
-            }
+            return position == MoveAnimationOptions.Right ? new Point(width, 0) : new Point(0, 0);
         }
 
         public override void Preparing(View content, PopupPage page)
@@ -110,12 +99,6 @@ namespace Rg.Plugins.Popup.Animations
     public class ScaleAnimation : MoveAnimation
     {
         double scale = 1, opacity = 1;
-
-        public ScaleAnimation()
-        {
-            PositionIn = MoveAnimationOptions.Center;
-            PositionOut = MoveAnimationOptions.Center;
-        }
 
         public double ScaleIn { get; set; } = 0.8;
 

@@ -41,12 +41,10 @@ namespace Rg.Plugins.Popup.Pages
             set => SetValue(IsAnimatingProperty, value);
         }
 
-        public bool CloseWhenBackgroundIsClicked { get; set; } = true;
-
         /// <summary>Called when the area around the content is tapped; true closes the popup.</summary>
         protected virtual bool OnBackgroundClicked()
         {
-            return CloseWhenBackgroundIsClicked;
+            return true;
         }
 
         protected override void LayoutChildren(double x, double y, double width, double height)

@@ -33,9 +33,7 @@ namespace Xamarin.Essentials
 
     public enum DeviceType
     {
-        Unknown = 0,
-        Physical = 1,
-        Virtual = 2
+        Physical = 1
     }
 
     public readonly struct DevicePlatform

@@ -9,9 +9,7 @@ namespace Xamarin.Essentials
     {
         Unknown = 0,
         Denied = 1,
-        Disabled = 2,
-        Granted = 3,
-        Restricted = 4
+        Granted = 3
     }
 
     public static class Permissions
@@ -52,12 +50,7 @@ namespace Xamarin.Essentials
 
     public enum GeolocationAccuracy
     {
-        Default = 0,
-        Lowest = 1,
-        Low = 2,
-        Medium = 3,
-        High = 4,
-        Best = 5
+        Medium = 3
     }
 
     public class GeolocationRequest

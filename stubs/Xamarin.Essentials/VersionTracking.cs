@@ -1,5 +1,5 @@
 // Stand-in for Xamarin.Essentials.VersionTracking: the app is the assembly of the running Xamarin.Forms Application;
-// its version gives CurrentVersion (major.minor.build) and CurrentBuild (revision), as the host's INativeTasks does.
+// its version gives CurrentBuild (revision), as the host's INativeTasks does.
 using System;
 using Xamarin.Forms;
 
@@ -8,8 +8,6 @@ namespace Xamarin.Essentials
     public static class VersionTracking
     {
         static Version AppVersion => (Application.Current?.GetType() ?? typeof(Application)).Assembly.GetName().Version;
-
-        public static string CurrentVersion => AppVersion.ToString(3);
 
         public static string CurrentBuild => AppVersion.Revision.ToString();
     }

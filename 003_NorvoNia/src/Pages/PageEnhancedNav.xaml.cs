@@ -26,6 +26,8 @@ using NorvoNia.Common.Helpers;
 using NorvoNia.Framework;
 using NorvoNia.Forms.Common;
 using Xamarin.Forms.Internals;
+using NorvoNia.Forms.Models;
+using NorvoNia.Forms.Controls.PickerControl;
 
 namespace NorvoNia.Pages
 {
@@ -284,16 +286,16 @@ namespace NorvoNia.Pages
         /// <summary>
         /// Shows the items as a single-choice list popup and hands the chosen one to onSelected.
         /// </summary>
-        public void ShowWithSlideCards(string title, List<NorvoNia.Forms.Models.OptionItem> items, bool animate, Func<NorvoNia.Forms.Models.OptionItem, Task> onSelected)
+        public void ShowWithSlideCards(string title, List<OptionItem> items, bool animate, Func<OptionItem, Task> onSelected)
         {
-            var picker = new NorvoNia.Forms.Controls.PickerControl.MultiPicker
+            var picker = new MultiPicker
             {
                 Title = title,
                 ItemsSource = items,
                 Multiselect = false,
                 CommandOnSubmit = new Command(async context =>
                 {
-                    if (context is NorvoNia.Forms.Models.OptionItem selected && onSelected != null)
+                    if (context is OptionItem selected && onSelected != null)
                         await onSelected(selected);
                 })
             };

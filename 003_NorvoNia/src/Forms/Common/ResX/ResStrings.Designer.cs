@@ -410,12 +410,6 @@ namespace NorvoNia.Forms.Common.ResX {
             }
         }
         
-        public static string BasicTimer {
-            get {
-                return ResourceManager.GetString("BasicTimer", resourceCulture);
-            }
-        }
-        
         public static string BirthDate {
             get {
                 return ResourceManager.GetString("BirthDate", resourceCulture);

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
 using XamarinX;
 using System.IO;
 using NorvoNia.Forms.Controls;
@@ -33,7 +34,7 @@ using Newtonsoft.Json;
 
 namespace NorvoNia.Forms.Content.Camera
 {
-    [Xamarin.Forms.Xaml.XamlCompilation(Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
+    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ContentCameraZoom
     {
         #region ----- Presets & Viewport -----

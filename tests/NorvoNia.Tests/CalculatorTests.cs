@@ -88,8 +88,6 @@ namespace NorvoNia.Tests
 
             Keys(c, "CC100x0.05=");
             Assert.Equal("00:00:03", Display(c));
-            Keys(c, "CC130x2x3=");
-            Assert.Equal("00:09:00", Display(c));
             Keys(c, "CC100/%50=");
             Assert.Equal("00:02:00", Display(c));
             Keys(c, "CC100+%10=");

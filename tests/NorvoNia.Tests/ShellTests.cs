@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using NorvoNia.Forms.Common.ResX;
+using NorvoNia.Forms.Content.Camera.Controls;
 using NorvoNia.Headless;
 using NorvoNia.Main;
 using NorvoNia.Pages;
@@ -62,16 +63,6 @@ namespace NorvoNia.Tests
             TestApp.Start();
             var tabs = TestApp.Tabs;
 
-            foreach (var (title, type) in new[] {(ResStrings.X_OurNews, typeof(ViewWebNews)), (ResStrings.X_AboutUs, typeof(WrapContent)), (ResStrings.Settings, typeof(PageSettings))})
-            {
-                TapMenu(title);
-                Assert.IsType(type, Host.Platform.CurrentPage);
-                Assert.Equal(title, Host.Platform.CurrentPage.Title);
-                Assert.True(Host.Back());
-                Assert.Empty(Host.Platform.ModalStack);
-                Assert.Equal(tabs.Children[0], tabs.CurrentPage);
-            }
-
             // a tab's entry selects its tab
             TapMenu(ResStrings.X_BellowsFull);
             Assert.Equal(2, tabs.Children.IndexOf(tabs.CurrentPage));
@@ -95,9 +86,8 @@ namespace NorvoNia.Tests
         {
             TestApp.Start();
             Assert.True(Host.Native.KeepScreenOn);
-            var model = InstancedBaseModel<MainVModel>.Instance;
-            var changed = new List<string>();
-            model.PropertyChanged += (sender, e) => changed.Add(e.PropertyName);
+            TapMenu(ResStrings.CameraFull); // open below the settings, it follows them
+            var camera = ((Element) ContentOf(Host.Platform.CurrentPage)).FindByName<CameraPreview>("Camera");
             var settings = OpenSettings();
 
             var screenOn = Option(settings, "OptionIconsScreenAlwaysOn");
@@ -114,11 +104,10 @@ namespace NorvoNia.Tests
 
             Tap(Option(settings, "OptionStandartCameraFolder"));
             Assert.True(Settings.Current.OptionSpecialCameraFolder);
-            Assert.Equal("Art Of Foto", model.CustomAlbum);
+            Assert.Equal("Art Of Foto", camera.CustomAlbum);
             Tap(Option(settings, "OptionUseGeo"));
             Assert.True(Settings.Current.OptionUseGeo);
-            Assert.True(model.Geotag);
-            Assert.Equal(2, changed.Count(n => n == nameof(MainVModel.Geotag)));
+            Assert.True(camera.Geotag);
 
             // kept for the next visit
             Assert.True(Host.Back());

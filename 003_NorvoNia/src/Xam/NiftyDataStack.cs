@@ -76,20 +76,14 @@ namespace NorvoNia.Xam
         }
 
         /// <summary>
-        /// Raised with the cell as sender when a cell of a NiftySlider appears or disappears.
+        /// A cell of a NiftySlider reports here that it appears or disappears; nothing listens.
         /// </summary>
-        public event EventHandler CellAppearing;
-
-        public event EventHandler CellDisappearing;
-
         public void SendCellAppearing(View cell)
         {
-            CellAppearing?.Invoke(cell, EventArgs.Empty);
         }
 
         public void SendCellDisappearing(View cell)
         {
-            CellDisappearing?.Invoke(cell, EventArgs.Empty);
         }
 
         List<object> Items => ItemsSource?.Cast<object>().ToList() ?? new List<object>();

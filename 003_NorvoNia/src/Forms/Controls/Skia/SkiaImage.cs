@@ -1,8 +1,8 @@
 /*
- * Draws a bitmap onto a Skia canvas: turned by SensorRotation, fitted to the canvas by Aspect,
- * zoomed by ZoomX/ZoomY and placed by the alignments. The bitmap is either set directly or loaded
- * from the file named by ImageSource; a load raises OnSuccess when it gives a bitmap and then
- * OnFinishedLoading in any case.
+ * Draws a bitmap onto a Skia canvas: turned by SensorRotation, made to fill the canvas when Aspect
+ * is UniformToFill (as its callers set it), zoomed by ZoomX/ZoomY and centred. The bitmap is
+ * either set directly or loaded from the file named by ImageSource; a load raises OnSuccess when
+ * it gives a bitmap and then OnFinishedLoading in any case. SvgIcon fits by the other stretches.
  */
 using System;
 using System.Threading.Tasks;
@@ -19,9 +19,7 @@ namespace NorvoNia.Forms.Controls.Skia
 
     public enum BitmapAlignment
     {
-        Start,
-        Center,
-        End
+        Center
     }
 
     public class SkiaImage : IDisposable
@@ -29,7 +27,7 @@ namespace NorvoNia.Forms.Controls.Skia
         public double SensorRotation { get; set; }
         public BitmapAlignment HorizontalAlignment { get; set; } = BitmapAlignment.Center;
         public BitmapAlignment VerticalAlignment { get; set; } = BitmapAlignment.Center;
-        public BitmapStretch Aspect { get; set; } = BitmapStretch.Uniform;
+        public BitmapStretch Aspect { get; set; }
         public double ZoomX { get; set; } = 1;
         public double ZoomY { get; set; } = 1;
 
@@ -79,17 +77,15 @@ namespace NorvoNia.Forms.Controls.Skia
 
             var scaleX = info.Width / imageWidth;
             var scaleY = info.Height / imageHeight;
-            if (Aspect == BitmapStretch.Uniform)
-                scaleX = scaleY = Math.Min(scaleX, scaleY);
-            else if (Aspect == BitmapStretch.UniformToFill)
+            if (Aspect == BitmapStretch.UniformToFill)
                 scaleX = scaleY = Math.Max(scaleX, scaleY);
             scaleX *= (float)ZoomX;
             scaleY *= (float)ZoomY;
 
             var width = imageWidth * scaleX;
             var height = imageHeight * scaleY;
-            var centerX = Place(HorizontalAlignment, info.Width, width);
-            var centerY = Place(VerticalAlignment, info.Height, height);
+            var centerX = info.Width / 2f;
+            var centerY = info.Height / 2f;
 
             canvas.Save();
             canvas.Translate(centerX, centerY);
@@ -102,19 +98,6 @@ namespace NorvoNia.Forms.Controls.Skia
                 canvas.DrawBitmap(Bitmap, new SKRect(-drawWidth / 2, -drawHeight / 2, drawWidth / 2, drawHeight / 2), paint);
             }
             canvas.Restore();
-        }
-
-        static float Place(BitmapAlignment alignment, float available, float size)
-        {
-            switch (alignment)
-            {
-                case BitmapAlignment.Start:
-                    return size / 2;
-                case BitmapAlignment.End:
-                    return available - size / 2;
-                default:
-                    return available / 2;
-            }
         }
 
         /// <summary>

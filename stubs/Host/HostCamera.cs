@@ -103,6 +103,8 @@ namespace NorvoNia.Headless
                         Destroy();
                     else if ((command == "TakePicture" || command == "TakePictureHigh") && running)
                         TakePicture();
+                    else if ((command == "PickColor" || command == "PickColorWhite") && running)
+                        PickColor(command == "PickColorWhite");
                     view.CommandToRenderer = null;
                 }
             });
@@ -135,15 +137,15 @@ namespace NorvoNia.Headless
             view.PropertyChanged -= OnControlPropertyChanged;
         }
 
-        // The texture view's fit of the preview, rotated by the sensor, into the view (AutoFitTextureView.OnMeasure):
-        // how much of the preview the view crops.
+        // The texture view's fit of the preview, rotated by the sensor, into the view (AutoFitTextureView.OnMeasure,
+        // Fill handed on as AspectFillY as the fragment does): how much of the preview the view crops.
         void Measure()
         {
             double width = (int)(view.Width * DeviceDisplay.MainDisplayInfo.Density), height = (int)(view.Height * DeviceDisplay.MainDisplayInfo.Density);
             if (frame == null || width <= 0 || height <= 0)
                 return;
             double aspect = (double)frame.Height / frame.Width, x, y;
-            if (view.DisplayMode == StretchModes.AspectFillY || view.DisplayMode == StretchModes.None)
+            if (view.DisplayMode == StretchModes.Fill || view.DisplayMode == StretchModes.AspectFillY || view.DisplayMode == StretchModes.None)
             {
                 x = width / height;
                 y = height / width;
@@ -194,6 +196,21 @@ namespace NorvoNia.Headless
                 canvas.DrawBitmap(frame, SKRect.Create((frame.Width - w) / 2, (frame.Height - h) / 2, w, h), SKRect.Create(-frame.Width / 2f, -frame.Height / 2f, frame.Width, frame.Height));
             }
             return shot;
+        }
+
+        // The colour at the preview's centre of the image before the camera now, as the positive shows it (the frame
+        // inverted), the form the fragment's manual curves read.
+        void PickColor(bool white)
+        {
+            using (var seen = SKBitmap.Decode(FramePath))
+            {
+                var centre = seen.GetPixel(seen.Width / 2, seen.Height / 2);
+                var color = Xamarin.Forms.Color.FromRgb(255 - centre.Red, 255 - centre.Green, 255 - centre.Blue);
+                if (white)
+                    view.WhiteColor = color;
+                else
+                    view.BlackColor = color;
+            }
         }
 
         void TakePicture()

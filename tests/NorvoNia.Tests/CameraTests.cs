@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using Newtonsoft.Json.Linq;
 using NorvoNia.Forms.Common.ResX;
@@ -39,6 +40,16 @@ namespace NorvoNia.Tests
 
         static Label LabelOf(Element content, Func<string, bool> text) => content.Descendants().OfType<Label>().First(l => text(l.Text));
 
+        // Puts an image of one colour before the host's camera.
+        static void See(SkiaSharp.SKColor color)
+        {
+            using (var scene = new SkiaSharp.SKBitmap(8, 6))
+            {
+                scene.Erase(color);
+                File.WriteAllBytes(HostCamera.FramePath = Path.Combine(Path.GetTempPath(), $"norvonia-{color}.png"), scene.Encode(SkiaSharp.SKEncodedImageFormat.Png, 100).ToArray());
+            }
+        }
+
         [Fact]
         public void NegativeCameraFiltersGammaModesAndPicture()
         {
@@ -62,17 +73,24 @@ namespace NorvoNia.Tests
             Tap(page, "OnTapped_Filter");
             Assert.Equal(CameraEffect.ColorNegativeAuto, camera.Filter);
 
-            // manual colour preset: black and white points are picked and reset
+            // manual colour preset: black and white points are picked off what the camera sees (as the positive) and reset
             Tap(page, "OnTapped_Preset");
             Assert.Equal("Вручную", mode.Text);
             Assert.Equal(1, Preferences.Get("CameraColorPreset", 0));
+            var seen = HostCamera.FramePath;
+            See(new SkiaSharp.SKColor(200, 190, 150));
             Tap(page, "OnTapped_PickBlack");
+            See(new SkiaSharp.SKColor(40, 60, 80));
             Tap(page, "OnTapped_PickWhite");
+            HostCamera.FramePath = seen;
             Assert.Equal(new[] {"PickColor", "PickColorWhite"}, device.Commands.Skip(1));
             Assert.Null(camera.CommandToRenderer);
-            camera.BlackColor = Color.Gray;
+            Assert.Equal(Color.FromRgb(55, 65, 105), camera.BlackColor);
+            Assert.Equal(Color.FromRgb(215, 195, 175), camera.WhiteColor);
             Tap(page, "OnTapped_ResetBlack");
+            Tap(page, "OnTapped_ResetWhite");
             Assert.Equal(Color.Black, camera.BlackColor);
+            Assert.Equal(Color.White, camera.WhiteColor);
             Tap(page, "OnTapped_Filter");
             Tap(page, "OnTapped_Filter");
             Assert.Equal(CameraEffect.ColorNegativeManual, camera.Filter);
@@ -83,8 +101,10 @@ namespace NorvoNia.Tests
             Assert.Equal(1.1, Preferences.Get("CameraGamma", 0.0), 6);
             Tap(page, "OnTapped_Reset");
             Assert.Equal(1, camera.Gamma);
+            var fill = camera.ViewportScale;
             Tap(page, "OnTapped_Screen");
             Assert.Equal(StretchModes.Fit, camera.DisplayMode);
+            Assert.True(camera.ViewportScale > fill);
             Assert.Equal((int)StretchModes.Fit, Preferences.Get("CameraDisplayMode", 0));
             Tap(page, "OnTapped_Switch");
             Assert.Equal(CameraPosition.Front, camera.Position);

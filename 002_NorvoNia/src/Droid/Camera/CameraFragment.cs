@@ -102,6 +102,9 @@ namespace NorvoNia.Droid.Camera
         // Asked to run by Resume; Stop and CloseCamera(true) end it.
         bool running;
 
+        // Set by PickColor: the next preview frame gives the white point (true) or the black one (false).
+        bool? pickWhite;
+
         int frames;
         long framesSince;
 
@@ -678,6 +681,8 @@ namespace NorvoNia.Droid.Camera
                 {
                     if (previewOutput != null)
                         Render(image, previewOutput);
+                    if (pickWhite != null)
+                        PickColor(image, pickWhite.Value);
                 }
                 CountFrame();
             }
@@ -688,6 +693,42 @@ namespace NorvoNia.Droid.Camera
             finally
             {
                 image?.Close();
+            }
+        }
+
+        /// <summary>
+        /// Takes the colour at the preview's centre of the next frame into the preview's BlackColor,
+        /// or WhiteColor when white: as the positive shows it (the frame inverted), the form the
+        /// manual curves read.
+        /// </summary>
+        public void PickColor(bool white)
+        {
+            pickWhite = white;
+        }
+
+        void PickColor(Image image, bool white)
+        {
+            pickWhite = null;
+            var type = new RsType.Builder(rs, RsElement.RGBA_8888(rs)).SetX(image.Width).SetY(image.Height).Create();
+            var output = Allocation.CreateTyped(rs, type, AllocationUsage.Script);
+            try
+            {
+                if (!Rendering.BlitAdjust(rs, scripts, image, output, 0, 1, false, true))
+                    return;
+                var pixel = new byte[4];
+                output.Copy2DRangeTo(image.Width / 2, image.Height / 2, 1, 1, pixel);
+                var color = Xamarin.Forms.Color.FromRgb(pixel[0], pixel[1], pixel[2]);
+                MainThread.BeginInvokeOnMainThread(() =>
+                {
+                    if (white)
+                        virtualControl.WhiteColor = color;
+                    else
+                        virtualControl.BlackColor = color;
+                });
+            }
+            finally
+            {
+                output.Destroy();
             }
         }
 

@@ -61,7 +61,7 @@ namespace NorvoNia.Droid.Camera
                 await Task.Delay(10);
             }
 
-            var bitmap = capturedBitmap.ToSKBitmap();
+            var bitmap = capturedBitmap?.ToSKBitmap();
             return HandleOrientation(bitmap, nativeControl.Control.SavedRotation);
         }
         
@@ -411,6 +411,10 @@ namespace NorvoNia.Droid.Camera
                         {
                             DisableOtherCameras();
                             nativeControl.Control.Resume();
+                        }
+                        else if (w.CommandToRenderer == "PickColor" || w.CommandToRenderer == "PickColorWhite")
+                        {
+                            nativeControl.Control.PickColor(w.CommandToRenderer == "PickColorWhite");
                         }
                         w.CommandToRenderer = null;
                     }

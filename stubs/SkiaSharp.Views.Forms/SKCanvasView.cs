@@ -1,6 +1,7 @@
 // Stand-in for SkiaSharp.Views.Forms.SKCanvasView (package SkiaSharp.Views.Forms, not served here): a view
-// that, when it is invalidated or resized, paints a raster SKSurface of its size on the main thread
-// through OnPaintSurface and PaintSurface, as the platform renderer does on a phone.
+// that, when it is invalidated or resized, paints a raster SKSurface of its size in device pixels (in units
+// with IgnorePixelScaling) on the main thread through OnPaintSurface and PaintSurface, as the platform
+// renderer does on a phone.
 using System;
 using Xamarin.Forms;
 
@@ -49,9 +50,10 @@ namespace SkiaSharp.Views.Forms
 
         void Paint()
         {
-            // Without a screen there is no pixel density: one pixel a unit, whether or not scaling is ignored.
-            var width = (int)Math.Ceiling(Width);
-            var height = (int)Math.Ceiling(Height);
+            // The screen's pixels a unit, or one pixel a unit when scaling is ignored.
+            var scale = IgnorePixelScaling ? 1 : Device.Info.ScalingFactor;
+            var width = (int)Math.Ceiling(Width * scale);
+            var height = (int)Math.Ceiling(Height * scale);
             if (width <= 0 || height <= 0)
                 return;
             var info = new SKImageInfo(width, height, SKImageInfo.PlatformColorType, SKAlphaType.Premul);

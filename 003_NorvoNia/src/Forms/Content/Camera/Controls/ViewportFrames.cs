@@ -341,8 +341,9 @@ namespace NorvoNia.Forms.Content.Camera.Controls
         /// <summary>
         /// Creates an offscreen surface the size of this view times the rescale factors. It draws
         /// the bitmap through a SkiaImage set to fill and centre with the given zoom and sensor
-        /// rotation, draws the frames over it with the same scales, and returns ToStream's JPEG at
-        /// quality 90, or null if the surface cannot be created or encoding fails.
+        /// rotation, draws the frames over it with the same scales and, as on the screen, this view's
+        /// SensorRotation, and returns ToStream's JPEG at quality 90, or null if the surface cannot be
+        /// created or encoding fails.
         /// </summary>
         public async Task<Stream> RenderOverPhoto(SKBitmap bitmap,
             double rescaleCanvasX, double rescaleCanvasY, int previewWidth, int previewHeight,
@@ -395,7 +396,7 @@ namespace NorvoNia.Forms.Content.Camera.Controls
 
                 await Task.Delay(50);
 
-                RenderFrames(info, canvas, scaleX, scaleY, sensorRotation);
+                RenderFrames(info, canvas, scaleX, scaleY, SensorRotation);
 
                 // The helper is released once both layers are on the surface; the snapshot below
                 // reads only the surface.
@@ -489,7 +490,7 @@ namespace NorvoNia.Forms.Content.Camera.Controls
                 if (!error)
                 {
                     preview.RenderImage(info, canvas);
-                    RenderFrames(info, canvas, scaleX, scaleY, sensorRotation);
+                    RenderFrames(info, canvas, scaleX, scaleY, SensorRotation);
                 }
 
                 preview?.Dispose();

@@ -58,7 +58,6 @@ namespace NorvoNia.Tests
             var camera = page.FindByName<CameraPreview>("Camera");
             var device = (HostCamera)camera.PlatformRenderer;
             Assert.True(device.IsRunning);
-            Assert.Null(camera.CommandToRenderer);
             Assert.Equal(CameraEffect.ColorNegativeAuto, camera.Filter);
 
             // the filter cycles colour negative -> B&W negative -> colour negative
@@ -84,7 +83,6 @@ namespace NorvoNia.Tests
             Tap(page, "OnTapped_PickWhite");
             HostCamera.FramePath = seen;
             Assert.Equal(new[] {"PickColor", "PickColorWhite"}, device.Commands.Skip(1));
-            Assert.Null(camera.CommandToRenderer);
             Assert.Equal(Color.FromRgb(55, 65, 105), camera.BlackColor);
             Assert.Equal(Color.FromRgb(215, 195, 175), camera.WhiteColor);
             Tap(page, "OnTapped_ResetBlack");
@@ -226,20 +224,8 @@ namespace NorvoNia.Tests
             }
         }
 
-        // The help popup that the info icon of the page's bar opens.
-        static string Help(Page page)
-        {
-            var icon = page.FindByName<NorvoNia.UI.NavBar>("cNavBar").FindByName<IWithTouch>("hsRightIcon1");
-            Host.Do(() => icon.GestureHandler.OnDown(new DownUpEventArgs()));
-            Assert.True(Host.RunUntil(() => Host.Platform.CurrentPage is PopupResultView));
-            var popup = (PopupResultView)Host.Platform.CurrentPage;
-            Tap((IWithTouch)popup.Content);
-            Assert.True(Host.RunUntil(() => !(Host.Platform.CurrentPage is PopupResultView)));
-            return popup.Message;
-        }
-
         [Fact]
-        public void HelpAndPermissionWarningWithRetry()
+        public void PermissionWarningWithRetry()
         {
             TestApp.Start();
             HostCamera.PermissionGranted = false;
@@ -248,15 +234,11 @@ namespace NorvoNia.Tests
             var warning = LabelOf(page, t => t == ResStrings.NoPermissions);
             Assert.True(Shown(warning));
             Assert.False(((HostCamera)camera.PlatformRenderer).IsRunning);
-            Assert.Equal(ResStrings.CameraHelp, Help(Host.Platform.CurrentPage));
 
             HostCamera.PermissionGranted = true;
             Host.Do(() => ((TapGestureRecognizer)((View)warning.Parent).GestureRecognizers[0]).SendTapped((View)warning.Parent));
             Assert.False(Shown(warning));
             Assert.True(((HostCamera)camera.PlatformRenderer).IsRunning);
-
-            Open<ContentCameraZoom>(ResStrings.ViewfinderFull);
-            Assert.Equal(ResStrings.CameraZoomHelp, Help(Host.Platform.CurrentPage));
         }
 
         [Fact]

@@ -118,11 +118,11 @@ namespace NorvoNia
             listView.CallItemTapped(cell, e);
         }
 
+        private Color OriginalBackColor;
+
         /// <summary>
         /// A menu cell takes the highlight colour while it is pressed.
         /// </summary>
-        private Color OriginalBackColor;
-
         private void OnCellDown(object sender, DownUpEventArgs e)
         {
             if (sender is View cell)

@@ -7,7 +7,6 @@ using NorvoNia.Main;
 using NorvoNia.Pages;
 using NorvoNia.Touch;
 using NorvoNia.UI;
-using NorvoNia.ViewModels;
 using NorvoNia.WheelsForms;
 using NorvoNia.Xam;
 using Xamarin.Forms;

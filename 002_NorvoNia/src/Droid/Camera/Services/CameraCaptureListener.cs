@@ -33,8 +33,12 @@ namespace NorvoNia.Droid.Camera.Services
 
         private void Process(CaptureResult result)
         {
-            owner.Camera.Meta.ISO = (int)result.Get(CaptureResult.SensorSensitivity);
-            owner.Camera.Meta.FocalLength = (float)(float)result.Get(CaptureResult.LensFocalLength);
+            var iso = result.Get(CaptureResult.SensorSensitivity);
+            if (iso != null)
+                owner.Camera.Meta.ISO = (int)iso;
+            var focalLength = result.Get(CaptureResult.LensFocalLength);
+            if (focalLength != null)
+                owner.Camera.Meta.FocalLength = (float)focalLength;
       
             switch (owner.mState)
             {

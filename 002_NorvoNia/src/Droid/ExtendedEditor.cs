@@ -134,15 +134,23 @@ namespace NorvoNia.Droid
                 }
 
                 // disable custom cursor drawable  and use text cutor color
-                nint class_ptr = JNIEnv.FindClass(typeof(TextView));
-                nint field_ptr = JNIEnv.GetFieldID(class_ptr, "mCursorDrawableRes", "I");
-                
-                JNIEnv.SetField(Control.Handle, field_ptr, 0);
+                try
+                {
+                    nint class_ptr = JNIEnv.FindClass(typeof(TextView));
+                    nint field_ptr = JNIEnv.GetFieldID(class_ptr, "mCursorDrawableRes", "I");
+
+                    JNIEnv.SetField(Control.Handle, field_ptr, 0);
+                }
+                catch(System.Exception ex)
+                {
+                    System.Diagnostics.Debug.WriteLine(ex);
+                }
 
                 UpdateLayout();
             }
             catch(System.Exception e)
             {
+                System.Diagnostics.Debug.WriteLine(e);
 
             }
         }

@@ -136,7 +136,10 @@ namespace NorvoNia.Droid
 
                 if(FormsControl.MaxLines > 1)
                 {
-                    _backupType = NativeView.InputType;
+                    if(NativeView.InputType != Android.Text.InputTypes.TextFlagMultiLine)
+                    {
+                        _backupType = NativeView.InputType;
+                    }
                     NativeView.InputType = Android.Text.InputTypes.TextFlagMultiLine;
                     NativeView.SetSingleLine(false);
                     NativeView.SetMaxLines(FormsControl.MaxLines);
@@ -158,9 +161,16 @@ namespace NorvoNia.Droid
 
                 NativeView?.SetSelectAllOnFocus(FormsControl.SelectOnFocus);
 
-                nint class_ptr = JNIEnv.FindClass(typeof(TextView));
-                nint field_ptr = JNIEnv.GetFieldID(class_ptr, "mCursorDrawableRes", "I");
-                JNIEnv.SetField(Control.Handle, field_ptr, 0);
+                try
+                {
+                    nint class_ptr = JNIEnv.FindClass(typeof(TextView));
+                    nint field_ptr = JNIEnv.GetFieldID(class_ptr, "mCursorDrawableRes", "I");
+                    JNIEnv.SetField(Control.Handle, field_ptr, 0);
+                }
+                catch(System.Exception)
+                {
+                    // cursor field is not accessible on some Android versions
+                }
 
 
                 UpdateLayout();
@@ -268,7 +278,8 @@ namespace NorvoNia.Droid
                 old.RendererNeedUpdate -= OnRendererNeedUpdate;
 
             }
-            else
+
+            if(e.NewElement != null)
             {
                 FormsControl = (EntryCentered)Element;
                 FormsControl.RendererNeedUpdate += OnRendererNeedUpdate;

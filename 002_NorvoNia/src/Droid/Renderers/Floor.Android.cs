@@ -174,15 +174,14 @@ namespace NorvoNia.Droid.Renderers
         }
 
         /// <summary>
-        /// FormsControl is taken from Element only when there was no previous element; Setup runs
-        /// on every element change.
+        /// FormsControl is taken from each new element; Setup runs on every element change.
         /// </summary>
         protected override void OnElementChanged(ElementChangedEventArgs<Label> e)
         {
             base.OnElementChanged(e);
             
             var str = Control.Text;
-            if (e.OldElement == null)
+            if (e.NewElement != null)
             {
                 FormsControl = Element;
             }
@@ -210,7 +209,7 @@ namespace NorvoNia.Droid.Renderers
         {
             base.OnElementChanged(e);
 
-            if (e.OldElement == null)
+            if (e.NewElement != null)
             {
                 FormsControl = Element;
             }
@@ -240,6 +239,8 @@ namespace NorvoNia.Droid.Renderers
             {
                 Control.Typeface = typeface;
             }
+            if (_listener != null)
+                Control.RemoveOnLayoutChangeListener(_listener);
             // The listener is created after the font size has been set, so the first size it reads
             // becomes its upper bound and its remembered original size.
             _listener = new ShrinkTextOnLayoutChangeListener(Control,FormsControl);
@@ -315,6 +316,11 @@ namespace NorvoNia.Droid.Renderers
                 using (var paint = new Paint(textView.Paint))
                 {
                     var testBounds = new Android.Graphics.Rect();
+                    // When the current size already fits, it is kept and no search is needed.
+                    paint.TextSize = textSize;
+                    paint.GetTextBounds(textMeasure, 0, textMeasure.Length, testBounds);
+                    if (paint.MeasureText(textView.Text) < textView.Width && testBounds.Height() < textView.Height)
+                        min = textSize;
                     while (textSize - min > threshold)
                     {
                         var size = (textSize + min) / 2;
@@ -417,7 +423,7 @@ namespace NorvoNia.Droid.Renderers
         /// <summary>
         /// Builds a new round-rect path at the given size on every draw and fills it with the Forms
         /// background color. The paint, path and rect are disposed afterwards. The radius argument
-        /// passes through ToPixels before it is used.
+        /// is already in pixels and is used as is.
         /// </summary>
         void DrawOutline(Android.Graphics.Canvas canvas, int width, int height, float cornerRadius)
         {
@@ -427,9 +433,7 @@ namespace NorvoNia.Droid.Renderers
             using (var style = Android.Graphics.Paint.Style.FillAndStroke)
             using (var rect = new Android.Graphics.RectF(0, 0, width, height))
             {
-                var xRadius = SoftContext.ToPixels(cornerRadius);
-                var yRadius = SoftContext.ToPixels(cornerRadius);
-                path.AddRoundRect(rect, xRadius, yRadius, direction);
+                path.AddRoundRect(rect, cornerRadius, cornerRadius, direction);
                 // A stroke width of 0 is Android's one-pixel hairline, so the shape is in effect
                 // just its filled area.
                 paint.StrokeWidth = 0;
@@ -440,13 +444,13 @@ namespace NorvoNia.Droid.Renderers
             }
         }
         /// <summary>
-        /// New bounds are created only when width and height both differ from before, as on the
+        /// New bounds are created whenever width or height differs from before, as on the
         /// first layout from 0x0. Until bounds exist, no path is built.
         /// </summary>
         protected override void OnSizeChanged(int w, int h, int oldw, int oldh)
         {
             base.OnSizeChanged(w, h, oldw, oldh);
-            if (w != oldw && h != oldh)
+            if (w != oldw || h != oldh)
                 _bounds = new Android.Graphics.RectF(0, 0, w, h);
             if (_bounds == null) return;
             _path = new Path();
@@ -726,6 +730,7 @@ namespace NorvoNia.Droid.Renderers
 
             // Each native toggle writes the new state to IsToggled through SetValueFromRenderer
             // and then applies the tint for that state.
+            if (e.OldElement == null)
             Control.CheckedChange += delegate (object sender, Android.Widget.CompoundButton.CheckedChangeEventArgs e2)
             {
                 ((IElementController)Element).SetValueFromRenderer(Switch.IsToggledProperty, Control.Checked);

@@ -153,6 +153,7 @@ namespace NorvoNia
         public void Dispose()
         {
             CancelCheckScrollSource.Cancel();
+            VelocityTracker.Recycle();
             if (itemsSource is INotifyCollectionChanged itemsSource_CollectionChanged) {
                 itemsSource_CollectionChanged.CollectionChanged -= DataSourceOnCollectionChanged;
             }

@@ -162,12 +162,17 @@ namespace NorvoNia.Xam.Android.Renderers
 
         ViewGroup Control { get; set; }
         /// <summary>
-        /// Registration runs before unregistration, and RegisterForKeyboardNotifications does
+        /// Unregistration runs before registration, and RegisterForKeyboardNotifications does
         /// nothing while an observer already exists.
         /// </summary>
         protected override void OnElementChanged(ElementChangedEventArgs<Page> e)
         {
             base.OnElementChanged(e);
+
+            if (e.OldElement != null)
+            {
+                UnregisterForKeyboardNotifications();
+            }
 
             if (e.NewElement != null)
             {
@@ -175,11 +180,6 @@ namespace NorvoNia.Xam.Android.Renderers
                 // The element must be a NiftyPage, because the listener is built with a cast that
                 // throws for any other page type.
                 RegisterForKeyboardNotifications();
-            }
-
-            if (e.OldElement != null)
-            {
-                UnregisterForKeyboardNotifications();
             }
 
         }
@@ -193,6 +193,12 @@ namespace NorvoNia.Xam.Android.Renderers
         {
             UnregisterForKeyboardNotifications();
             base.OnDetachedFromWindow();
+        }
+
+        protected override void OnAttachedToWindow()
+        {
+            base.OnAttachedToWindow();
+            RegisterForKeyboardNotifications();
         }
         /// <summary>
         /// Reports the keyboard height in dp to the NiftyPage; Element must be a NiftyPage or the

@@ -204,12 +204,15 @@ namespace NorvoNia.Api
                             throw new ApiException(string.Format("Unsupported method {0}", method), method, url, HttpStatusCode.OK);
                         }
 
+                        response.Dispose();
+
 
                         // Asking for ApiResponse returns the raw status, body, url and method
                         // after the first attempt, whatever the status code. It skips
                         // deserialization and retries.
                         if (typeof(TResult) == typeof(ApiResponse))
                         {
+                            myClient.Dispose();
                             return (TResult)(object)new ApiResponse
                             {
                                 StatusCode = response.StatusCode,
@@ -253,6 +256,7 @@ namespace NorvoNia.Api
                 }
             
 
+            myClient.Dispose();
             return ret;
         }
 

@@ -40,7 +40,7 @@ namespace NorvoNia
 
         public async Task SaveFavs()
         {
-            var json = await Task.Run(() => JsonConvert.SerializeObject(Favorites));
+            var json = JsonConvert.SerializeObject(Favorites);
 
             Settings.Current.JSONFavs = json;
         }
@@ -89,9 +89,6 @@ namespace NorvoNia
         public bool BookmarkRemove(ContentItem item)
         {
             if (item == null)
-                return false;
-
-            if (Current.Favorites.Count > 99)
                 return false;
 
             Current.Favorites.Remove(item);

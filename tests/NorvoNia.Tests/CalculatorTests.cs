@@ -91,6 +91,9 @@ namespace NorvoNia.Tests
             Assert.Equal("00:02:00", Display(c));
             Keys(c, "CC100+%10=");
             Assert.Equal("00:01:06", Display(c));
+            // half a second below zero still shows the minus sign
+            Keys(c, "CC1-%150=");
+            Assert.True(c.FindByName<VisualElement>("cSign").IsVisible);
         }
 
         [Fact]

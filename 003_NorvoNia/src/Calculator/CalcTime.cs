@@ -122,7 +122,7 @@ namespace NorvoNia.Calculator
             {
                 // A negative span has negative components. For example, -00:00:30 gives Seconds =
                 // -30, so it reads as not positive.
-                if (Hours < 0 || Minutes < 0 || Seconds < 0)
+                if (Hours < 0 || Minutes < 0 || Seconds < 0 || Milliseconds < 0)
                     return false;
                 return true;
             }

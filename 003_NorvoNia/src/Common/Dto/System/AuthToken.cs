@@ -31,7 +31,7 @@ namespace NorvoNia.Common.Dto.System
 
         
         /// <summary>
-        /// TimeLeft adds this value to issued as minutes.
+        /// TimeLeft adds this value to issued as seconds.
         /// </summary>
         [JsonProperty(PropertyName = "expires_in")]
         public double expires_in { get; set; }
@@ -46,8 +46,8 @@ namespace NorvoNia.Common.Dto.System
         public DateTime expires { get; set; }
 
         /// <summary>
-        /// Computes issued plus expires_in minutes, minus the current UTC time. For example, issued
-        /// at 10:00 with expires_in 60 and now at 10:45 gives 15 minutes, and the value goes
+        /// Computes issued plus expires_in seconds, minus the current UTC time. For example, issued
+        /// at 10:00 with expires_in 3600 and now at 10:45 gives 15 minutes, and the value goes
         /// negative once that point has passed. issued must be in UTC for the subtraction to hold.
         /// </summary>
         [JsonIgnore]
@@ -57,11 +57,11 @@ namespace NorvoNia.Common.Dto.System
             {
                 try
                 {
-                    return issued.AddMinutes(expires_in) - DateTime.UtcNow;
+                    return issued.AddSeconds(expires_in) - DateTime.UtcNow;
                 }
                 catch
                 {
-                    // AddMinutes throws when the sum falls outside DateTime's range, for example
+                    // AddSeconds throws when the sum falls outside DateTime's range, for example
                     // with a very large expires_in, and that case reports zero time left.
                     return new TimeSpan(0, 0, 0);
                 }

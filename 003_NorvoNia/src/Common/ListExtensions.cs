@@ -25,7 +25,7 @@ namespace NorvoNia.Common
                         result += "\r\n";
                 }
             }
-            catch (Exception e)
+            catch (Exception e) when (source == null)
             {
             }
             return result;

@@ -31,14 +31,20 @@ namespace NorvoNia
             _event_busy = true;
 
             await Task.Delay(10);
-            while (Cells.Count == 0)
+            while (Cells.Count == 0 && !_stop)
             {
                 await Task.Delay(10);
             }
 
+            if (Cells.Count == 0)
+            {
+                _event_busy = false;
+                return;
+            }
+
             var hehe = Cells[0];
 
-            while (hehe.Height < 1)
+            while (hehe.Height < 1 && hehe.IsVisible)
             {
                 await Task.Delay(10);
             }

@@ -99,9 +99,9 @@ namespace NorvoNia
                 // The forms are format strings filled with num as {0}. For example, 21 ends in 1
                 // and is above 20, so it gets with_one, and 23 gets with_two. Numbers from 11 to
                 // 20 fall through to other, as do 2 to 9 ending in 5 or more.
-                if (n == 1 && (num < 10 || num > 20))
+                if (n == 1 && (num % 100 < 10 || num % 100 > 20))
                     result = string.Format(with_one, num);
-                else if (n >= 2 && n <= 4 && (num < 10 || num > 20))
+                else if (n >= 2 && n <= 4 && (num % 100 < 10 || num % 100 > 20))
                     result = string.Format(with_two, num);
                 else
                     result = string.Format(other, num);

@@ -88,7 +88,7 @@ namespace NorvoNia.Extensions
             {
                 if (t.Seconds < hideFractionsBelowSecs)
                 {
-                    result = $" {msDec}{ResStrings.TimeCalculator_Sec}";
+                    result += $" {t.Seconds + msDec}{ResStrings.TimeCalculator_Sec}";
                 }
                 else
                 {

@@ -25,8 +25,8 @@ namespace NorvoNia.Forms.Content.Camera
                 if (_camera != value)
                 {
                     _camera = value;
-                    // Clearing both caches here is the only invalidation; changing Preset later
-                    // keeps the old viewport factor.
+                    // Clearing both caches here; the viewport factor is also recomputed when the
+                    // preset focal distance changes.
                     InvalidateCameraViewportData();
                 }
             }
@@ -57,6 +57,7 @@ namespace NorvoNia.Forms.Content.Camera
         }
 
         private double _viewportCropFactor;
+        private double _viewportPresetFocal;
 
         public double ViewportCropFactor
         {
@@ -68,8 +69,9 @@ namespace NorvoNia.Forms.Content.Camera
                     return 1;
                 }
 
-                if (_viewportCropFactor == 0)
+                if (_viewportCropFactor == 0 || _viewportPresetFocal != Preset.FocalDistance)
                 {
+                    _viewportPresetFocal = Preset.FocalDistance;
                     // For example a sensor factor of 6, a camera focal of 4.25 and a preset focal
                     // of 80 give 6 × 0.053125 = 0.31875.
                     _viewportCropFactor = SensorCropFactor * (Camera.FocalLength / Preset.FocalDistance);

@@ -79,7 +79,7 @@ namespace NorvoNia.Forms.Content.Camera.Controls
                 else if (RotatedHorizontalOptions.Alignment == LayoutAlignment.End)
                 {
                     horiz.Alignment = LayoutAlignment.Start;
-                    _translationY = -Margin.Right + Margin.Right + Width;
+                    _translationY = -Margin.Top + Margin.Right + Width;
                 }
 
                 if (RotatedVerticalOptions.Alignment == LayoutAlignment.Start)

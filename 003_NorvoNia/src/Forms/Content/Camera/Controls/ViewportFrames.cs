@@ -230,9 +230,11 @@ namespace NorvoNia.Forms.Content.Camera.Controls
                             // The difference clip leaves only the area outside the hole paintable,
                             // so the full-canvas fill below dims just the surroundings.
                             canvas.ClipPath(clipPath, SKClipOperation.Difference);
+                            clipPath.Dispose();
 
                             var shadow = new SKPaint() {Style = SKPaintStyle.StrokeAndFill, Color = FogColor.ToSKColor()};
                             canvas.DrawRect(0, 0, info.Width, info.Height, shadow);
+                            shadow.Dispose();
                             canvas.Restore();
 
                         }
@@ -528,7 +530,8 @@ namespace NorvoNia.Forms.Content.Camera.Controls
                             // 180 is done in place: a copy of the pixels is drawn back onto the
                             // same bitmap through a canvas rotated about its centre.
                             cv.RotateDegrees(180, bitmap.Width / 2f, bitmap.Height / 2f);
-                            cv.DrawBitmap(bitmap.Copy(), 0, 0);
+                            using (var copy = bitmap.Copy())
+                                cv.DrawBitmap(copy, 0, 0);
                             return bitmap;
                         }
 
@@ -569,11 +572,13 @@ namespace NorvoNia.Forms.Content.Camera.Controls
                 {
                     // Copies the snapshot into a raster bitmap that the canvases in Reorient can
                     // draw into.
-                    SKBitmap bmp = SKBitmap.FromImage(image);
-                    var output = Reorient(bmp);
-                    // Encodes with the requested format and quality, JPEG at 90 by default, and
-                    // returns the encoded data as a stream.
-                    return output.Encode(format, quality).AsStream();
+                    using (SKBitmap bmp = SKBitmap.FromImage(image))
+                    using (var output = Reorient(bmp))
+                    {
+                        // Encodes with the requested format and quality, JPEG at 90 by default, and
+                        // returns the encoded data as a stream.
+                        return output.Encode(format, quality).AsStream();
+                    }
                 }
             }
             catch (Exception e)

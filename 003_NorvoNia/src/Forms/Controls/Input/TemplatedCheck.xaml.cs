@@ -67,7 +67,7 @@ namespace NorvoNia.Forms.Controls.Input
         protected override void OnPropertyChanged(string propertyName = null)
         {
             base.OnPropertyChanged(propertyName);
-            if (propertyName == nameChecked && ChangedCommand != null && ChangedCommand.CanExecute(null))
+            if (propertyName == nameChecked && ChangedCommand != null && ChangedCommand.CanExecute(CommandParameter))
                 ChangedCommand?.Execute(CommandParameter);
         }
 

@@ -106,6 +106,8 @@ namespace NorvoNia.Forms.Controls.Skia
 		        Color = TintColor.ToSKColor()
 	        };
 	        canvas.DrawRect(0,0,info.Width,info.Height,paint);
+	        paint.Dispose();
+	        path.Dispose();
         }
 
 		private static void RedrawCanvas(BindableObject bindable, object oldvalue, object newvalue)

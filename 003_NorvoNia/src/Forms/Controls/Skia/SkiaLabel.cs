@@ -151,7 +151,7 @@ namespace NorvoNia.Forms.Controls.Skia
 				}
 				else if (method.Alignment == LayoutAlignment.End)
 				{
-					y = infoHeight - (float)Margin.Bottom * scale + textHeight;
+					y = infoHeight - (float)Margin.Bottom * scale;
 				}
 				else
 				{

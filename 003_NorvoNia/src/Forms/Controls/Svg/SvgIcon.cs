@@ -255,10 +255,12 @@ namespace NorvoNia.Forms.Controls.Svg
                 float yText = info.Height / 2 - textBounds.MidY;
 
                 canvas.DrawText(Text, xText, yText, paint);
+                paint.Shader?.Dispose();
+                paint.Dispose();
             }
             else if (!string.IsNullOrEmpty(image))
             {
-                byte[] byteArray = Encoding.ASCII.GetBytes(image);
+                byte[] byteArray = Encoding.UTF8.GetBytes(image);
                 using (var stream = new MemoryStream(byteArray))
                 {
                     var svgImage = new SKSvg();
@@ -282,9 +284,9 @@ namespace NorvoNia.Forms.Controls.Svg
                     else if (Aspect == BitmapStretch.AspectFitFill)
                     {
                         if (info.Width < info.Height)
-                            scaleX = content.Height / info.Height;
+                            scaleX = info.Height / content.Height;
                         else
-                            scaleX = content.Width / info.Width;
+                            scaleX = info.Width / content.Width;
                     }
 
                     float scaleY = scaleX;
@@ -390,6 +392,7 @@ namespace NorvoNia.Forms.Controls.Svg
                 {
                     _image = value;
                     HasContent = !string.IsNullOrEmpty(value);
+                    _canvasView?.InvalidateSurface();
                 }
             }
         }

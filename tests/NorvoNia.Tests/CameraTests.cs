@@ -6,6 +6,7 @@ using NorvoNia.Forms.Common.ResX;
 using NorvoNia.Forms.Content.Camera;
 using NorvoNia.Forms.Content.Camera.Controls;
 using NorvoNia.Forms.Content.Camera.Models;
+using NorvoNia.Forms.Controls;
 using NorvoNia.Headless;
 using NorvoNia.Touch;
 using Label = Xamarin.Forms.Label;
@@ -99,6 +100,17 @@ namespace NorvoNia.Tests
             Assert.Equal(1.1, Preferences.Get("CameraGamma", 0.0), 6);
             Tap(page, "OnTapped_Reset");
             Assert.Equal(1, camera.Gamma);
+            // a second finger's Down on a pressed button keeps the look that Up restores
+            var button = page.Descendants().OfType<TouchFrame>().First();
+            var (opacity, color) = (button.Opacity, button.BackgroundColor);
+            Host.Do(() =>
+            {
+                button.GestureHandler.OnDown(new DownUpEventArgs());
+                button.GestureHandler.OnDown(new DownUpEventArgs());
+                button.GestureHandler.OnUp(new DownUpEventArgs());
+            });
+            Assert.Equal(opacity, button.Opacity);
+            Assert.Equal(color, button.BackgroundColor);
             var fill = camera.ViewportScale;
             Tap(page, "OnTapped_Screen");
             Assert.Equal(StretchModes.Fit, camera.DisplayMode);

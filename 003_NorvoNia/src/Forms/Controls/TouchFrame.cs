@@ -160,16 +160,14 @@ namespace NorvoNia.Forms.Controls
 					return false;
 				});
 			}
-			// Each saved value is refreshed from the live one unless it already equals the
-			// pressed-state value.
-			if (_savedOpacity != DownOpacity)
+			// Each saved value is refreshed from the live one unless the frame is already
+			// pressed.
+			if (!TouchDown)
+			{
 				_savedOpacity = Opacity;
-
-			if (_savedBorderColor != DownBorderColor)
 				_savedBorderColor = BorderColor;
-
-			if (_savedColor != TintColor)
 				_savedColor = BackgroundColor;
+			}
 
 			if (Reaction == HotspotReaction.Tint)
 			{

@@ -79,16 +79,17 @@ namespace NorvoNia.Main
 
 		protected string FilterFocal(string input, int pos, int length)
         {
-            var ok = input.All(char.IsDigit);
+            var inches = Settings.Current._35mmFocalUnits == ResStrings.UnitsKeyInches;
+            var ok = input.All(c => char.IsDigit(c) || (inches && (c == '.' || c == ',')));
 
             if (ok)
             {
-                var total       = 0;
+                var total       = 0.0;
 
                 if (pos > 0)
-                    total = (EntryFocal.Text + input).ToInteger();
+                    total = (EntryFocal.Text + input).Replace(",", ".").ToDouble();
                 else
-                    total = input.ToInteger();
+                    total = input.Replace(",", ".").ToDouble();
 
                 if (total < 0 || total > 1500)
                     ok = false;

@@ -140,6 +140,8 @@ namespace NorvoNia.Models
             await Task.Delay(10);
 
             var myClient = CreateClient();
+            try
+            {
             foreach (var header in headers)
             {
                 if (!string.IsNullOrEmpty(header.Value))
@@ -209,6 +211,11 @@ namespace NorvoNia.Models
                     await Task.Delay(2 * 1000);
             }
             return ret;
+            }
+            finally
+            {
+                myClient.Dispose();
+            }
         }
     }
 

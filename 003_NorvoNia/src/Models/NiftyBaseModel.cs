@@ -100,7 +100,7 @@ namespace NorvoNia.Models
             }  
  
             if (page == null) return;  
-            if (page.Contains(page))  
+            if (CurrentView != null && CurrentView.Contains(page))  
             {  
                 // A null buffer makes the lifted comparison false, so it counts as empty; force
                 // replaces the contents even when Refreshed is already set.

@@ -52,7 +52,7 @@ namespace NorvoNia
 
 
             var count = list.Count;
-            for(var i=0;i<count;i++)
+            for(var i=0;i<count-1;i++)
             {
                 var page = list[count - 1 - i];
                 navigation.RemovePage(page);

@@ -6,6 +6,7 @@ using NorvoNia.Forms.Common.ResX;
 using NorvoNia.Forms.Content.Camera.Controls;
 using NorvoNia.Headless;
 using NorvoNia.Main;
+using NorvoNia.Nifty;
 using NorvoNia.Pages;
 using NorvoNia.Touch;
 using NorvoNia.UI;
@@ -246,6 +247,12 @@ namespace NorvoNia.Tests
                 Host.Run(TimeSpan.FromSeconds(1));
             });
             Assert.Equal(2, dialled.Split('\n').Count(l => l == "[dial] +1 (555) 010 00 00"));
+
+            // a tapped contact row is highlighted
+            var row = All(about.FindByName<NiftyIconedList>("NiftyList")).OfType<NiftyIconedList.MySel>().ElementAt(1);
+            Tap(row);
+            Host.Run(TimeSpan.FromSeconds(0.5));
+            Assert.Equal(AppColorsBase.Accent.MultiplyAlpha(0.15), row.Color);
         }
 
         [Fact]

@@ -251,6 +251,7 @@ namespace NorvoNia.Nifty
                         SelectedParams = t.Params;
                         Tag = t.Tag;
                         
+                        b.Color = highlightedcolor;
                         await Task.Delay(1);
                         var args = new MySelEventArgs();
                         args.Tag = t.Tag;
@@ -282,6 +283,7 @@ namespace NorvoNia.Nifty
                         SelectedParams = t.Params;
                         Tag = t.Tag;
 
+                        b.Color = highlightedcolor;
                         await Task.Delay(1);
                         Tapped?.Invoke(this, EventArgs.Empty);
                     }

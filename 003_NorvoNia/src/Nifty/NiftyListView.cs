@@ -56,6 +56,8 @@ namespace NorvoNia.Nifty {
         private int SelectedRow = -1;
         private Color OriginalBackColor = Color.Transparent;
         private double VertMargin = 16;
+        private INotifyCollectionChanged _observedCollection;
+        private NotifyCollectionChangedEventHandler _collectionHandler;
 
         #endregion
 
@@ -109,6 +111,9 @@ namespace NorvoNia.Nifty {
         }
 
         private void ItemsSourceChanged() {
+            if (_observedCollection != null) _observedCollection.CollectionChanged -= _collectionHandler;
+            _observedCollection = null;
+
             Children.Clear();
 
             if (ItemsSource == null) return;
@@ -125,20 +130,27 @@ namespace NorvoNia.Nifty {
             // monitor the ItemsSource to create and add new view as user pushes new data into it
             var notifyCollection = ItemsSource as INotifyCollectionChanged;
             if (notifyCollection != null) {
-                notifyCollection.CollectionChanged += (sender, args) => {
+                _collectionHandler = (sender, args) => {
                     if (args.NewItems != null) {
+                        var index = args.NewStartingIndex;
                         foreach (var item in args.NewItems) {
                             var content = (View) ItemTemplate.CreateContent();
 
                             var bindableObject = content as BindableObject;
                             if (bindableObject != null) bindableObject.BindingContext = item;
 
-                            _imageStack.Children.Add(content);
+                            if (index >= 0 && index <= _imageStack.Children.Count) _imageStack.Children.Insert(index++, content);
+                            else _imageStack.Children.Add(content);
                         }
+                    } else if (args.OldItems != null && args.OldStartingIndex >= 0) {
+                        for (var i = 0; i < args.OldItems.Count; i++)
+                            _imageStack.Children.RemoveAt(args.OldStartingIndex);
                     } else {
                         Children.Clear();
                     }
                 };
+                notifyCollection.CollectionChanged += _collectionHandler;
+                _observedCollection = notifyCollection;
             }
         }
 

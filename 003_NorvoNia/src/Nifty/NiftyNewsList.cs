@@ -106,6 +106,7 @@ namespace NorvoNia.Nifty
                 return;
 
             MyGrid.Children.Clear();
+            MyGrid.RowDefinitions.Clear();
 
             CachedImage Icon;
 

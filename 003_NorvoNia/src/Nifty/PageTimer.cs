@@ -62,6 +62,7 @@ namespace NorvoNia.Nifty {
         #region show methods
 
         public async Task<bool> ShowAsync(bool showNo = true) {
+            bFinished = false;
             await PopupNavigation.Instance.PushAsync(new PopupTimer(CallbackAfter, sMessage, Seconds, sYes, sNo, showNo, bDisableBackgroundClick, bQuitOnBackPressed));
 
             while (bFinished == false) {

@@ -57,6 +57,7 @@ namespace NorvoNia.Nifty {
         #region show methods
 
         public async Task<bool> ShowAsync(bool showNo = true) {
+            bFinished = false;
             await PopupNavigation.Instance.PushAsync(new PopupResultView(CallbackAfter, sMessage, sYes, sNo, showNo, bDisableBackgroundClick, bQuitOnBackPressed));
 
             while (bFinished == false) {

@@ -29,6 +29,7 @@ namespace NorvoNia
             var appname = Core.Current.Info.Title;
             foreach (var f in Native.ListAvailableFonts().OrderBy(q => q))
             {
+                Device.BeginInvokeOnMainThread(() =>
                 {
                     var lbl = new Label()
                     {
@@ -37,9 +38,9 @@ namespace NorvoNia
                         FontFamily = f
                     };
                     Stack.Children.Add(lbl);
-                }
+                });
             }
-            Ready = true;
+            Device.BeginInvokeOnMainThread(() => Ready = true);
         }
     }
 }

@@ -1026,7 +1026,6 @@ namespace NorvoNia.Pages
         }
         private async void CNavBar_OnDownLeftIcon2_Func(object sender, EventArgs e)
         {
-            GetContent()?.OnRightIcon2Clicked();
             OnLeftIcon2Clicked();
         }
 
@@ -1311,11 +1310,11 @@ namespace NorvoNia.Pages
                         cLoading.IsVisible = false;
                         LoaderBusy = false;
                         closeMe = true;
-                        uiBusy = false;
                     }
+                    uiBusy = false;
                 });
 
-                return false;
+                return true;
             });
 
 

@@ -269,6 +269,9 @@ namespace NorvoNia.Tests
 
             Host.Do(() => Assert.True(web.FollowLink("https://newsportal.example/2021/05/film/")));
             Assert.Equal("https://newsportal.example/2021/05/film/", browser.Url);
+            // a new size, as on rotation, keeps the article
+            Host.Do(() => browser.Layout(new Rectangle(0, 0, browser.Width, browser.Height - 50)));
+            Assert.Equal("https://newsportal.example/2021/05/film/", browser.Url);
 
             // another host stays out of the page; a Facebook link goes to the system
             Host.Do(() => Assert.False(web.FollowLink("https://elsewhere.example/")));

@@ -56,7 +56,7 @@ namespace NorvoNia.Pages
 
         private void ControlBrowser_OnSizeChanged(object sender, EventArgs e)
         {
-            if (ControlBrowser.Height > 1)
+            if (ControlBrowser.Height > 1 && string.IsNullOrEmpty(_url))
             {
                 _url = "https://newsportal.example/category/novosti/";
                 SetSource(ResStrings.X_OurNews, _url);
@@ -126,11 +126,18 @@ namespace NorvoNia.Pages
             else
             {
                 bool isAllowed = false;
-                foreach (var u in AllowedUrls)
+                Uri navUri;
+                if (Uri.TryCreate(e.Url, UriKind.Absolute, out navUri))
                 {
-                    if (e.Url.Contains(u))
+                    string host = navUri.Host.ToLowerInvariant();
+                    foreach (var u in AllowedUrls)
                     {
-                        isAllowed = true;
+                        if (host.Length > 0
+                            ? (host == u || host.EndsWith("." + u))
+                            : navUri.IsFile && navUri.AbsolutePath.Contains(u))
+                        {
+                            isAllowed = true;
+                        }
                     }
                 }
                 if (!isAllowed)

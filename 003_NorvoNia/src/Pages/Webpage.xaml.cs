@@ -68,7 +68,7 @@ namespace NorvoNia.Pages
 				url = $"https://vendor.example/link/{"main"}/{"site"}";
 			}
 
-			var secure = url.ToLower().Contains("https");
+			var secure = url.ToLower().StartsWith("https:");
 
 			var civil = url.Replace("http://", "");
 			civil = civil.Replace("http//", "");

@@ -117,7 +117,8 @@ namespace NorvoNia
 
             try
             {
-                await DismissDialog(false);
+                if (!closing)
+                    await DismissDialog(false);
             }
             catch (Exception e)
             {

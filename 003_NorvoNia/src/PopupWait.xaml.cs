@@ -22,6 +22,7 @@ namespace NorvoNia
 			{
 				if (arg is "End")
 				{
+					MessagingCenter.Unsubscribe<Messager, string>(this, "Wait");
 					await Task.Delay(500);
 					try
 					{

@@ -155,7 +155,7 @@ namespace NorvoNia
             }
             catch { }
 
-            Xamarin.Forms.MessagingCenter.Unsubscribe<Messager, string>(this, "Resume");
+            Xamarin.Forms.MessagingCenter.Unsubscribe<App, string>(this, "On");
             Xamarin.Forms.MessagingCenter.Unsubscribe<Messager, string>(this, "PopToRoot");
             Xamarin.Forms.MessagingCenter.Unsubscribe<Messager, string[]>(this, "PushContentSent");
             Xamarin.Forms.MessagingCenter.Unsubscribe<Messager, string>(this, "SelectTab");

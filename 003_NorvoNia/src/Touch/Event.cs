@@ -67,6 +67,8 @@ namespace NorvoNia.Touch
                 // Example: previous Angle 30 and TotalAngle 40, now Angle 45, giving DeltaAngle 15
                 // and TotalAngle 55.
                 DeltaAngle = Angle - previous.Angle;
+                if (DeltaAngle > 180) DeltaAngle -= 360;
+                else if (DeltaAngle < -180) DeltaAngle += 360;
                 TotalAngle =  previous.TotalAngle + DeltaAngle;
             }
         }
@@ -249,8 +251,8 @@ namespace NorvoNia.Touch
         {
             if (other == null)
                 return false;
-            if (Touches == null && other.Touches == null)
-                return true;
+            if (Touches == null || other.Touches == null)
+                return Touches == other.Touches;
             if (Touches.Length != other.Touches.Length)
                 return false;
             for (int i = 0; i < Touches.Length; i++)
@@ -261,7 +263,12 @@ namespace NorvoNia.Touch
 
         public override int GetHashCode()
         {
-            return Touches.GetHashCode();
+            if (Touches == null)
+                return 0;
+            int hash = Touches.Length;
+            foreach (var touch in Touches)
+                hash = unchecked(hash * 31 + touch.GetHashCode());
+            return hash;
         }
     }
 

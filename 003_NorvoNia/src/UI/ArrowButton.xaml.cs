@@ -380,6 +380,7 @@ namespace NorvoNia.UI
 
 				case nameUppercase:
 					this.OnPropertyChanged(nameText);
+					this.OnPropertyChanged(nameSelected);
 					break;
 			}
 		}

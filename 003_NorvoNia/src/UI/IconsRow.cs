@@ -120,7 +120,7 @@ namespace NorvoNia.UI
             MySel mysel;
             Thickness mr = new Thickness(0, 0, 0, 0);
             mr.Left = 8;
-            var list = (List<CMyListItem>) List;
+            var list = (IList<CMyListItem>) List;
             int index = -1;
 
             for (int i = 0; i < list.Count; i++)

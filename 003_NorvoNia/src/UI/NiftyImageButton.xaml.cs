@@ -211,6 +211,7 @@ namespace NorvoNia.UI
                     OnPropertyChanged(nameImageWidthRequest);
                     OnPropertyChanged(nameImageSource);
                     OnPropertyChanged(nameImageTintColor);
+                    OnPropertyChanged(nameImageAspect);
                     break;
 
                 case nameUppercase:

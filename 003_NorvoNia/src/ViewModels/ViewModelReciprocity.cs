@@ -325,7 +325,7 @@ namespace NorvoNia.ViewModels
             get
             {
                 string[] filters=new string[] {
-                    "No filter","Yellow 8 (x2)", "Yellow 8 (x3)","Yellow 8 (x4)","Yellow 8 (x5)","Yellow 8 (x6)","Yellow 8 (x8)","Yellow 8 (x12)","Orange 21 (x4)","Red 24 (x4)","Red 25 (x8)","Green 58 (x4)","Light Green 11 (x2)","Medium Blue 80A (x2)","Light Red 1A (x2)","Pale Yellow 2B(x2)"
+                    "No filter","Yellow 8 (x2)", "Yellow 8 (x3)","Yellow 8 (x4)","Yellow 8 (x5)","Yellow 8 (x6)","Yellow 8 (x8)","Yellow 8 (x12)","Orange 21 (x4)","Red 24 (x4)","Red 25 (x8)","Green 58 (x4)","Light Green 11 (x2)","Medium Blue 80A (x2)","Light Red 1A (x2)","Pale Yellow 2B (x2)"
                 };
                 return filters;
             }

@@ -42,11 +42,15 @@ namespace NorvoNia
             if (string.IsNullOrEmpty(url))
                 url = "https://site.example/link/main/site";
 
-            bool isHttps = url.ToLower().Contains("https");
+            bool isHttps = url.ToLower().StartsWith("https");
 
-            string urlNormal = url.Replace("http://", "");
-            urlNormal = urlNormal.Replace("http//", "");
-            urlNormal = urlNormal.Replace("https://", "");
+            string urlNormal = url;
+            if (urlNormal.StartsWith("http://"))
+                urlNormal = urlNormal.Substring("http://".Length);
+            if (urlNormal.StartsWith("http//"))
+                urlNormal = urlNormal.Substring("http//".Length);
+            if (urlNormal.StartsWith("https://"))
+                urlNormal = urlNormal.Substring("https://".Length);
             if (isHttps)
                 urlNormal = "https://" + urlNormal;
             else

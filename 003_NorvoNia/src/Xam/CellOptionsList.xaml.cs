@@ -40,6 +40,7 @@ namespace NorvoNia.Xam
 
             if (visible)
             {
+                cOptionLine.IsVisible = true;
                 cOptionLine.IsSwitch = item.IsSwitch;
                 cOptionLine.SwitchValue = item.SwitchValue;
                 cOptionLine.ActionDesc = item.ActionDesc;

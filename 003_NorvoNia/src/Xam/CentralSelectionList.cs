@@ -72,6 +72,7 @@ namespace NorvoNia.Xam
 
         public async Task<int> ShowAsync(bool showNo = true)
         {
+            bFinished = false;
             await PopupNavigation.Instance.PushAsync(new SelectionListView(CallbackAfter, sMessage, Items, sNo, bDisableBackgroundClick, bQuitOnBackPressed, iResult));
 
             // Checks every 100 ms instead of awaiting a signal, so the returned task completes

@@ -621,7 +621,7 @@ namespace NorvoNia.Xam
 
         public void ForceUpdate()
         {
-            Items.Clear();
+            OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
         }
 
         /// <summary>
@@ -668,6 +668,7 @@ namespace NorvoNia.Xam
             // A List argument is used as it is rather than copied.
             var list = collection is List<T> ? (List<T>)collection : new List<T>(collection);
 
+            var written = 0;
             for (int i = index; i < list.Count + index; i++)
             {
                 try
@@ -675,6 +676,7 @@ namespace NorvoNia.Xam
                     var moved = list[i - index];
                     this.Items.RemoveAt(i);
                     this.Items.Insert(i, moved);
+                    written++;
                 }
                 catch
                 {
@@ -682,8 +684,9 @@ namespace NorvoNia.Xam
                 }
             }
 
+            var replaced = list.GetRange(0, written);
             OnPropertyChanged(new PropertyChangedEventArgs("Item[]"));
-            OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Replace, list, list, index));
+            OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Replace, replaced, replaced, index));
         }
 
         /// <summary>

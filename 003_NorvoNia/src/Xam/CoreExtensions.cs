@@ -44,8 +44,9 @@ namespace NorvoNia.Xam
         /// </summary>
         public static async Task PopToRoot(this Core core, bool animated = false)
         {
-            // The work is only queued on the main thread, so the returned task completes before
-            // any page is released or popped.
+            // The work is queued on the main thread, and the returned task completes only after
+            // the pages are released and popped.
+            var done = new TaskCompletionSource<bool>();
             Device.BeginInvokeOnMainThread(async () =>
             {
                 if (core.HasTabs)
@@ -86,7 +87,9 @@ namespace NorvoNia.Xam
                     // page's stack.
                     await last.Navigation.PopToRootAsync(false);
                 }
+                done.TrySetResult(true);
             });
+            await done.Task;
         }
 
         public static async Task PopPageByType(this Core core, Type page)

@@ -40,6 +40,8 @@ namespace NorvoNia.Xam
 
         void InvokeTicked(object sender, ElapsedEventArgs e)
         {
+            if (sender != timer)
+                return;
             Tick();
         }
 

@@ -92,7 +92,8 @@ namespace NorvoNia.Xam.Extensions
                     {
                         view.Opacity = 0;
                         var task = view.FadeTo(1, speed);
-                        await task.ContinueWith((_) => { callback?.Invoke(); });
+                        await task;
+                        callback?.Invoke();
                     }
                     else if (animationType == AnimationType.Scale)
                     {

@@ -25,9 +25,9 @@ namespace NorvoNia.Xam
 
             if (!string.IsNullOrEmpty(id))
             {
-                // This lookup scans the public fields declared on FontIconsPreset, keeping only
+                // This lookup scans the public fields declared on FontIcons, keeping only
                 // those whose type is FontIconsPreset, and reads each as a static field.
-                foreach (FieldInfo field in typeof(FontIconsPreset).GetFields())
+                foreach (FieldInfo field in typeof(FontIcons).GetFields())
                 {
                     if (field.FieldType == typeof(FontIconsPreset))
                     {
@@ -53,7 +53,7 @@ namespace NorvoNia.Xam
             // an empty string when id is null, empty or unmatched.
             if (!string.IsNullOrEmpty(id))
             {
-                foreach (FieldInfo field in typeof(FontIconsPreset).GetFields())
+                foreach (FieldInfo field in typeof(FontIcons).GetFields())
                 {
                     if (field.FieldType == typeof(FontIconsPreset))
                     {
@@ -78,7 +78,7 @@ namespace NorvoNia.Xam
             // icon text rather than its id or name.
             if (!string.IsNullOrEmpty(unicode))
             {
-                foreach (FieldInfo field in typeof(FontIconsPreset).GetFields())
+                foreach (FieldInfo field in typeof(FontIcons).GetFields())
                 {
                     if (field.FieldType == typeof(FontIconsPreset))
                     {
@@ -108,7 +108,7 @@ namespace NorvoNia.Xam
                 // prefix is not added, so "long-arrow-left" matches nothing.
                 string fieldName = name.Trim().Replace(" ", "_").Replace("-", "_");
 
-                // Unlike the lookups above, this one scans the catalogue's own fields in
+                // Like the lookups above, this one scans the catalogue's own fields in
                 // FontIcons.
                 foreach (FieldInfo field in typeof(FontIcons).GetFields())
                 {

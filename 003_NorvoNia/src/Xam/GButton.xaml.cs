@@ -391,6 +391,8 @@ namespace NorvoNia.Xam
 
         private void CFrame_OnTapped(object sender, TapEventArgs e)
         {
+            if (Disabled) return;
+
             Tapped?.Invoke(this, e);
         }
     }

@@ -260,6 +260,10 @@ namespace NorvoNia.Xam
                 OnPropertyChanged(nameIconFontSize);
                 OnPropertyChanged(nameIconName);
                 OnPropertyChanged(nameIconColor);
+                OnPropertyChanged(nameIconFont);
+                OnPropertyChanged(nameIconMargin);
+                OnPropertyChanged(nameImageHeightRequest);
+                OnPropertyChanged(nameImageWidthRequest);
             }
             else if (propertyName == nameUppercase)
             {

@@ -306,7 +306,7 @@ namespace NorvoNia.Xam
                     {
                         try
                         {
-                            ViewExtensions.FadeTo((VisualElement)myImage, 1.0, 500, Easing.Linear);
+                            ViewExtensions.FadeTo((VisualElement)myImage, 1.0, (uint)FadeTimeMs, Easing.Linear);
                         }
                         catch (Exception)
                         {

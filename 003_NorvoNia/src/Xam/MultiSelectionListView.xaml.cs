@@ -237,7 +237,7 @@ namespace NorvoNia.Xam
         bool _gridOnDownLock = false;
         bool _gridOnDownFired = false;
         bool _gridOnDownTracked = false;
-        private void Grid_OnDown(object sender, TapEventArgs e)
+        private async void Grid_OnDown(object sender, TapEventArgs e)
         {
             //grid child on screen might not be gridparent
             if (e == null)
@@ -247,7 +247,7 @@ namespace NorvoNia.Xam
             _gridOnDownLock = true;
             try
             {
-                DismissDialog(ValuesList);
+                await DismissDialog(ValuesList);
             }
             catch (Exception)
             {
@@ -268,6 +268,7 @@ namespace NorvoNia.Xam
                 {
                     _gridOnDownLock = false;
                     _gridOnDownTracked = false;
+                    _tapped = false;
                     return;
                 }
                 await PopupNavigation.Instance.SafePop(true);

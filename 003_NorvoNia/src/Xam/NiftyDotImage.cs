@@ -73,7 +73,7 @@ namespace NorvoNia.Xam
                 );
         public static readonly BindableProperty DotSizeProperty =
     BindableProperty.Create(nameof(DotSize), typeof(int),
-                typeof(NiftyDots), 2,
+                typeof(NiftyDotImage), 2,
                 propertyChanged: null);
 
         #endregion

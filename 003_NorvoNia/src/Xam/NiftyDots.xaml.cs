@@ -99,6 +99,7 @@ namespace NorvoNia.Xam
             InitializeComponent();
 
             Total = 1;
+            BuildTotal();
             BindingContext = this;
         }
 

@@ -94,6 +94,11 @@ namespace NorvoNia.Xam
                     ControlLabel.HorizontalTextAlignment = HorizontalTextAlignment;
                     break;
                 case nameImageSource:
+                    if (ImageSource == null)
+                    {
+                        ImageControl.Source = null;
+                        ImageControl.IsVisible = false;
+                    }
                     if (ImageSource != null)
                         try
                         {
@@ -178,6 +183,7 @@ namespace NorvoNia.Xam
                     OnPropertyChanged(nameImageWidthRequest);
                     OnPropertyChanged(nameImageSource);
                     OnPropertyChanged(nameImageTintColor);
+                    OnPropertyChanged(nameImageAspect);
                     break;
                 case nameUppercase:
                     OnPropertyChanged(nameText);

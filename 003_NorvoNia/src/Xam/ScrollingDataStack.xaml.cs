@@ -9,7 +9,8 @@ namespace NorvoNia.Xam
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ScrollingDataStack : ScrollView
     {
-        public static readonly BindableProperty PageSizeProperty = BindableProperty.Create(nameof(PageSize), typeof(int), typeof(ScrollingDataStack), 0, BindingMode.TwoWay);
+        public static readonly BindableProperty PageSizeProperty = BindableProperty.Create(nameof(PageSize), typeof(int), typeof(ScrollingDataStack), 0, BindingMode.TwoWay,
+            propertyChanged: (bindable, oldValue, newValue) => ((ScrollingDataStack)bindable).PageSize = (int)newValue);
         const string namePageSize = "PageSize";
 
 
@@ -87,9 +88,9 @@ namespace NorvoNia.Xam
                     bool isVisible = false;
                     if (lastView != null && lastView is NiftyCell && ((NiftyCell)lastView).Appeared)
                     {
+                        isVisible = true;
                         if (!TuchedBottom)
                         {
-                            isVisible = true;
                             ScrollTuchedBottom?.Invoke(this, null);
                             Task.Delay(1);
                             OnScrollTuchedBottom();

@@ -14,7 +14,7 @@ namespace NorvoNia.Xam
          public static Color StandartOnCards = Color.FromHex("#f5ffffff");
          public static Color DisabledOnCards = Color.FromHex("#f5ffffff");
          
-         public static Color Invisible = Color.FromHex("#f5ffffff");
+         public static Color Invisible = Color.FromHex("#00ffffff");
         
          public static Color Link = Color.FromHex("#d46cff"); 
          public static Color Numbers = Color.FromHex("#8b7ff8"); 

@@ -273,7 +273,7 @@ namespace NorvoNia.Xam
                 {
                     if (LastItem == e.Item)
                     {
-                        EventShownBottom?.Invoke(this, LastItem);
+                        EventShownBottom?.Invoke(this, (object) LastItem as EventArgs ?? EventArgs.Empty);
 
                         if (PagingEnabled)
                             LoadMore();
@@ -398,6 +398,7 @@ namespace NorvoNia.Xam
                     PagingLastLoaded = 0;
                     ItemsCount = 0;
                     this.LastItem = null;
+                    base.SetValue(ItemsSourceProperty, null);
                     return;
                 }
 

@@ -32,7 +32,8 @@ namespace NorvoNia.Framework.Extensions
                 line = lines.FirstOrDefault(x => string.IsNullOrEmpty(x) == false);
                 if (line == null) return "";
                 if (!line.Contains("[appoLang")) return line;
-                return line.Trim().Substring(13);
+                var trimmed = line.Trim();
+                return trimmed.Substring(trimmed.IndexOf(']', trimmed.IndexOf("[appoLang", StringComparison.Ordinal)) + 1);
             }
 
             return line;
@@ -81,7 +82,8 @@ namespace NorvoNia.Framework.Extensions
 
             if (!input.Contains("[appoLang")) return input;
 
-            return input.Trim().Substring(13);
+            var trimmed = input.Trim();
+            return trimmed.Substring(trimmed.IndexOf(']', trimmed.IndexOf("[appoLang", StringComparison.Ordinal)) + 1);
         }
     }
 }

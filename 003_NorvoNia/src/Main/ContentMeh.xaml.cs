@@ -98,17 +98,18 @@ namespace NorvoNia.Main
 
 		protected string FilterFocal(string input, int pos, int length)
 		{
-			var OK = input.All(char.IsDigit);
+			var inches = Settings.Current.BellowsFocalUnits == ResStrings.UnitsKeyInches;
+			var OK = input.All(c => char.IsDigit(c) || (inches && (c == '.' || c == ',')));
 			if (OK)
 			{
-				int res = 0;
+				double res = 0;
 				if (pos > 0)
 				{
-					res = (EntryFocal.Text + input).ToInteger();
+					res = (EntryFocal.Text + input).Replace(",", ".").ToDouble();
 				}
 				else
 				{
-					res = input.ToInteger();
+					res = input.Replace(",", ".").ToDouble();
 				}
 				if (res < 0 || res > 1500) OK = false;
 			}
@@ -117,17 +118,18 @@ namespace NorvoNia.Main
 		}
 		protected string FilterBellows(string input, int pos, int length)
 		{
-			var OK = input.All(char.IsDigit);
+			var inches = Settings.Current.BellowsExtensionUnits == ResStrings.UnitsKeyInches;
+			var OK = input.All(c => char.IsDigit(c) || (inches && (c == '.' || c == ',')));
 			if (OK)
 			{
-				int res = 0;
+				double res = 0;
 				if (pos > 0)
 				{
-					res = (EntryBellows.Text + input).ToInteger();
+					res = (EntryBellows.Text + input).Replace(",", ".").ToDouble();
 				}
 				else
 				{
-					res = input.ToInteger();
+					res = input.Replace(",", ".").ToDouble();
 				}
 
 				if (res < 0 || res > 2500000) OK = false;

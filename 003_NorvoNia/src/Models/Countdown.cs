@@ -38,7 +38,7 @@ namespace NorvoNia.Models
             RemainTime = total;
             StartDateTime = DateTime.Now;
             timer = new Timer(period * 1000);
-            timer.Elapsed += (sender, e) => Tick();
+            timer.Elapsed += (sender, e) => { if (sender == timer) Tick(); };
             timer.Enabled = true;
 
             

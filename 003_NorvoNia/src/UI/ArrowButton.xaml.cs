@@ -376,6 +376,7 @@ namespace NorvoNia.UI
 					this.OnPropertyChanged(nameImageWidthRequest);
 					this.OnPropertyChanged(nameImageSource);
 					this.OnPropertyChanged(nameImageTintColor);
+					this.OnPropertyChanged(nameImageAspect);
 					break;
 
 				case nameUppercase:

@@ -143,6 +143,7 @@ namespace NorvoNia.Nifty
                 return;
 
             MyGrid.Children.Clear();
+            MyGrid.RowDefinitions.Clear();
 
             FFImageLoading.Forms.CachedImage Icon;
             Label Name;

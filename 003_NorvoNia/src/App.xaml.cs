@@ -90,10 +90,10 @@ namespace NorvoNia
                     
                     
                     var url = Settings.Current.GetValueOrDefault("StatsUrl", "https://stats.example/app/api/stats/camera");
-                    var client = CreateClient();
+                    using var client = CreateClient();
                     StringContent jsonContent = null;
                     if (report!=null) jsonContent = new StringContent(JsonConvert.SerializeObject(report), Encoding.UTF8, "application/json");
-                    var  resp = await client.PostAsync(url, jsonContent);
+                    using var resp = await client.PostAsync(url, jsonContent);
                     if (resp.StatusCode != HttpStatusCode.OK) throw new ApiException("Status code doesn't indicate success", HttpMethod.Post, url, resp.StatusCode);
                     
                     Settings.Current.AddOrUpdateValue("CameraDataSent", true);

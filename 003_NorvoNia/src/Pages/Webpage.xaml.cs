@@ -70,9 +70,13 @@ namespace NorvoNia.Pages
 
 			var secure = url.ToLower().StartsWith("https:");
 
-			var civil = url.Replace("http://", "");
-			civil = civil.Replace("http//", "");
-			civil = civil.Replace("https://", "");
+			var civil = url;
+			if (civil.StartsWith("http://"))
+				civil = civil.Substring("http://".Length);
+			if (civil.StartsWith("http//"))
+				civil = civil.Substring("http//".Length);
+			if (civil.StartsWith("https://"))
+				civil = civil.Substring("https://".Length);
 
 			if (secure)
 			{

@@ -127,7 +127,8 @@ namespace NorvoNia
         {
             if (sender is View cell)
             {
-                OriginalBackColor = cell.BackgroundColor;
+                if (cell.BackgroundColor != AppColorsBase.PrimaryHighlight)
+                    OriginalBackColor = cell.BackgroundColor;
                 cell.BackgroundColor = AppColorsBase.PrimaryHighlight;
             }
         }

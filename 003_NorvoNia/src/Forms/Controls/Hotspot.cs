@@ -29,7 +29,8 @@ namespace NorvoNia.Forms.Controls
         private void OnDown(object sender, DownUpEventArgs e)
         {
             var view = TransformView ?? this;
-            _savedOpacity = view.Opacity;
+            if (view.Opacity != _savedOpacity * 0.5)
+                _savedOpacity = view.Opacity;
             view.Opacity = _savedOpacity * 0.5;
         }
 

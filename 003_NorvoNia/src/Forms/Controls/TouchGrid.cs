@@ -81,10 +81,11 @@ namespace NorvoNia.Forms.Controls
 
         private void OnDown(object sender, DownUpEventArgs e)
         {
-            if (_savedOpacity != DownOpacity)
+            if (!TouchDown)
+            {
                 _savedOpacity = Opacity;
-            if (_savedColor != TintColor)
                 _savedColor = BackgroundColor;
+            }
 
             if (Reaction == HotspotReaction.Tint)
             {

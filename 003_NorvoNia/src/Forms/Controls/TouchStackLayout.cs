@@ -49,7 +49,7 @@ namespace NorvoNia.Forms.Controls
 
         private void OnDown(object sender, DownUpEventArgs e)
         {
-            if (_savedOpacity != DownOpacity)
+            if (!TouchDown)
                 _savedOpacity = Opacity;
 
             Opacity = DownOpacity;

@@ -369,6 +369,7 @@ namespace NorvoNia.Forms.Controls.Svg
                             paint.BlendMode = GradientBlendMode;
 
                             canvas.DrawRect(info.Rect, paint);
+                            paint.Shader.Dispose();
                         }
                     }
                     else

@@ -143,6 +143,7 @@ namespace NorvoNia.Nifty
                 return;
 
             MyGrid.Children.Clear();
+            MyGrid.RowDefinitions.Clear();
 
             FFImageLoading.Forms.CachedImage Icon;
             Label Name;
@@ -251,6 +252,7 @@ namespace NorvoNia.Nifty
                         SelectedParams = t.Params;
                         Tag = t.Tag;
                         
+                        b.Color = highlightedcolor;
                         await Task.Delay(1);
                         var args = new MySelEventArgs();
                         args.Tag = t.Tag;
@@ -282,6 +284,7 @@ namespace NorvoNia.Nifty
                         SelectedParams = t.Params;
                         Tag = t.Tag;
 
+                        b.Color = highlightedcolor;
                         await Task.Delay(1);
                         Tapped?.Invoke(this, EventArgs.Empty);
                     }

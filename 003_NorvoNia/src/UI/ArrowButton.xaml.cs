@@ -376,10 +376,12 @@ namespace NorvoNia.UI
 					this.OnPropertyChanged(nameImageWidthRequest);
 					this.OnPropertyChanged(nameImageSource);
 					this.OnPropertyChanged(nameImageTintColor);
+					this.OnPropertyChanged(nameImageAspect);
 					break;
 
 				case nameUppercase:
 					this.OnPropertyChanged(nameText);
+					this.OnPropertyChanged(nameSelected);
 					break;
 			}
 		}

@@ -6,7 +6,7 @@ namespace NorvoNia.Forms.Controls.PickerControl
 {
     public partial class MultiPicker : NorvoNia.Libs.UI.Controls.OptionsPicker
     {
-        private sealed partial class sk
+        private sealed partial class ControlTemplateLoader
         {
             internal object LoadDataTemplate()
             {
@@ -139,7 +139,7 @@ namespace NorvoNia.Forms.Controls.PickerControl
                 dataStack.Spacing = 0.5;
                 dataStack.VerticalOptions = LayoutOptions.Start;
 
-                var itemTemplateLoader = new sl();
+                var itemTemplateLoader = new ItemTemplateLoader();
                 itemTemplateLoader.root = root;
                 BindableLayout.SetItemTemplate(dataStack, new DataTemplate(itemTemplateLoader.LoadDataTemplate));
 

@@ -56,7 +56,7 @@ namespace NorvoNia.Forms.Controls.PickerControl
 			HasSystemPadding = false;
 			Animation = animation;
 
-			var templateLoader = new sk
+			var templateLoader = new ControlTemplateLoader
 			{
 				parentValues = new object[] { template, this },
 				root = this
@@ -251,7 +251,7 @@ namespace NorvoNia.Forms.Controls.PickerControl
 			}
 		}
 
-		private sealed partial class sk
+		private sealed partial class ControlTemplateLoader
 		{
 			internal object[] parentValues;
 			internal MultiPicker root;
@@ -260,7 +260,7 @@ namespace NorvoNia.Forms.Controls.PickerControl
 		/// <summary>
 		/// Builds one item view of the list from LoadDataTemplate.
 		/// </summary>
-		private sealed class sl
+		private sealed class ItemTemplateLoader
 		{
 			internal MultiPicker root;
 

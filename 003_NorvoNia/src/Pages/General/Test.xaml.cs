@@ -1,7 +1,7 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
-namespace NorvoNia._01___Страницы.Общее
+namespace NorvoNia.Pages.General
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class Test : ContentPage

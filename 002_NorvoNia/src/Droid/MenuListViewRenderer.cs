@@ -8,13 +8,13 @@ using Android.Content;
 using Android.Widget;
 using Xamarin.Forms.Platform.Android;
 
-[assembly: Xamarin.Forms.ExportRenderer(typeof(NorvoNia.UI.MenuListView), typeof(NorvoNia.Droid.NativeAndroidListViewRenderer2))]
+[assembly: Xamarin.Forms.ExportRenderer(typeof(NorvoNia.UI.MenuListView), typeof(NorvoNia.Droid.MenuListViewRenderer))]
 namespace NorvoNia.Droid
 {
 
-    public class NativeAndroidListViewRenderer2 : Xamarin.Forms.Platform.Android.ListViewRenderer
+    public class MenuListViewRenderer : Xamarin.Forms.Platform.Android.ListViewRenderer
     {
-        public NativeAndroidListViewRenderer2(Context context) : base(context)
+        public MenuListViewRenderer(Context context) : base(context)
         {
         }
 

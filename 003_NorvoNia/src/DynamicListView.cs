@@ -42,9 +42,9 @@ namespace NorvoNia
                 return;
             }
 
-            var hehe = Cells[0];
+            var firstCell = Cells[0];
 
-            while (hehe.Height < 1 && hehe.IsVisible)
+            while (firstCell.Height < 1 && firstCell.IsVisible)
             {
                 await Task.Delay(10);
             }

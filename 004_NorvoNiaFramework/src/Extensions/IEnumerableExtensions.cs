@@ -46,9 +46,9 @@ namespace NorvoNia.Framework.Extensions
         }
         public static bool SelectById(this IEnumerable<ISelectableOption> source, string id)
         {
-            var foo = source.FirstOrDefault(x => x.Id == id);
-            if (foo == null) return false;
-            foo.Selected = true;
+            var option = source.FirstOrDefault(x => x.Id == id);
+            if (option == null) return false;
+            option.Selected = true;
             return true;
         }
 

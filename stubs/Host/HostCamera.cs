@@ -1,4 +1,4 @@
-// Stand-in for the phone's camera under the Forms CameraPreview, as 002's CameraViewPreviewRenderer and its
+// Stand-in for the phone's camera under the Forms CameraPreview, as NorvoNia.Droid's CameraViewPreviewRenderer and its
 // CameraFragment play it on Android: a back camera (1/2.3" sensor, 4.38 mm lens, mounted at 90°, digital zoom up to
 // 8x) whose frames are read from an image file. It opens when the view is shown and enabled, reports the device, the
 // preview and capture sizes and the focal length it zooms to (the sensor crops, the texture scales the rest), obeys

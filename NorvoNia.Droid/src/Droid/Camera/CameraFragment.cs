@@ -2,7 +2,7 @@
  * The native camera behind CameraViewPreviewRenderer: a fragment that CameraLayout adds to the
  * activity. Resume opens the camera the Forms CameraPreview asks for (back or front) with Camera2
  * and reports it (Camera, FocalLength), the preview and capture sizes. Every preview frame is drawn
- * by the toolkit's Rendering (001) with the chosen effect and gamma into the AutoFitTextureView:
+ * by the toolkit's Rendering (Com.Norvonia.Nativetools.Camera) with the chosen effect and gamma into the AutoFitTextureView:
  * as it is, positive, black and white, negative to positive (B&W, or colour by the spline preset
  * or by the curves of the picked black and white). Zoom crops the sensor as far as the camera
  * allows and scales the texture for the rest; the focal length follows. TakePicture runs the

@@ -142,7 +142,7 @@ namespace NorvoNia.Api
 
             // A fresh client per call keeps the extra headers below off the instance Client. It
             // also resets _retries to the default of 2.
-            var myClient = CreateClient();
+            using var myClient = CreateClient();
             foreach (var header in headers)
             {
                 // Headers with null or empty values are skipped. Any other header replaces an
@@ -212,7 +212,6 @@ namespace NorvoNia.Api
                         // deserialization and retries.
                         if (typeof(TResult) == typeof(ApiResponse))
                         {
-                            myClient.Dispose();
                             return (TResult)(object)new ApiResponse
                             {
                                 StatusCode = response.StatusCode,
@@ -256,7 +255,6 @@ namespace NorvoNia.Api
                 }
             
 
-            myClient.Dispose();
             return ret;
         }
 

@@ -139,9 +139,7 @@ namespace NorvoNia.Models
 
             await Task.Delay(10);
 
-            var myClient = CreateClient();
-            try
-            {
+            using var myClient = CreateClient();
             foreach (var header in headers)
             {
                 if (!string.IsNullOrEmpty(header.Value))
@@ -211,11 +209,6 @@ namespace NorvoNia.Models
                     await Task.Delay(2 * 1000);
             }
             return ret;
-            }
-            finally
-            {
-                myClient.Dispose();
-            }
         }
     }
 

@@ -1,4 +1,4 @@
-// Stand-in for the Android Localize (NorvoNia.Droid Droid/Localize.cs): the current culture is this machine's locale
+// Stand-in for the Android Localize (NorvoNia.Droid/src/Droid/Localize.cs): the current culture is this machine's locale
 // (LC_ALL, LC_MESSAGES or LANG, as Java's default locale reads it), falling back to the bare language and then to
 // "en" as the phone does; setting it sets the calling thread's cultures.
 using System;

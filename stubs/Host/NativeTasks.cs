@@ -1,4 +1,4 @@
-// Stand-in for the Android NativeTasks (NorvoNia.Droid Droid/Helpers/NativeTasks.cs): the same tasks done on this machine.
+// Stand-in for the Android NativeTasks (NorvoNia.Droid/src/Droid/Helpers/NativeTasks.cs): the same tasks done on this machine.
 // The app's version and build are those of the NorvoNia.Forms assembly, keeping the screen on is remembered, a toast, a URL
 // or a store or settings page that the phone would open is printed (and kept in OpenedUrls), the apps that the
 // phone might have (Facebook, Instagram, a store) are not here, so those calls answer false as the phone does then.

@@ -1,4 +1,4 @@
-// Stand-in for the Android SvgIconTools (NorvoNia.Droid Libs/Droid/Renderers/SvgIconTools.cs): a typeface from a font file of
+// Stand-in for the Android SvgIconTools (NorvoNia.Droid/src/Libs/Droid/Renderers/SvgIconTools.cs): a typeface from a font file of
 // the app's assets, here the Assets folder beside the host; null (after printing why) when it can't be read.
 using System;
 using System.IO;

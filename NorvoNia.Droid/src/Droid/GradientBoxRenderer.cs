@@ -117,14 +117,12 @@ namespace NorvoNia.Droid
                 return;
             }
 
-            // Only a first attachment, with no previous element, binds FormsControl and
-            // subscribes. When an old element exists, the handler is detached from it and the
-            // method returns.
+            // The handler is detached from an old element; FormsControl is bound to the new one,
+            // which is subscribed.
             if (e.OldElement != null)
             {
                 var element = (NorvoNia.Xam.GradientBox) e.OldElement;
                 element.RendererNeedUpdate -= OnRendererNeedUpdate;
-                return;
             }
 
             FormsControl = (NorvoNia.Xam.GradientBox) Element;

@@ -151,13 +151,12 @@ namespace NorvoNia.Droid
                 return;
             }
 
-            // A replacement element only detaches the handler from the old element; binding and
-            // the first UpdateSkin run only when there is no previous element.
+            // The handler is detached from an old element, then the new one is bound, subscribed
+            // and skinned.
             if (e.OldElement != null)
             {
                 var element = (NorvoNia.Xam.GradientView) e.OldElement;
                 element.RendererNeedUpdate -= OnRendererNeedUpdate;
-                return;
             }
 
             FormsControl = (NorvoNia.Xam.GradientView) Element;

@@ -108,13 +108,12 @@ namespace NorvoNia.Droid
                 return;
             }
 
-            // A replacement element only detaches the handler from the old one; FormsControl is
-            // bound, and Init is called, only when there is no previous element.
+            // The handler is detached from an old element; FormsControl is bound to the new one,
+            // and Init is called.
             if (e.OldElement != null)
             {
                 var element = (NorvoNia.Xam.NiftyCell) e.OldElement;
                 element.RendererCommand -= OnRendererCommand;
-                return;
             }
 
             FormsControl = (NorvoNia.Xam.NiftyCell) Element;

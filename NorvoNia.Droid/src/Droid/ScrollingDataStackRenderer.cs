@@ -117,13 +117,11 @@ namespace NorvoNia.Droid
                 return;
             }
 
-            // A replacement element only detaches the handler; FormsControl is bound only when
-            // there is no previous element.
+            // The handler is detached from an old element; FormsControl is bound to the new one.
             if (e.OldElement != null)
             {
                 var element = (NorvoNia.Xam.ScrollingDataStack) e.OldElement;
                 element.RendererCommand -= OnRendererCommand;
-                return;
             }
 
             FormsControl = (NorvoNia.Xam.ScrollingDataStack) Element;

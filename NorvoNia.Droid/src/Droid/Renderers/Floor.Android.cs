@@ -490,9 +490,9 @@ namespace NorvoNia.Droid.Renderers
         protected override void OnElementChanged(VisualElementChangedEventArgs e)
         {
             base.OnElementChanged(e);
-            // Returns on element swaps and detaches, so subscription and setup happen only on the
-            // first attach.
-            if (e.OldElement != null || Element == null) return;
+            // Returns on detaches; on a swap the old element's handler is removed and the new one
+            // is subscribed and set up.
+            if (Element == null) return;
             if (e.OldElement != null)
             {
                 e.OldElement.PropertyChanged -= OnElementPropertyChanged;
@@ -678,7 +678,7 @@ namespace NorvoNia.Droid.Renderers
         protected override void OnElementChanged(VisualElementChangedEventArgs e)
         {
             base.OnElementChanged(e);
-            if (e.OldElement != null || Element == null) return;
+            if (Element == null) return;
             if (e.OldElement != null)
             {
                 e.OldElement.PropertyChanged -= OnElementPropertyChanged;

@@ -1014,6 +1014,7 @@ namespace NorvoNia
                         if (Info == null)
                         {
                             errors++;
+                            return false;
                         }
                     }
                     else
@@ -1024,6 +1025,7 @@ namespace NorvoNia
                             if (Info == null)
                             {
                                 errors++;
+                                return false;
                             }
                         }
                     }
@@ -1041,6 +1043,7 @@ namespace NorvoNia
                     if (Info == null)
                     {
                         errors++;
+                        return false;
                     }
                 }
                 

@@ -106,10 +106,10 @@ namespace NorvoNia.Forms.Content.Camera
 
         public void BuildGrid()
         {
+            Children.Clear();
             if (ItemsSource == null || DataTemplate == null)
                 return;
 
-            Children.Clear();
             foreach (var item in ItemsSource)
             {
                 View view = (View)DataTemplate.CreateContent();

@@ -183,6 +183,8 @@ namespace NorvoNia.Xam
                             ShadowColor = Color.FromHex("#51be37");
                             break;
                     }          
+                    StartColor = Color.FromHex("#51be37");
+                    EndColor = Color.FromHex("#51be37");
                     TextColor = Color.White;
                     break;
 

@@ -60,6 +60,7 @@ namespace NorvoNia.Droid.Camera
             {
                 await Task.Delay(10);
             }
+            nativeControl.Control.CaptureLocation = FormsControl.CaptureLocation;
 
             var bitmap = capturedBitmap?.ToSKBitmap();
             return HandleOrientation(bitmap, nativeControl.Control.SavedRotation);

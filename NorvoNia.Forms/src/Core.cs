@@ -1013,7 +1013,6 @@ namespace NorvoNia
                         Info = await InstancedBaseModel<DorledorDataStore>.Instance.GetInfo();
                         if (Info == null)
                         {
-                            errors++;
                             return false;
                         }
                     }
@@ -1024,7 +1023,6 @@ namespace NorvoNia
                             Info = await InstancedBaseModel<DorledorDataStore>.Instance.GetInfo();
                             if (Info == null)
                             {
-                                errors++;
                                 return false;
                             }
                         }
@@ -1042,7 +1040,6 @@ namespace NorvoNia
                     Info = await InstancedBaseModel<DorledorDataStore>.Instance.GetInfo();
                     if (Info == null)
                     {
-                        errors++;
                         return false;
                     }
                 }
